@@ -1,0 +1,964 @@
+#pragma warning disable
+using System;
+
+/// <summary>
+/// Holds one integer data point for each mapped cockpit control and binds each one to a simulator
+/// data point name through a DataRef attribute on its property. The class covers the two analog MCP
+/// values, the two EFIS panels, the MCP encoders and switches, and the full keypads of CDU1 and
+/// CDU2. The two panel and keypad groups mirror each other name for name, differing only in the 1
+/// or 2 in their names.
+/// </summary>
+internal class DataRefHandle : ReceiveStateBase
+{
+    /// <summary>
+    /// One field is declared per control. Each field needs a matching assignment in the constructor
+    /// and a matching attributed property below. A field with no assignment would stay null behind
+    /// its property.
+    /// </summary>
+    private readonly NullableIntDataPoint _mcpSpeedValue;
+    private readonly NullableIntDataPoint _mcpVerticalSpeedValue;
+    private readonly NullableIntDataPoint _efis1BaroEncoder;
+    private readonly NullableIntDataPoint _efis1MinimumsEncoder;
+    private readonly NullableIntDataPoint _efis1MinimumsResetSwitch;
+    private readonly NullableIntDataPoint _efis1FpvSwitch;
+    private readonly NullableIntDataPoint _efis1MtrsSwitch;
+    private readonly NullableIntDataPoint _efis1BaroStdSwitch;
+    private readonly NullableIntDataPoint _efis1CtrSwitch;
+    private readonly NullableIntDataPoint _efis1TfcSwitch;
+    private readonly NullableIntDataPoint _efis1WxrSwitch;
+    private readonly NullableIntDataPoint _efis1StaSwitch;
+    private readonly NullableIntDataPoint _efis1WptSwitch;
+    private readonly NullableIntDataPoint _efis1ArptSwitch;
+    private readonly NullableIntDataPoint _efis1DataSwitch;
+    private readonly NullableIntDataPoint _efis1PosSwitch;
+    private readonly NullableIntDataPoint _efis1TerrSwitch;
+    private readonly NullableIntDataPoint _efis1MinimumsModeSwitch;
+    private readonly NullableIntDataPoint _efis1BaroModeSwitch;
+    private readonly NullableIntDataPoint _efis1ModeSwitch;
+    private readonly NullableIntDataPoint _efis1RangeSwitch;
+    private readonly NullableIntDataPoint _efis1Sel1Switch;
+    private readonly NullableIntDataPoint _efis1Sel2Switch;
+    private readonly NullableIntDataPoint _efis2BaroEncoder;
+    private readonly NullableIntDataPoint _efis2MinimumsEncoder;
+    private readonly NullableIntDataPoint _efis2MinimumsResetSwitch;
+    private readonly NullableIntDataPoint _efis2FpvSwitch;
+    private readonly NullableIntDataPoint _efis2MtrsSwitch;
+    private readonly NullableIntDataPoint _efis2BaroStdSwitch;
+    private readonly NullableIntDataPoint _efis2CtrSwitch;
+    private readonly NullableIntDataPoint _efis2TfcSwitch;
+    private readonly NullableIntDataPoint _efis2WxrSwitch;
+    private readonly NullableIntDataPoint _efis2StaSwitch;
+    private readonly NullableIntDataPoint _efis2WptSwitch;
+    private readonly NullableIntDataPoint _efis2ArptSwitch;
+    private readonly NullableIntDataPoint _efis2DataSwitch;
+    private readonly NullableIntDataPoint _efis2PosSwitch;
+    private readonly NullableIntDataPoint _efis2TerrSwitch;
+    private readonly NullableIntDataPoint _efis2MinimumsModeSwitch;
+    private readonly NullableIntDataPoint _efis2BaroModeSwitch;
+    private readonly NullableIntDataPoint _efis2ModeSwitch;
+    private readonly NullableIntDataPoint _efis2RangeSwitch;
+    private readonly NullableIntDataPoint _efis2Sel1Switch;
+    private readonly NullableIntDataPoint _efis2Sel2Switch;
+    private readonly NullableIntDataPoint _mcpCourse1Encoder;
+    private readonly NullableIntDataPoint _mcpSpeedEncoder;
+    private readonly NullableIntDataPoint _mcpHeadingEncoder;
+    private readonly NullableIntDataPoint _mcpAltitudeEncoder;
+    private readonly NullableIntDataPoint _mcpVerticalSpeedEncoder;
+    private readonly NullableIntDataPoint _mcpCourse2Encoder;
+    private readonly NullableIntDataPoint _mcpN1Switch;
+    private readonly NullableIntDataPoint _mcpSpeedSwitch;
+    private readonly NullableIntDataPoint _mcpVnavSwitch;
+    private readonly NullableIntDataPoint _mcpLevelChangeSwitch;
+    private readonly NullableIntDataPoint _mcpHeadingSelectSwitch;
+    private readonly NullableIntDataPoint _mcpLnavSwitch;
+    private readonly NullableIntDataPoint _mcpVorLocSwitch;
+    private readonly NullableIntDataPoint _mcpApproachSwitch;
+    private readonly NullableIntDataPoint _mcpAltitudeHoldSwitch;
+    private readonly NullableIntDataPoint _mcpVerticalSpeedSwitch;
+    private readonly NullableIntDataPoint _mcpCmdASwitch;
+    private readonly NullableIntDataPoint _mcpCwsASwitch;
+    private readonly NullableIntDataPoint _mcpCmdBSwitch;
+    private readonly NullableIntDataPoint _mcpCwsBSwitch;
+    private readonly NullableIntDataPoint _mcpChangeoverSwitch;
+    private readonly NullableIntDataPoint _mcpSpeedInterventionSwitch;
+    private readonly NullableIntDataPoint _mcpAltitudeInterventionSwitch;
+    private readonly NullableIntDataPoint _mcpBankLimitSwitch;
+    private readonly NullableIntDataPoint _mcpFlightDirector1Switch;
+    private readonly NullableIntDataPoint _mcpAutothrottleSwitch;
+    private readonly NullableIntDataPoint _mcpAutopilotDisengageSwitch;
+    private readonly NullableIntDataPoint _mcpFlightDirector2Switch;
+    private readonly NullableIntDataPoint _cdu1Key0;
+    private readonly NullableIntDataPoint _cdu1Key1;
+    private readonly NullableIntDataPoint _cdu1Key2;
+    private readonly NullableIntDataPoint _cdu1Key3;
+    private readonly NullableIntDataPoint _cdu1Key4;
+    private readonly NullableIntDataPoint _cdu1Key5;
+    private readonly NullableIntDataPoint _cdu1Key6;
+    private readonly NullableIntDataPoint _cdu1Key7;
+    private readonly NullableIntDataPoint _cdu1Key8;
+    private readonly NullableIntDataPoint _cdu1Key9;
+    private readonly NullableIntDataPoint _cdu1KeyA;
+    private readonly NullableIntDataPoint _cdu1KeyAtc;
+    private readonly NullableIntDataPoint _cdu1KeyB;
+    private readonly NullableIntDataPoint _cdu1KeyC;
+    private readonly NullableIntDataPoint _cdu1KeyClb;
+    private readonly NullableIntDataPoint _cdu1KeyClear;
+    private readonly NullableIntDataPoint _cdu1KeyClearLine;
+    private readonly NullableIntDataPoint _cdu1KeyCrz;
+    private readonly NullableIntDataPoint _cdu1KeyD;
+    private readonly NullableIntDataPoint _cdu1KeyDel;
+    private readonly NullableIntDataPoint _cdu1KeyDepArr;
+    private readonly NullableIntDataPoint _cdu1KeyDes;
+    private readonly NullableIntDataPoint _cdu1KeyDot;
+    private readonly NullableIntDataPoint _cdu1KeyE;
+    private readonly NullableIntDataPoint _cdu1KeyExec;
+    private readonly NullableIntDataPoint _cdu1KeyF;
+    private readonly NullableIntDataPoint _cdu1KeyFix;
+    private readonly NullableIntDataPoint _cdu1KeyFmcComm;
+    private readonly NullableIntDataPoint _cdu1KeyG;
+    private readonly NullableIntDataPoint _cdu1KeyH;
+    private readonly NullableIntDataPoint _cdu1KeyHold;
+    private readonly NullableIntDataPoint _cdu1KeyI;
+    private readonly NullableIntDataPoint _cdu1KeyInitRef;
+    private readonly NullableIntDataPoint _cdu1KeyJ;
+    private readonly NullableIntDataPoint _cdu1KeyK;
+    private readonly NullableIntDataPoint _cdu1KeyL;
+    private readonly NullableIntDataPoint _cdu1KeyLegs;
+    private readonly NullableIntDataPoint _cdu1KeyLsk1L;
+    private readonly NullableIntDataPoint _cdu1KeyLsk1R;
+    private readonly NullableIntDataPoint _cdu1KeyLsk2L;
+    private readonly NullableIntDataPoint _cdu1KeyLsk2R;
+    private readonly NullableIntDataPoint _cdu1KeyLsk3L;
+    private readonly NullableIntDataPoint _cdu1KeyLsk3R;
+    private readonly NullableIntDataPoint _cdu1KeyLsk4L;
+    private readonly NullableIntDataPoint _cdu1KeyLsk4R;
+    private readonly NullableIntDataPoint _cdu1KeyLsk5L;
+    private readonly NullableIntDataPoint _cdu1KeyLsk5R;
+    private readonly NullableIntDataPoint _cdu1KeyLsk6L;
+    private readonly NullableIntDataPoint _cdu1KeyLsk6R;
+    private readonly NullableIntDataPoint _cdu1KeyM;
+    private readonly NullableIntDataPoint _cdu1KeyMenu;
+    private readonly NullableIntDataPoint _cdu1KeyMinus;
+    private readonly NullableIntDataPoint _cdu1KeyN;
+    private readonly NullableIntDataPoint _cdu1KeyN1Limit;
+    private readonly NullableIntDataPoint _cdu1KeyNextPage;
+    private readonly NullableIntDataPoint _cdu1KeyO;
+    private readonly NullableIntDataPoint _cdu1KeyP;
+    private readonly NullableIntDataPoint _cdu1KeyPrevPage;
+    private readonly NullableIntDataPoint _cdu1KeyProg;
+    private readonly NullableIntDataPoint _cdu1KeyQ;
+    private readonly NullableIntDataPoint _cdu1KeyR;
+    private readonly NullableIntDataPoint _cdu1KeyRte;
+    private readonly NullableIntDataPoint _cdu1KeyS;
+    private readonly NullableIntDataPoint _cdu1KeySlash;
+    private readonly NullableIntDataPoint _cdu1KeySpace;
+    private readonly NullableIntDataPoint _cdu1KeyT;
+    private readonly NullableIntDataPoint _cdu1KeyU;
+    private readonly NullableIntDataPoint _cdu1KeyV;
+    private readonly NullableIntDataPoint _cdu1KeyVnav;
+    private readonly NullableIntDataPoint _cdu1KeyW;
+    private readonly NullableIntDataPoint _cdu1KeyX;
+    private readonly NullableIntDataPoint _cdu1KeyY;
+    private readonly NullableIntDataPoint _cdu1KeyZ;
+    private readonly NullableIntDataPoint _cdu2Key0;
+    private readonly NullableIntDataPoint _cdu2Key1;
+    private readonly NullableIntDataPoint _cdu2Key2;
+    private readonly NullableIntDataPoint _cdu2Key3;
+    private readonly NullableIntDataPoint _cdu2Key4;
+    private readonly NullableIntDataPoint _cdu2Key5;
+    private readonly NullableIntDataPoint _cdu2Key6;
+    private readonly NullableIntDataPoint _cdu2Key7;
+    private readonly NullableIntDataPoint _cdu2Key8;
+    private readonly NullableIntDataPoint _cdu2Key9;
+    private readonly NullableIntDataPoint _cdu2KeyA;
+    private readonly NullableIntDataPoint _cdu2KeyAtc;
+    private readonly NullableIntDataPoint _cdu2KeyB;
+    private readonly NullableIntDataPoint _cdu2KeyC;
+    private readonly NullableIntDataPoint _cdu2KeyClb;
+    private readonly NullableIntDataPoint _cdu2KeyClear;
+    private readonly NullableIntDataPoint _cdu2KeyClearLine;
+    private readonly NullableIntDataPoint _cdu2KeyCrz;
+    private readonly NullableIntDataPoint _cdu2KeyD;
+    private readonly NullableIntDataPoint _cdu2KeyDel;
+    private readonly NullableIntDataPoint _cdu2KeyDepArr;
+    private readonly NullableIntDataPoint _cdu2KeyDes;
+    private readonly NullableIntDataPoint _cdu2KeyDot;
+    private readonly NullableIntDataPoint _cdu2KeyE;
+    private readonly NullableIntDataPoint _cdu2KeyExec;
+    private readonly NullableIntDataPoint _cdu2KeyF;
+    private readonly NullableIntDataPoint _cdu2KeyFix;
+    private readonly NullableIntDataPoint _cdu2KeyFmcComm;
+    private readonly NullableIntDataPoint _cdu2KeyG;
+    private readonly NullableIntDataPoint _cdu2KeyH;
+    private readonly NullableIntDataPoint _cdu2KeyHold;
+    private readonly NullableIntDataPoint _cdu2KeyI;
+    private readonly NullableIntDataPoint _cdu2KeyInitRef;
+    private readonly NullableIntDataPoint _cdu2KeyJ;
+    private readonly NullableIntDataPoint _cdu2KeyK;
+    private readonly NullableIntDataPoint _cdu2KeyL;
+    private readonly NullableIntDataPoint _cdu2KeyLegs;
+    private readonly NullableIntDataPoint _cdu2KeyLsk1L;
+    private readonly NullableIntDataPoint _cdu2KeyLsk1R;
+    private readonly NullableIntDataPoint _cdu2KeyLsk2L;
+    private readonly NullableIntDataPoint _cdu2KeyLsk2R;
+    private readonly NullableIntDataPoint _cdu2KeyLsk3L;
+    private readonly NullableIntDataPoint _cdu2KeyLsk3R;
+    private readonly NullableIntDataPoint _cdu2KeyLsk4L;
+    private readonly NullableIntDataPoint _cdu2KeyLsk4R;
+    private readonly NullableIntDataPoint _cdu2KeyLsk5L;
+    private readonly NullableIntDataPoint _cdu2KeyLsk5R;
+    private readonly NullableIntDataPoint _cdu2KeyLsk6L;
+    private readonly NullableIntDataPoint _cdu2KeyLsk6R;
+    private readonly NullableIntDataPoint _cdu2KeyM;
+    private readonly NullableIntDataPoint _cdu2KeyMenu;
+    private readonly NullableIntDataPoint _cdu2KeyMinus;
+    private readonly NullableIntDataPoint _cdu2KeyN;
+    private readonly NullableIntDataPoint _cdu2KeyN1Limit;
+    private readonly NullableIntDataPoint _cdu2KeyNextPage;
+    private readonly NullableIntDataPoint _cdu2KeyO;
+    private readonly NullableIntDataPoint _cdu2KeyP;
+    private readonly NullableIntDataPoint _cdu2KeyPrevPage;
+    private readonly NullableIntDataPoint _cdu2KeyProg;
+    private readonly NullableIntDataPoint _cdu2KeyQ;
+    private readonly NullableIntDataPoint _cdu2KeyR;
+    private readonly NullableIntDataPoint _cdu2KeyRte;
+    private readonly NullableIntDataPoint _cdu2KeyS;
+    private readonly NullableIntDataPoint _cdu2KeySlash;
+    private readonly NullableIntDataPoint _cdu2KeySpace;
+    private readonly NullableIntDataPoint _cdu2KeyT;
+    private readonly NullableIntDataPoint _cdu2KeyU;
+    private readonly NullableIntDataPoint _cdu2KeyV;
+    private readonly NullableIntDataPoint _cdu2KeyVnav;
+    private readonly NullableIntDataPoint _cdu2KeyW;
+    private readonly NullableIntDataPoint _cdu2KeyX;
+    private readonly NullableIntDataPoint _cdu2KeyY;
+    private readonly NullableIntDataPoint _cdu2KeyZ;
+
+    /// <summary>
+    /// The fields are readonly and set only here, so each property returns the same data point
+    /// object for the life of this handle. The assignment order follows the field declaration
+    /// order. Nothing in this constructor reads one field while assigning another, so the order of
+    /// these lines does not affect their results. Only the last two calls depend on all of them
+    /// being finished.
+    /// </summary>
+    internal DataRefHandle()
+    {
+        // Every data point comes from the same factory delegate, and the result is cast to
+        // NullableIntDataPoint. If the factory returned any other type, the cast would throw
+        // InvalidCastException and construction would stop partway. Each call is separate, so two
+        // fields never share a data point instance unless the factory itself returns a shared one.
+        _mcpSpeedValue = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpVerticalSpeedValue = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1BaroEncoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1MinimumsEncoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1MinimumsResetSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1FpvSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1MtrsSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1BaroStdSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1CtrSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1TfcSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1WxrSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1StaSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1WptSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1ArptSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1DataSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1PosSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1TerrSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1MinimumsModeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1BaroModeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1ModeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1RangeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1Sel1Switch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis1Sel2Switch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2BaroEncoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2MinimumsEncoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2MinimumsResetSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2FpvSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2MtrsSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2BaroStdSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2CtrSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2TfcSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2WxrSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2StaSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2WptSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2ArptSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2DataSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2PosSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2TerrSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2MinimumsModeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2BaroModeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2ModeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2RangeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2Sel1Switch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _efis2Sel2Switch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpCourse1Encoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpSpeedEncoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpHeadingEncoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpAltitudeEncoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpVerticalSpeedEncoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpCourse2Encoder = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpN1Switch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpSpeedSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpVnavSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpLevelChangeSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpHeadingSelectSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpLnavSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpVorLocSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpApproachSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpAltitudeHoldSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpVerticalSpeedSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpCmdASwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpCwsASwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpCmdBSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpCwsBSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpChangeoverSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpSpeedInterventionSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpAltitudeInterventionSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpBankLimitSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpFlightDirector1Switch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpAutothrottleSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpAutopilotDisengageSwitch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _mcpFlightDirector2Switch = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key0 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key1 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key2 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key3 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key4 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key5 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key6 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key7 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key8 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1Key9 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyA = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyAtc = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyB = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyC = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyClb = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyClear = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyClearLine = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyCrz = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyD = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyDel = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyDepArr = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyDes = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyDot = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyE = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyExec = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyF = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyFix = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyFmcComm = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyG = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyH = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyHold = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyI = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyInitRef = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyJ = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyK = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyL = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLegs = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk1L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk1R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk2L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk2R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk3L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk3R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk4L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk4R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk5L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk5R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk6L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyLsk6R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyM = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyMenu = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyMinus = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyN = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyN1Limit = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyNextPage = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyO = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyP = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyPrevPage = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyProg = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyQ = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyR = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyRte = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyS = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeySlash = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeySpace = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyT = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyU = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyV = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyVnav = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyW = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyX = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyY = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu1KeyZ = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key0 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key1 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key2 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key3 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key4 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key5 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key6 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key7 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key8 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2Key9 = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyA = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyAtc = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyB = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyC = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyClb = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyClear = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyClearLine = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyCrz = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyD = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyDel = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyDepArr = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyDes = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyDot = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyE = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyExec = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyF = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyFix = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyFmcComm = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyG = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyH = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyHold = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyI = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyInitRef = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyJ = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyK = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyL = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLegs = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk1L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk1R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk2L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk2R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk3L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk3R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk4L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk4R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk5L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk5R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk6L = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyLsk6R = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyM = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyMenu = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyMinus = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyN = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyN1Limit = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyNextPage = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyO = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyP = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyPrevPage = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyProg = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyQ = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyR = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyRte = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyS = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeySlash = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeySpace = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyT = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyU = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyV = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyVnav = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyW = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyX = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyY = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        _cdu2KeyZ = (NullableIntDataPoint)SignalFactories.yn.Invoke();
+        // This runs only after all data point fields are assigned. Moving it above the assignments
+        // would let it see this instance while some readonly fields are still null.
+        EventRaiser.mq.Invoke(this, 1);
+        // This call runs last, after every data point field is assigned, so whatever it reads from
+        // this instance sees the complete set of fields. Its argument adds two constant 4s and a
+        // constant 1 to the two call results. For example, if the first call gave 10 and the
+        // second gave 3, the value passed would be 10 + 4 + 4 + 3 + 1 = 22. Adding or removing a
+        // data point field does not change these constants. Any part of the value that depends on
+        // the field set comes only from the two calls.
+        EventRaiser.mr.Invoke(this, TypeLookup.aaa.Invoke((Type)DataRefValues.ìúÌyµ.Invoke(this), this) + 4 + 4 + SizeCalculator.la.Invoke(this) + 1);
+    }
+
+    /// <summary>
+    /// The analog MCP values and all encoders carry -1 as the second attribute argument. Every
+    /// switch and keypad key carries 1. The third argument is false on every property in this
+    /// class. When adding a control, copy the pair from a control of the same kind so it matches
+    /// its group.
+    /// </summary>
+    [DataRef("system.analog.V_MCP_SPEED", -1, false)]
+    internal NullableIntDataPoint McpSpeedValue => _mcpSpeedValue;
+    /// <summary>
+    /// The MCP vertical speed analog value uses the same name pattern and arguments as the MCP
+    /// speed value above it.
+    /// </summary>
+    [DataRef("system.analog.V_MCP_VS", -1, false)]
+    internal NullableIntDataPoint McpVerticalSpeedValue => _mcpVerticalSpeedValue;
+    /// <summary>
+    /// The EFIS encoder names follow the pattern
+    /// system.encoders.E_MCP_EFIS&lt;n&gt;_&lt;control&gt;. They are listed before the switches of
+    /// the same panel, as in the field and constructor order.
+    /// </summary>
+    [DataRef("system.encoders.E_MCP_EFIS1_BARO", -1, false)]
+    internal NullableIntDataPoint Efis1BaroEncoder => _efis1BaroEncoder;
+    [DataRef("system.encoders.E_MCP_EFIS1_MINIMUMS", -1, false)]
+    internal NullableIntDataPoint Efis1MinimumsEncoder => _efis1MinimumsEncoder;
+    /// <summary>
+    /// The EFIS switch names follow the pattern
+    /// system.switches.S_MCP_EFIS&lt;n&gt;_&lt;control&gt;. Each name must match the simulator's
+    /// data point name exactly, because a misspelled name binds this property to a different data
+    /// point or to none.
+    /// </summary>
+    [DataRef("system.switches.S_MCP_EFIS1_MINIMUMS_RESET", 1, false)]
+    internal NullableIntDataPoint Efis1MinimumsResetSwitch => _efis1MinimumsResetSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_FPV", 1, false)]
+    internal NullableIntDataPoint Efis1FpvSwitch => _efis1FpvSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_MTRS", 1, false)]
+    internal NullableIntDataPoint Efis1MtrsSwitch => _efis1MtrsSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_BARO_STD", 1, false)]
+    internal NullableIntDataPoint Efis1BaroStdSwitch => _efis1BaroStdSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_CTR", 1, false)]
+    internal NullableIntDataPoint Efis1CtrSwitch => _efis1CtrSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_TFC", 1, false)]
+    internal NullableIntDataPoint Efis1TfcSwitch => _efis1TfcSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_WXR", 1, false)]
+    internal NullableIntDataPoint Efis1WxrSwitch => _efis1WxrSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_STA", 1, false)]
+    internal NullableIntDataPoint Efis1StaSwitch => _efis1StaSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_WPT", 1, false)]
+    internal NullableIntDataPoint Efis1WptSwitch => _efis1WptSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_ARPT", 1, false)]
+    internal NullableIntDataPoint Efis1ArptSwitch => _efis1ArptSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_DATA", 1, false)]
+    internal NullableIntDataPoint Efis1DataSwitch => _efis1DataSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_POS", 1, false)]
+    internal NullableIntDataPoint Efis1PosSwitch => _efis1PosSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_TERR", 1, false)]
+    internal NullableIntDataPoint Efis1TerrSwitch => _efis1TerrSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_MINIMUMS_MODE", 1, false)]
+    internal NullableIntDataPoint Efis1MinimumsModeSwitch => _efis1MinimumsModeSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_BARO_MODE", 1, false)]
+    internal NullableIntDataPoint Efis1BaroModeSwitch => _efis1BaroModeSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_MODE", 1, false)]
+    internal NullableIntDataPoint Efis1ModeSwitch => _efis1ModeSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_RANGE", 1, false)]
+    internal NullableIntDataPoint Efis1RangeSwitch => _efis1RangeSwitch;
+    [DataRef("system.switches.S_MCP_EFIS1_SEL1", 1, false)]
+    internal NullableIntDataPoint Efis1Sel1Switch => _efis1Sel1Switch;
+    [DataRef("system.switches.S_MCP_EFIS1_SEL2", 1, false)]
+    internal NullableIntDataPoint Efis1Sel2Switch => _efis1Sel2Switch;
+    /// <summary>
+    /// This is the EFIS2 counterpart of the EFIS1 block above it. Its names differ only in EFIS2
+    /// replacing EFIS1, and it uses the same attribute arguments.
+    /// </summary>
+    [DataRef("system.encoders.E_MCP_EFIS2_BARO", -1, false)]
+    internal NullableIntDataPoint Efis2BaroEncoder => _efis2BaroEncoder;
+    [DataRef("system.encoders.E_MCP_EFIS2_MINIMUMS", -1, false)]
+    internal NullableIntDataPoint Efis2MinimumsEncoder => _efis2MinimumsEncoder;
+    [DataRef("system.switches.S_MCP_EFIS2_MINIMUMS_RESET", 1, false)]
+    internal NullableIntDataPoint Efis2MinimumsResetSwitch => _efis2MinimumsResetSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_FPV", 1, false)]
+    internal NullableIntDataPoint Efis2FpvSwitch => _efis2FpvSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_MTRS", 1, false)]
+    internal NullableIntDataPoint Efis2MtrsSwitch => _efis2MtrsSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_BARO_STD", 1, false)]
+    internal NullableIntDataPoint Efis2BaroStdSwitch => _efis2BaroStdSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_CTR", 1, false)]
+    internal NullableIntDataPoint Efis2CtrSwitch => _efis2CtrSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_TFC", 1, false)]
+    internal NullableIntDataPoint Efis2TfcSwitch => _efis2TfcSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_WXR", 1, false)]
+    internal NullableIntDataPoint Efis2WxrSwitch => _efis2WxrSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_STA", 1, false)]
+    internal NullableIntDataPoint Efis2StaSwitch => _efis2StaSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_WPT", 1, false)]
+    internal NullableIntDataPoint Efis2WptSwitch => _efis2WptSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_ARPT", 1, false)]
+    internal NullableIntDataPoint Efis2ArptSwitch => _efis2ArptSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_DATA", 1, false)]
+    internal NullableIntDataPoint Efis2DataSwitch => _efis2DataSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_POS", 1, false)]
+    internal NullableIntDataPoint Efis2PosSwitch => _efis2PosSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_TERR", 1, false)]
+    internal NullableIntDataPoint Efis2TerrSwitch => _efis2TerrSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_MINIMUMS_MODE", 1, false)]
+    internal NullableIntDataPoint Efis2MinimumsModeSwitch => _efis2MinimumsModeSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_BARO_MODE", 1, false)]
+    internal NullableIntDataPoint Efis2BaroModeSwitch => _efis2BaroModeSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_MODE", 1, false)]
+    internal NullableIntDataPoint Efis2ModeSwitch => _efis2ModeSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_RANGE", 1, false)]
+    internal NullableIntDataPoint Efis2RangeSwitch => _efis2RangeSwitch;
+    [DataRef("system.switches.S_MCP_EFIS2_SEL1", 1, false)]
+    internal NullableIntDataPoint Efis2Sel1Switch => _efis2Sel1Switch;
+    [DataRef("system.switches.S_MCP_EFIS2_SEL2", 1, false)]
+    internal NullableIntDataPoint Efis2Sel2Switch => _efis2Sel2Switch;
+    /// <summary>
+    /// The MCP encoders use system.encoders.E_MCP_&lt;control&gt; with -1, the same as the EFIS
+    /// encoders.
+    /// </summary>
+    [DataRef("system.encoders.E_MCP_COURSE1", -1, false)]
+    internal NullableIntDataPoint McpCourse1Encoder => _mcpCourse1Encoder;
+    [DataRef("system.encoders.E_MCP_SPEED", -1, false)]
+    internal NullableIntDataPoint McpSpeedEncoder => _mcpSpeedEncoder;
+    [DataRef("system.encoders.E_MCP_HEADING", -1, false)]
+    internal NullableIntDataPoint McpHeadingEncoder => _mcpHeadingEncoder;
+    [DataRef("system.encoders.E_MCP_ALT", -1, false)]
+    internal NullableIntDataPoint McpAltitudeEncoder => _mcpAltitudeEncoder;
+    [DataRef("system.encoders.E_MCP_VS", -1, false)]
+    internal NullableIntDataPoint McpVerticalSpeedEncoder => _mcpVerticalSpeedEncoder;
+    [DataRef("system.encoders.E_MCP_COURSE2", -1, false)]
+    internal NullableIntDataPoint McpCourse2Encoder => _mcpCourse2Encoder;
+    /// <summary>
+    /// The MCP switches use system.switches.S_MCP_&lt;control&gt; with 1. Some names are
+    /// abbreviated in the data point name, such as S_MCP_CO for the changeover switch and S_MCP_AT
+    /// for autothrottle. The string, not the property name, is what must match the simulator.
+    /// </summary>
+    [DataRef("system.switches.S_MCP_N1", 1, false)]
+    internal NullableIntDataPoint McpN1Switch => _mcpN1Switch;
+    [DataRef("system.switches.S_MCP_SPEED", 1, false)]
+    internal NullableIntDataPoint McpSpeedSwitch => _mcpSpeedSwitch;
+    [DataRef("system.switches.S_MCP_VNAV", 1, false)]
+    internal NullableIntDataPoint McpVnavSwitch => _mcpVnavSwitch;
+    [DataRef("system.switches.S_MCP_LEVEL_CHANGE", 1, false)]
+    internal NullableIntDataPoint McpLevelChangeSwitch => _mcpLevelChangeSwitch;
+    [DataRef("system.switches.S_MCP_HDG_SEL", 1, false)]
+    internal NullableIntDataPoint McpHeadingSelectSwitch => _mcpHeadingSelectSwitch;
+    [DataRef("system.switches.S_MCP_LNAV", 1, false)]
+    internal NullableIntDataPoint McpLnavSwitch => _mcpLnavSwitch;
+    [DataRef("system.switches.S_MCP_VORLOC", 1, false)]
+    internal NullableIntDataPoint McpVorLocSwitch => _mcpVorLocSwitch;
+    [DataRef("system.switches.S_MCP_APP", 1, false)]
+    internal NullableIntDataPoint McpApproachSwitch => _mcpApproachSwitch;
+    [DataRef("system.switches.S_MCP_ALT_HOLD", 1, false)]
+    internal NullableIntDataPoint McpAltitudeHoldSwitch => _mcpAltitudeHoldSwitch;
+    [DataRef("system.switches.S_MCP_VS", 1, false)]
+    internal NullableIntDataPoint McpVerticalSpeedSwitch => _mcpVerticalSpeedSwitch;
+    [DataRef("system.switches.S_MCP_CMD_A", 1, false)]
+    internal NullableIntDataPoint McpCmdASwitch => _mcpCmdASwitch;
+    [DataRef("system.switches.S_MCP_CWS_A", 1, false)]
+    internal NullableIntDataPoint McpCwsASwitch => _mcpCwsASwitch;
+    [DataRef("system.switches.S_MCP_CMD_B", 1, false)]
+    internal NullableIntDataPoint McpCmdBSwitch => _mcpCmdBSwitch;
+    [DataRef("system.switches.S_MCP_CWS_B", 1, false)]
+    internal NullableIntDataPoint McpCwsBSwitch => _mcpCwsBSwitch;
+    [DataRef("system.switches.S_MCP_CO", 1, false)]
+    internal NullableIntDataPoint McpChangeoverSwitch => _mcpChangeoverSwitch;
+    [DataRef("system.switches.S_MCP_SPEED_INT", 1, false)]
+    internal NullableIntDataPoint McpSpeedInterventionSwitch => _mcpSpeedInterventionSwitch;
+    [DataRef("system.switches.S_MCP_ALT_INT", 1, false)]
+    internal NullableIntDataPoint McpAltitudeInterventionSwitch => _mcpAltitudeInterventionSwitch;
+    [DataRef("system.switches.S_MCP_BANK_LIMIT", 1, false)]
+    internal NullableIntDataPoint McpBankLimitSwitch => _mcpBankLimitSwitch;
+    [DataRef("system.switches.S_MCP_FD1", 1, false)]
+    internal NullableIntDataPoint McpFlightDirector1Switch => _mcpFlightDirector1Switch;
+    [DataRef("system.switches.S_MCP_AT", 1, false)]
+    internal NullableIntDataPoint McpAutothrottleSwitch => _mcpAutothrottleSwitch;
+    [DataRef("system.switches.S_MCP_AP_DISENGAGE", 1, false)]
+    internal NullableIntDataPoint McpAutopilotDisengageSwitch => _mcpAutopilotDisengageSwitch;
+    [DataRef("system.switches.S_MCP_FD2", 1, false)]
+    internal NullableIntDataPoint McpFlightDirector2Switch => _mcpFlightDirector2Switch;
+    /// <summary>
+    /// The CDU1 keys use system.switches.S_CDU1_KEY_&lt;key&gt; with 1. Letter, digit and function
+    /// keys are listed together in alphabetical order of their key name, not in their layout on the
+    /// keypad.
+    /// </summary>
+    [DataRef("system.switches.S_CDU1_KEY_0", 1, false)]
+    internal NullableIntDataPoint Cdu1Key0 => _cdu1Key0;
+    [DataRef("system.switches.S_CDU1_KEY_1", 1, false)]
+    internal NullableIntDataPoint Cdu1Key1 => _cdu1Key1;
+    [DataRef("system.switches.S_CDU1_KEY_2", 1, false)]
+    internal NullableIntDataPoint Cdu1Key2 => _cdu1Key2;
+    [DataRef("system.switches.S_CDU1_KEY_3", 1, false)]
+    internal NullableIntDataPoint Cdu1Key3 => _cdu1Key3;
+    [DataRef("system.switches.S_CDU1_KEY_4", 1, false)]
+    internal NullableIntDataPoint Cdu1Key4 => _cdu1Key4;
+    [DataRef("system.switches.S_CDU1_KEY_5", 1, false)]
+    internal NullableIntDataPoint Cdu1Key5 => _cdu1Key5;
+    [DataRef("system.switches.S_CDU1_KEY_6", 1, false)]
+    internal NullableIntDataPoint Cdu1Key6 => _cdu1Key6;
+    [DataRef("system.switches.S_CDU1_KEY_7", 1, false)]
+    internal NullableIntDataPoint Cdu1Key7 => _cdu1Key7;
+    [DataRef("system.switches.S_CDU1_KEY_8", 1, false)]
+    internal NullableIntDataPoint Cdu1Key8 => _cdu1Key8;
+    [DataRef("system.switches.S_CDU1_KEY_9", 1, false)]
+    internal NullableIntDataPoint Cdu1Key9 => _cdu1Key9;
+    [DataRef("system.switches.S_CDU1_KEY_A", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyA => _cdu1KeyA;
+    [DataRef("system.switches.S_CDU1_KEY_ATC", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyAtc => _cdu1KeyAtc;
+    [DataRef("system.switches.S_CDU1_KEY_B", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyB => _cdu1KeyB;
+    [DataRef("system.switches.S_CDU1_KEY_C", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyC => _cdu1KeyC;
+    [DataRef("system.switches.S_CDU1_KEY_CLB", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyClb => _cdu1KeyClb;
+    [DataRef("system.switches.S_CDU1_KEY_CLEAR", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyClear => _cdu1KeyClear;
+    [DataRef("system.switches.S_CDU1_KEY_CLEARLINE", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyClearLine => _cdu1KeyClearLine;
+    [DataRef("system.switches.S_CDU1_KEY_CRZ", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyCrz => _cdu1KeyCrz;
+    [DataRef("system.switches.S_CDU1_KEY_D", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyD => _cdu1KeyD;
+    [DataRef("system.switches.S_CDU1_KEY_DEL", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyDel => _cdu1KeyDel;
+    [DataRef("system.switches.S_CDU1_KEY_DEP_ARR", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyDepArr => _cdu1KeyDepArr;
+    [DataRef("system.switches.S_CDU1_KEY_DES", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyDes => _cdu1KeyDes;
+    [DataRef("system.switches.S_CDU1_KEY_DOT", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyDot => _cdu1KeyDot;
+    [DataRef("system.switches.S_CDU1_KEY_E", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyE => _cdu1KeyE;
+    [DataRef("system.switches.S_CDU1_KEY_EXEC", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyExec => _cdu1KeyExec;
+    [DataRef("system.switches.S_CDU1_KEY_F", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyF => _cdu1KeyF;
+    [DataRef("system.switches.S_CDU1_KEY_FIX", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyFix => _cdu1KeyFix;
+    [DataRef("system.switches.S_CDU1_KEY_FMC_COMM", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyFmcComm => _cdu1KeyFmcComm;
+    [DataRef("system.switches.S_CDU1_KEY_G", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyG => _cdu1KeyG;
+    [DataRef("system.switches.S_CDU1_KEY_H", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyH => _cdu1KeyH;
+    [DataRef("system.switches.S_CDU1_KEY_HOLD", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyHold => _cdu1KeyHold;
+    [DataRef("system.switches.S_CDU1_KEY_I", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyI => _cdu1KeyI;
+    [DataRef("system.switches.S_CDU1_KEY_INIT_REF", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyInitRef => _cdu1KeyInitRef;
+    [DataRef("system.switches.S_CDU1_KEY_J", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyJ => _cdu1KeyJ;
+    [DataRef("system.switches.S_CDU1_KEY_K", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyK => _cdu1KeyK;
+    [DataRef("system.switches.S_CDU1_KEY_L", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyL => _cdu1KeyL;
+    [DataRef("system.switches.S_CDU1_KEY_LEGS", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLegs => _cdu1KeyLegs;
+    /// <summary>
+    /// The line select keys are named LSK plus the row 1 to 6 and the side L or R. That gives
+    /// twelve keys per CDU, which must all be present for both CDUs.
+    /// </summary>
+    [DataRef("system.switches.S_CDU1_KEY_LSK1L", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk1L => _cdu1KeyLsk1L;
+    [DataRef("system.switches.S_CDU1_KEY_LSK1R", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk1R => _cdu1KeyLsk1R;
+    [DataRef("system.switches.S_CDU1_KEY_LSK2L", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk2L => _cdu1KeyLsk2L;
+    [DataRef("system.switches.S_CDU1_KEY_LSK2R", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk2R => _cdu1KeyLsk2R;
+    [DataRef("system.switches.S_CDU1_KEY_LSK3L", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk3L => _cdu1KeyLsk3L;
+    [DataRef("system.switches.S_CDU1_KEY_LSK3R", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk3R => _cdu1KeyLsk3R;
+    [DataRef("system.switches.S_CDU1_KEY_LSK4L", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk4L => _cdu1KeyLsk4L;
+    [DataRef("system.switches.S_CDU1_KEY_LSK4R", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk4R => _cdu1KeyLsk4R;
+    [DataRef("system.switches.S_CDU1_KEY_LSK5L", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk5L => _cdu1KeyLsk5L;
+    [DataRef("system.switches.S_CDU1_KEY_LSK5R", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk5R => _cdu1KeyLsk5R;
+    [DataRef("system.switches.S_CDU1_KEY_LSK6L", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk6L => _cdu1KeyLsk6L;
+    [DataRef("system.switches.S_CDU1_KEY_LSK6R", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyLsk6R => _cdu1KeyLsk6R;
+    [DataRef("system.switches.S_CDU1_KEY_M", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyM => _cdu1KeyM;
+    [DataRef("system.switches.S_CDU1_KEY_MENU", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyMenu => _cdu1KeyMenu;
+    [DataRef("system.switches.S_CDU1_KEY_MINUS", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyMinus => _cdu1KeyMinus;
+    [DataRef("system.switches.S_CDU1_KEY_N", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyN => _cdu1KeyN;
+    [DataRef("system.switches.S_CDU1_KEY_N1_LIMIT", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyN1Limit => _cdu1KeyN1Limit;
+    [DataRef("system.switches.S_CDU1_KEY_NEXT_PAGE", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyNextPage => _cdu1KeyNextPage;
+    [DataRef("system.switches.S_CDU1_KEY_O", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyO => _cdu1KeyO;
+    [DataRef("system.switches.S_CDU1_KEY_P", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyP => _cdu1KeyP;
+    [DataRef("system.switches.S_CDU1_KEY_PREV_PAGE", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyPrevPage => _cdu1KeyPrevPage;
+    [DataRef("system.switches.S_CDU1_KEY_PROG", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyProg => _cdu1KeyProg;
+    [DataRef("system.switches.S_CDU1_KEY_Q", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyQ => _cdu1KeyQ;
+    [DataRef("system.switches.S_CDU1_KEY_R", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyR => _cdu1KeyR;
+    [DataRef("system.switches.S_CDU1_KEY_RTE", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyRte => _cdu1KeyRte;
+    [DataRef("system.switches.S_CDU1_KEY_S", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyS => _cdu1KeyS;
+    [DataRef("system.switches.S_CDU1_KEY_SLASH", 1, false)]
+    internal NullableIntDataPoint Cdu1KeySlash => _cdu1KeySlash;
+    [DataRef("system.switches.S_CDU1_KEY_SPACE", 1, false)]
+    internal NullableIntDataPoint Cdu1KeySpace => _cdu1KeySpace;
+    [DataRef("system.switches.S_CDU1_KEY_T", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyT => _cdu1KeyT;
+    [DataRef("system.switches.S_CDU1_KEY_U", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyU => _cdu1KeyU;
+    [DataRef("system.switches.S_CDU1_KEY_V", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyV => _cdu1KeyV;
+    [DataRef("system.switches.S_CDU1_KEY_VNAV", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyVnav => _cdu1KeyVnav;
+    [DataRef("system.switches.S_CDU1_KEY_W", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyW => _cdu1KeyW;
+    [DataRef("system.switches.S_CDU1_KEY_X", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyX => _cdu1KeyX;
+    [DataRef("system.switches.S_CDU1_KEY_Y", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyY => _cdu1KeyY;
+    [DataRef("system.switches.S_CDU1_KEY_Z", 1, false)]
+    internal NullableIntDataPoint Cdu1KeyZ => _cdu1KeyZ;
+    /// <summary>
+    /// The CDU2 block mirrors CDU1 key for key, with CDU2 replacing CDU1 in the name. A key added
+    /// to one CDU needs a matching field, constructor assignment and property in the other.
+    /// </summary>
+    [DataRef("system.switches.S_CDU2_KEY_0", 1, false)]
+    internal NullableIntDataPoint Cdu2Key0 => _cdu2Key0;
+    [DataRef("system.switches.S_CDU2_KEY_1", 1, false)]
+    internal NullableIntDataPoint Cdu2Key1 => _cdu2Key1;
+    [DataRef("system.switches.S_CDU2_KEY_2", 1, false)]
+    internal NullableIntDataPoint Cdu2Key2 => _cdu2Key2;
+    [DataRef("system.switches.S_CDU2_KEY_3", 1, false)]
+    internal NullableIntDataPoint Cdu2Key3 => _cdu2Key3;
+    [DataRef("system.switches.S_CDU2_KEY_4", 1, false)]
+    internal NullableIntDataPoint Cdu2Key4 => _cdu2Key4;
+    [DataRef("system.switches.S_CDU2_KEY_5", 1, false)]
+    internal NullableIntDataPoint Cdu2Key5 => _cdu2Key5;
+    [DataRef("system.switches.S_CDU2_KEY_6", 1, false)]
+    internal NullableIntDataPoint Cdu2Key6 => _cdu2Key6;
+    [DataRef("system.switches.S_CDU2_KEY_7", 1, false)]
+    internal NullableIntDataPoint Cdu2Key7 => _cdu2Key7;
+    [DataRef("system.switches.S_CDU2_KEY_8", 1, false)]
+    internal NullableIntDataPoint Cdu2Key8 => _cdu2Key8;
+    [DataRef("system.switches.S_CDU2_KEY_9", 1, false)]
+    internal NullableIntDataPoint Cdu2Key9 => _cdu2Key9;
+    [DataRef("system.switches.S_CDU2_KEY_A", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyA => _cdu2KeyA;
+    [DataRef("system.switches.S_CDU2_KEY_ATC", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyAtc => _cdu2KeyAtc;
+    [DataRef("system.switches.S_CDU2_KEY_B", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyB => _cdu2KeyB;
+    [DataRef("system.switches.S_CDU2_KEY_C", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyC => _cdu2KeyC;
+    [DataRef("system.switches.S_CDU2_KEY_CLB", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyClb => _cdu2KeyClb;
+    [DataRef("system.switches.S_CDU2_KEY_CLEAR", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyClear => _cdu2KeyClear;
+    [DataRef("system.switches.S_CDU2_KEY_CLEARLINE", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyClearLine => _cdu2KeyClearLine;
+    [DataRef("system.switches.S_CDU2_KEY_CRZ", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyCrz => _cdu2KeyCrz;
+    [DataRef("system.switches.S_CDU2_KEY_D", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyD => _cdu2KeyD;
+    [DataRef("system.switches.S_CDU2_KEY_DEL", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyDel => _cdu2KeyDel;
+    [DataRef("system.switches.S_CDU2_KEY_DEP_ARR", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyDepArr => _cdu2KeyDepArr;
+    [DataRef("system.switches.S_CDU2_KEY_DES", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyDes => _cdu2KeyDes;
+    [DataRef("system.switches.S_CDU2_KEY_DOT", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyDot => _cdu2KeyDot;
+    [DataRef("system.switches.S_CDU2_KEY_E", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyE => _cdu2KeyE;
+    [DataRef("system.switches.S_CDU2_KEY_EXEC", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyExec => _cdu2KeyExec;
+    [DataRef("system.switches.S_CDU2_KEY_F", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyF => _cdu2KeyF;
+    [DataRef("system.switches.S_CDU2_KEY_FIX", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyFix => _cdu2KeyFix;
+    [DataRef("system.switches.S_CDU2_KEY_FMC_COMM", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyFmcComm => _cdu2KeyFmcComm;
+    [DataRef("system.switches.S_CDU2_KEY_G", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyG => _cdu2KeyG;
+    [DataRef("system.switches.S_CDU2_KEY_H", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyH => _cdu2KeyH;
+    [DataRef("system.switches.S_CDU2_KEY_HOLD", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyHold => _cdu2KeyHold;
+    [DataRef("system.switches.S_CDU2_KEY_I", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyI => _cdu2KeyI;
+    [DataRef("system.switches.S_CDU2_KEY_INIT_REF", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyInitRef => _cdu2KeyInitRef;
+    [DataRef("system.switches.S_CDU2_KEY_J", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyJ => _cdu2KeyJ;
+    [DataRef("system.switches.S_CDU2_KEY_K", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyK => _cdu2KeyK;
+    [DataRef("system.switches.S_CDU2_KEY_L", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyL => _cdu2KeyL;
+    [DataRef("system.switches.S_CDU2_KEY_LEGS", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLegs => _cdu2KeyLegs;
+    [DataRef("system.switches.S_CDU2_KEY_LSK1L", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk1L => _cdu2KeyLsk1L;
+    [DataRef("system.switches.S_CDU2_KEY_LSK1R", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk1R => _cdu2KeyLsk1R;
+    [DataRef("system.switches.S_CDU2_KEY_LSK2L", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk2L => _cdu2KeyLsk2L;
+    [DataRef("system.switches.S_CDU2_KEY_LSK2R", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk2R => _cdu2KeyLsk2R;
+    [DataRef("system.switches.S_CDU2_KEY_LSK3L", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk3L => _cdu2KeyLsk3L;
+    [DataRef("system.switches.S_CDU2_KEY_LSK3R", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk3R => _cdu2KeyLsk3R;
+    [DataRef("system.switches.S_CDU2_KEY_LSK4L", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk4L => _cdu2KeyLsk4L;
+    [DataRef("system.switches.S_CDU2_KEY_LSK4R", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk4R => _cdu2KeyLsk4R;
+    [DataRef("system.switches.S_CDU2_KEY_LSK5L", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk5L => _cdu2KeyLsk5L;
+    [DataRef("system.switches.S_CDU2_KEY_LSK5R", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk5R => _cdu2KeyLsk5R;
+    [DataRef("system.switches.S_CDU2_KEY_LSK6L", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk6L => _cdu2KeyLsk6L;
+    [DataRef("system.switches.S_CDU2_KEY_LSK6R", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyLsk6R => _cdu2KeyLsk6R;
+    [DataRef("system.switches.S_CDU2_KEY_M", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyM => _cdu2KeyM;
+    [DataRef("system.switches.S_CDU2_KEY_MENU", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyMenu => _cdu2KeyMenu;
+    [DataRef("system.switches.S_CDU2_KEY_MINUS", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyMinus => _cdu2KeyMinus;
+    [DataRef("system.switches.S_CDU2_KEY_N", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyN => _cdu2KeyN;
+    [DataRef("system.switches.S_CDU2_KEY_N1_LIMIT", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyN1Limit => _cdu2KeyN1Limit;
+    [DataRef("system.switches.S_CDU2_KEY_NEXT_PAGE", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyNextPage => _cdu2KeyNextPage;
+    [DataRef("system.switches.S_CDU2_KEY_O", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyO => _cdu2KeyO;
+    [DataRef("system.switches.S_CDU2_KEY_P", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyP => _cdu2KeyP;
+    [DataRef("system.switches.S_CDU2_KEY_PREV_PAGE", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyPrevPage => _cdu2KeyPrevPage;
+    [DataRef("system.switches.S_CDU2_KEY_PROG", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyProg => _cdu2KeyProg;
+    [DataRef("system.switches.S_CDU2_KEY_Q", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyQ => _cdu2KeyQ;
+    [DataRef("system.switches.S_CDU2_KEY_R", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyR => _cdu2KeyR;
+    [DataRef("system.switches.S_CDU2_KEY_RTE", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyRte => _cdu2KeyRte;
+    [DataRef("system.switches.S_CDU2_KEY_S", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyS => _cdu2KeyS;
+    [DataRef("system.switches.S_CDU2_KEY_SLASH", 1, false)]
+    internal NullableIntDataPoint Cdu2KeySlash => _cdu2KeySlash;
+    [DataRef("system.switches.S_CDU2_KEY_SPACE", 1, false)]
+    internal NullableIntDataPoint Cdu2KeySpace => _cdu2KeySpace;
+    [DataRef("system.switches.S_CDU2_KEY_T", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyT => _cdu2KeyT;
+    [DataRef("system.switches.S_CDU2_KEY_U", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyU => _cdu2KeyU;
+    [DataRef("system.switches.S_CDU2_KEY_V", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyV => _cdu2KeyV;
+    [DataRef("system.switches.S_CDU2_KEY_VNAV", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyVnav => _cdu2KeyVnav;
+    [DataRef("system.switches.S_CDU2_KEY_W", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyW => _cdu2KeyW;
+    [DataRef("system.switches.S_CDU2_KEY_X", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyX => _cdu2KeyX;
+    [DataRef("system.switches.S_CDU2_KEY_Y", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyY => _cdu2KeyY;
+    [DataRef("system.switches.S_CDU2_KEY_Z", 1, false)]
+    internal NullableIntDataPoint Cdu2KeyZ => _cdu2KeyZ;
+}
+#pragma warning restore

@@ -1,0 +1,271 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+
+using ProSimSDK;
+using System.Threading;
+
+// ProSim 737 Aircraft Specific Controller.
+
+using System.Runtime.Remoting.Messaging;
+
+/*
+ * ProSimDataRefClient is an aircraft specific controller designed to unpack ProSim 737 datarefs and provide them
+ * for touchscreen use.
+ */
+class ProSimDataRefClient : CallbackStreamBase
+{
+    private readonly ProSimSDK.ProSimConnect _proSimConnect;
+
+    #region Extra inbounds
+
+    // this is for serialised structs, not just doubles or ints
+    // Extra converted dictionaries of data for Specific object types.
+    //  Used for specific datarefs with long serializable structs inbound
+    private static CockpitPanel _cockpitPanel;
+    private static McpPanelRecord _mcpPanel;
+
+    // HashSet of datarefs that are not waited for before the panel data is sent
+    private readonly HashSet<String> _excludedDataRefs;
+
+    #endregion
+
+    #region Init
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal ProSimDataRefClient(string label, Action<byte[], int> bufferCallback, Action completionCallback) : base(label, bufferCallback, completionCallback)
+    {
+        _proSimConnect = (ProSimSDK.ProSimConnect) ConnectionProvider.ze();
+
+        // HashSet of datarefs that are not waited for before the panel data is sent
+        _excludedDataRefs = new HashSet<String>
+            {
+                "737NG.CDU.Side.L", 
+                "737NG.CDU.Side.C", 
+                "737NG.CDU.Side.R", 
+                "737NG.CDU.L.Displayed", 
+                "737NG.CDU.R.Displayed",
+                "737NG.Timer.ElapsedTime", 
+                "737NG.Timer.RemainingTime", 
+                "737NG.Timer.Running",
+                "737NG.Timer.Mode"                 
+           };
+
+        ConnectionEvents.nj(_proSimConnect, OnConnected);
+        ConnectionEvents.nk(_proSimConnect, OnDisconnected);
+        ConnectionEvents.nl(_proSimConnect, OnData);
+    }
+
+    #endregion
+
+    #region Runner
+
+    internal override void Initialize()
+    {
+        DataRefRefresher.mt(this);
+        
+    }
+
+    internal override int ProcessBuffer(byte[] buffer, int length)
+    {
+        // A buffer is unpacked into the MCP panel only when its length matches that record's size
+        // exactly. Any other length returns 0.
+        if (_mcpPanel != null && length == ObjectSizer.lg(_mcpPanel))
+        {
+            return Transport.zq(_mcpPanel, buffer) + ObjectSizer.lh(_mcpPanel);
+        }
+
+        return 0;
+    }
+
+    #endregion
+
+    #region SDK Updater
+
+    // Retries connecting to ProSim until a connection succeeds or the client stops running.
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void ReconnectLoop()
+    {
+        while (Predicates.ÃïÙHO(this))
+        {
+            try
+            {
+                Connector.aah(_proSimConnect, label, true);
+                // The loop ends on the first connect call that does not throw. Each failure is
+                // logged and retried right away with no delay.
+                return;
+            }
+            catch
+            {
+                Logger.þj51þ("Error in BP_PMDG_737::ReconnectLoop()");
+            }
+
+        }
+    }
+
+    #endregion
+
+    #region Event handlers. Connection + Data inbound
+
+    // ProSimConnect connection delegates
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void OnConnected() // on connected
+    {
+        // Create and populate struct dictionaries 
+        _cockpitPanel = (CockpitPanel) ConnectionProvider.zf();
+        _mcpPanel = (McpPanelRecord) ConnectionProvider.zg();
+
+        var dictionaryOne =
+            Reflector.aai((Type) DataRefAccessor.oa(_cockpitPanel), _cockpitPanel);
+        var dictionaryTwo =
+            Reflector.aai((Type) DataRefAccessor.oa(_mcpPanel), _mcpPanel);
+        // Find structs which need to be serialized
+        var drefs = DataRefLister.aaj(_proSimConnect);
+        foreach (var dref in drefs)
+        {
+            // get dref name for later checks
+            String drefName = DataRefInfo.zy(dref);
+            // Check if the dref name is in one of the struct dictionaries and bind it there. If there are objects
+            // with the same drefname in both dictionaries only the first one is bound.
+            if (dictionaryOne.TryGetValue(drefName, out var valueOne))
+            {
+                DataRefWriter.ôÂdbÃ(valueOne, dref, _proSimConnect);
+            } else if (dictionaryTwo.TryGetValue(drefName, out var valueTwo))
+            {
+                DataRefWriter.ôÂdbÃ(valueTwo, dref, _proSimConnect);
+            }    
+        }
+        
+        // Find outbound struct data and turn on transfer flag
+        foreach (var kvp in dictionaryOne)
+        {
+            // Entries that already have an inbound dataref bound are skipped. Only unbound entries
+            // switch on data transfer and the flags chosen by key below.
+            if (DataRefAccessor.ob(kvp.Value) != null) continue;
+
+            // Turn on data transfer
+            FlagSetter.aal(_cockpitPanel, true);
+
+            var key = kvp.Key;
+            switch (key)
+            {
+                // CDU screens and timer state turn on serialisation
+                case "737NG.CDU.R.Displayed":
+                case "737NG.Timer.Running":
+                case "737NG.Timer.Mode":
+                case "737NG.Timer.ElapsedTime":
+                case "737NG.Timer.RemainingTime":
+                    FlagSetter.aaq(_cockpitPanel, true);
+                    break;
+                case "737NG.CDU.Side.R":
+                    FlagSetter.aar(_cockpitPanel, true);
+                    break;
+                case "737NG.CDU.Side.L":
+                    FlagSetter.aan(_cockpitPanel, true);
+                    break;
+                case "737NG.CDU.Side.C":
+                    FlagSetter.aam(_cockpitPanel, true);
+                    break;
+                default:
+                    break;
+            }
+        }
+        
+        // isEnabled is set only after every binding and flag is in place, so OnData cannot read a
+        // panel that is half bound.
+        isEnabled = true; // connect flag
+    
+    }
+
+    private void OnDisconnected() // on disconnected
+    {
+        isEnabled = false;
+        isReady = false;
+        // isEnabled and isReady are cleared before scheduling the reconnect. Once reconnected,
+        // OnData has to pass the readiness scan again before it sends anything.
+        Scheduler.nt(ReconnectLoop);
+
+    }
+
+    // Event handler for SDK data inbound
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void OnData() // on data
+    {
+        // Data events that arrive before OnConnected finishes, or after a disconnect, are ignored.
+        if (!isEnabled) return; // connect flag
+
+        // The readiness scan runs only until the first pass succeeds. After that, isReady stays
+        // true until a disconnect clears it, so completionCallback fires once per connection.
+        if (!isReady)
+        {
+            var names = true;
+            foreach (var item in Reflector.aai((Type) DataRefAccessor.oa(_cockpitPanel), _cockpitPanel))
+            {
+                var binding = item.Value;
+                // Bindings whose names are in _excludedDataRefs are skipped here, so the CDU and
+                // timer values never hold back the first send.
+                if (_excludedDataRefs.Contains(DataRefInfo.zz(binding))) continue;
+                if (Predicates.yr(binding)) continue;
+                if (DataRefAccessor.ob(binding) == null) continue;
+                // A single binding whose state is not Absent ends the scan. This call then returns
+                // without sending, and the check repeats on the next data event.
+                if (StateReader.aau(DataRefAccessor.ob(binding)) != ProSimSDK.DataRefStateEnum.Absent)
+                {
+                    names = false;
+                    break;
+                }
+            }
+
+            if (!names)
+            {
+                return;
+            }
+
+            isReady = true;
+            completionCallback();
+        }
+        
+        // Start by populating the dictionary with data from host
+        var buffer = new byte[26000];
+        // The returned length is checked against the panel size below before the buffer is passed
+        // on.
+        var length = Transport.zr(_cockpitPanel, buffer);
+
+        // A length that does not match the panel's expected size means the panel was not filled in
+        // full. Nothing is sent for this event, and the two extra buffers below are skipped too.
+        if (length != ObjectSizer.lj(_cockpitPanel)) return;
+    
+        bufferCallback(buffer, length);
+        
+        if (Predicates.yt(_cockpitPanel))
+        {
+            var stateBuffer = new byte[260];
+            var size = Transport.zs(_cockpitPanel, stateBuffer);
+
+            // Only sizes greater than 5 are forwarded. Anything smaller is dropped instead of
+            // being sent to the client.
+            if (size > 5)
+            {
+                bufferCallback(stateBuffer, size);
+            }
+        }
+
+        if (Predicates.ys(_cockpitPanel))
+        {
+            var extraBuffer = new byte[1024*12];
+            var size = Transport.zt(_cockpitPanel, extraBuffer);
+
+            if (size > 5)
+            {
+                bufferCallback(extraBuffer, size);
+            }
+        }
+       
+    }
+
+    #endregion
+
+}

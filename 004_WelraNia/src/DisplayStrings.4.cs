@@ -1,0 +1,5 @@
+internal class DisplayStrings
+{
+    internal const string NotDetected = "Not Detected";
+    internal const string NotAvailable = "N/A";
+}

@@ -1,0 +1,531 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Imaging;
+using WelraNia.Bridge.Device;
+using WelraNia.Common;
+using WelraNia.View.ContentPages.DeviceTestPages.Components;
+using Directory;
+
+namespace WelraNia.View.ContentPages.DeviceTestPages {
+
+    #region  Class
+
+    public partial class EFIS_A320_L : Page, INotifyPropertyChanged, IDeviceTestPage {
+
+        #region  Event
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        #endregion
+
+        #region  Constructor
+
+        /// <summary>
+        /// The components and state dictionaries are created before InitializeComponent, so they
+        /// already exist when the XAML is loaded.
+        /// </summary>
+        public EFIS_A320_L(DeviceIdentifier id) {
+            this.BARO_PushPullEncoder = new AirbusPushPullEncoderComponent(0, false);
+            this.INHG_HPA_Rotary = new MultiPositionComponent(2, 0);
+            this.MODE_Rotary = new MultiPositionComponent(5, 0);
+            this.RANGE_Rotary = new MultiPositionComponent(8, 0);
+            this.BARO_Rotary = new MultiPositionComponent(2, 0);
+            this.VORADF1_Toggle = new MultiPositionComponent(3, 0);
+            this.VORADF2_Toggle = new MultiPositionComponent(3, 0);
+            this.ButtonPressed = new DictionaryEx<int, bool>(false);
+            this.IndicatorState = new DictionaryEx<int, bool>(false);
+            this.DisplayState = new DictionaryEx<int, bool>(false);
+            this.DisplayIndicatorState = new DictionaryEx<int, bool>(false);
+            this.InitializeComponent();
+            this.deviceIdentifier = id;
+            this.packetWriter = (PacketWriter)ConfigStore.Group09.Item17(CommandRouter.Group77.Item19(id));
+            EFIS_A320_L_SubType subType = (EFIS_A320_L_SubType)DeviceIdentifier.GetDeviceSubType(id);
+            if (subType == EFIS_A320_L_SubType.EFIS_BandC1 || subType == EFIS_A320_L_SubType.EFIS_BandC2) {
+                // Only the BandC1 and BandC2 subtypes subscribe to hardware messages and start the
+                // timestamp loop. Other subtypes show the panel but never track the hardware.
+                // Delegate.Combine keeps the existing handler and appends OnMessageReceived. The
+                // combined delegate returns only the last handler's Task.
+                GradientToken.GradientDefault((Func<MessageReader, Task>)Delegate.Combine(StrokeToken.StrokeDefault(), new Func<MessageReader, Task>(this.OnMessageReceived)));
+                TextToken.TextPrimary(new Func<Task>(this.RunTimestampLoopAsync));
+            }
+            // The constructor cannot await this. With inConstructor true, the only await is
+            // skipped, so the whole body runs synchronously before the constructor returns.
+            this.ResetState(true);
+        }
+
+        #endregion
+
+        #region  Static constructor / destructor.
+
+        /// <summary>
+        /// Use this instead of the constructor so the page is returned only after
+        /// InitializeDevicesAsync has completed.
+        /// </summary>
+        internal static async Task<EFIS_A320_L> CreateAsync(DeviceIdentifier identifier) {
+            EFIS_A320_L page = new EFIS_A320_L(identifier);
+            await page.InitializeDevicesAsync();
+            return page;
+        }
+
+        #endregion
+
+        #region  Interface method
+
+        public async Task ResetState(bool inConstructor) {
+            this.IndicatorBrightness = 255d;
+            this.DisplayBrightness = 255d;
+            CommandRouter.Group66.Item64(this.BARO_PushPullEncoder);
+            // Skipped during construction, where the constructor could not wait for it.
+            if (!inConstructor) {
+                await DependencyBridge.SlotTable.Slot123(this);
+            }
+            this.ToggleDisplayIndicators = true;
+            this.IntegralBrightness = 255d;
+            this.ToggleDisplays = true;
+            this.ToggleIndicators = true;
+        }
+
+        #endregion
+
+        #region  Device communication
+
+        private async Task InitializeDevicesAsync() {
+            await Sensor.Primary(new Func<PageUpdateArgs, Task>(this.SendPageUpdateAsync));
+        }
+
+        private async Task SendPageUpdateAsync(PageUpdateArgs args) {
+            await CommandRouter.Holder13.Member19(args, this.packetWriter);
+        }
+
+        private async Task RunTimestampLoopAsync() {
+            while (ConfigStore.Group10.IsRunning()) {
+                DateTime timestamp = CommandRouter.Holder15.Member02();
+                // The timestamp is read once per pass, outside the UI action, so all seven
+                // components receive the same value.
+                await Hatch.Seal(new Action(() => this.UpdateTimestamps(timestamp)));
+                await global::Selector.Position(100);
+            }
+        }
+
+        private void UpdateTimestamps(DateTime timestamp) {
+            Lever.Spoiler(this.BARO_PushPullEncoder, timestamp);
+            Lever.Flap(this.INHG_HPA_Rotary, timestamp);
+            Lever.Flap(this.BARO_Rotary, timestamp);
+            Lever.Flap(this.MODE_Rotary, timestamp);
+            Lever.Flap(this.RANGE_Rotary, timestamp);
+            Lever.Flap(this.VORADF1_Toggle, timestamp);
+            Lever.Flap(this.VORADF2_Toggle, timestamp);
+        }
+
+        private async Task OnMessageReceived(MessageReader message) {
+            // Returns early unless the message's identifier passes the check against this device's
+            // identifier.
+            if (!CommandRouter.Group64.Item02(CommandRouter.Group77.Item39(message), CommandRouter.Group77.Item19(this.deviceIdentifier))) {
+                return;
+            }
+            MessageReader.Tag2 tag = Lamp.Left(message);
+            // Tags 1, 2, 3 and 6 are handled here; any other tag is ignored.
+            switch ((byte)tag) {
+                case 1:
+                    // The flag is read before the UI dispatch, so the action captures a plain
+                    // bool.
+                    bool pressed = FlagReader.Kind(DependencyBridge.SlotTable.FlagSlot(message)) == MessageReader.ByteFlag.FlagKind.Set;
+                    await Hatch.Seal(new Action(() => this.ApplyButton(message, pressed)));
+                    break;
+                case 2:
+                    // A zero value skips the UI dispatch entirely.
+                    if (ValueReader.Value(DependencyBridge.SlotTable.Slot117(message)) != 0) {
+                        await Hatch.Lid(new Action(() => this.ApplyEncoder(message)));
+                    }
+                    break;
+                case 3:
+                    if (Spool.Status(DependencyBridge.SlotTable.Slot122(message)) == MessageReader.StatusField.StatusKind.Active) {
+                        await Hatch.Lid(new Action(() => this.ApplyRotaries(message)));
+                    }
+                    break;
+                case 6:
+                    await Hatch.Lid(new Action(() => this.ApplyToggles(message)));
+                    break;
+            }
+        }
+
+        private void ApplyButton(MessageReader message, bool pressed) {
+            int button = CommandRouter.Holder12.Member16(message);
+            // Buttons 0 and 1 are the push and pull of the BARO encoder. Buttons 2 to 8 are stored
+            // in ButtonPressed. Negative numbers and numbers above 8 are ignored.
+            if (button < 2) {
+                if (button == 0) {
+                    CommandRouter.Group69.Item37(this.BARO_PushPullEncoder, pressed);
+                } else if (button == 1) {
+                    CommandRouter.Group69.Item38(this.BARO_PushPullEncoder, pressed);
+                }
+            } else if (button <= 8) {
+                this.ButtonPressed[button] = pressed;
+            }
+        }
+
+        private void ApplyEncoder(MessageReader message) {
+            if (CommandRouter.Holder12.Member16(message) == 0) {
+                Cover.Rear(this.BARO_PushPullEncoder, ValueReader.Value(DependencyBridge.SlotTable.Slot117(message)));
+            }
+        }
+
+        private void ApplyRotaries(MessageReader message) {
+            // Input 7 and anything above 13 leave every rotary unchanged.
+            switch (CommandRouter.Holder12.Member16(message)) {
+                case 0:
+                    // BARO and INHG_HPA are both two-position rotaries, so inputs 0 and 1 move
+                    // them together to the same position.
+                    Engine.Cylinder(this.BARO_Rotary, 0);
+                    Engine.Cylinder(this.INHG_HPA_Rotary, 0);
+                    break;
+                case 1:
+                    Engine.Cylinder(this.BARO_Rotary, 1);
+                    Engine.Cylinder(this.INHG_HPA_Rotary, 1);
+                    break;
+                case 2:
+                    // MODE position is the input minus 2, e.g. input 4 gives position 2.
+                    Engine.Cylinder(this.MODE_Rotary, 0);
+                    break;
+                case 3:
+                    Engine.Cylinder(this.MODE_Rotary, 1);
+                    break;
+                case 4:
+                    Engine.Cylinder(this.MODE_Rotary, 2);
+                    break;
+                case 5:
+                    Engine.Cylinder(this.MODE_Rotary, 3);
+                    break;
+                case 6:
+                    Engine.Cylinder(this.MODE_Rotary, 4);
+                    break;
+                case 8:
+                    // RANGE position is the input minus 8, e.g. input 11 gives position 3.
+                    Engine.Cylinder(this.RANGE_Rotary, 0);
+                    break;
+                case 9:
+                    Engine.Cylinder(this.RANGE_Rotary, 1);
+                    break;
+                case 10:
+                    Engine.Cylinder(this.RANGE_Rotary, 2);
+                    break;
+                case 11:
+                    Engine.Cylinder(this.RANGE_Rotary, 3);
+                    break;
+                case 12:
+                    Engine.Cylinder(this.RANGE_Rotary, 4);
+                    break;
+                case 13:
+                    Engine.Cylinder(this.RANGE_Rotary, 5);
+                    break;
+            }
+        }
+
+        private void ApplyToggles(MessageReader message) {
+            // Positions are reversed within each group of three. For VORADF1 the position is 2
+            // minus the input (0 gives 2). For VORADF2 it is 5 minus the input (3 gives 2).
+            switch (CommandRouter.Holder12.Member18(DependencyBridge.SlotTable.Slot119(message))) {
+                case 0:
+                    Engine.Cylinder(this.VORADF1_Toggle, 2);
+                    break;
+                case 1:
+                    Engine.Cylinder(this.VORADF1_Toggle, 1);
+                    break;
+                case 2:
+                    Engine.Cylinder(this.VORADF1_Toggle, 0);
+                    break;
+                case 3:
+                    Engine.Cylinder(this.VORADF2_Toggle, 2);
+                    break;
+                case 4:
+                    Engine.Cylinder(this.VORADF2_Toggle, 1);
+                    break;
+                case 5:
+                    Engine.Cylinder(this.VORADF2_Toggle, 0);
+                    break;
+            }
+        }
+
+        #endregion
+
+        #region  Event handler
+
+        private void DeviceViewbox_SizeChanged(object sender, SizeChangedEventArgs e) {
+            // A zero width means the page is not laid out yet, so only the change notification is
+            // raised.
+            if (this.ActualWidth != 0d) {
+                FrameworkElement element = sender as FrameworkElement;
+                if (element != null) {
+                    this.DeviceImageWidth = element.RenderSize.Width * global::Dispatcher.Holder33.Member03();
+                }
+                // layoutState makes the device image load happen once, on the first size change
+                // with a nonzero width.
+                if (this.layoutState == 0) {
+                    this.layoutState = 1;
+                    CommandRouter.Holder11.Member58(this, DependencyBridge.SlotTable.Slot104(TooltipToken.TooltipDefault("Resources/EFIS_A320_L.png", false)));
+                    this.OnPropertyChanged("");
+                }
+            } else {
+                this.OnPropertyChanged("");
+            }
+        }
+
+        private async Task SetIndicatorAsync(int button, bool forceOn = false) {
+            // forceOn always lights the indicator. Otherwise the indicator flips, which is the
+            // only path the handlers here use.
+            bool isOn = forceOn || !this.IndicatorState[button];
+            this.IndicatorState[button] = isOn;
+            Gauges.Turn(this.packetWriter)[button] = isOn;
+            await DependencyBridge.SlotTable.Slot123(this);
+            this.OnPropertyChanged("");
+        }
+
+        private async Task SetDisplayAsync(int cell, bool forceOn = false, bool extended = false) {
+            // extended only chooses the lit value, 2 for right click and 1 otherwise. A click on a
+            // lit cell turns it off (0) with either button.
+            bool isOn = forceOn || !this.DisplayState[cell];
+            this.DisplayState[cell] = isOn;
+            global::Console.Toggle(this.packetWriter)[cell] = isOn ? (extended ? (byte)2 : (byte)1) : (byte)0;
+            await DependencyBridge.SlotTable.Slot123(this);
+            // Unlike the indicator setters, this notifies only ToggleDisplays.
+            this.OnPropertyChanged("ToggleDisplays");
+        }
+
+        private async Task SetDisplayIndicatorAsync(int button, bool forceOn = false) {
+            bool isOn = forceOn || !this.DisplayIndicatorState[button];
+            this.DisplayIndicatorState[button] = isOn;
+            Gauges.Vertical(this.packetWriter)[button] = isOn;
+            await DependencyBridge.SlotTable.Slot123(this);
+            this.OnPropertyChanged("");
+        }
+
+        private async void DisplayIndicator_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
+            Label label = sender as Label;
+            // A label without an int Tag changes nothing but still marks the event handled.
+            if (label != null && label.Tag is int) {
+                await this.SetDisplayIndicatorAsync((int)label.Tag, false);
+            }
+            e.Handled = true;
+        }
+
+        private async void DisplayIndicator_KeyUp(object sender, KeyEventArgs e) {
+            // Other keys return before Handled is set, so they keep routing.
+            if (e.Key != Key.Return && e.Key != Key.Space) {
+                return;
+            }
+            Label label = sender as Label;
+            if (label != null && label.Tag is int) {
+                await this.SetDisplayIndicatorAsync((int)label.Tag, false);
+            }
+            e.Handled = true;
+        }
+
+        private async void DisplayCell_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
+            Label label = sender as Label;
+            if (label != null && label.Tag is int) {
+                await this.SetDisplayAsync((int)label.Tag, false, false);
+            }
+            e.Handled = true;
+        }
+
+        private async void DisplayCell_PreviewMouseRightButtonUp(object sender, MouseButtonEventArgs e) {
+            Label label = sender as Label;
+            if (label != null && label.Tag is int) {
+                await this.SetDisplayAsync((int)label.Tag, false, true);
+            }
+            e.Handled = true;
+        }
+
+        private async void DisplayCell_KeyUp(object sender, KeyEventArgs e) {
+            if (e.Key != Key.Return && e.Key != Key.Space) {
+                return;
+            }
+            Label label = sender as Label;
+            if (label != null && label.Tag is int) {
+                await this.SetDisplayAsync((int)label.Tag, false, false);
+            }
+            e.Handled = true;
+        }
+
+        private async void Indicator_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
+            Label label = sender as Label;
+            if (label != null && label.Tag is int) {
+                await this.SetIndicatorAsync((int)label.Tag, false);
+            }
+            e.Handled = true;
+        }
+
+        private async void Indicator_KeyUp(object sender, KeyEventArgs e) {
+            if (e.Key != Key.Return && e.Key != Key.Space) {
+                return;
+            }
+            Label label = sender as Label;
+            if (label != null && label.Tag is int) {
+                await this.SetIndicatorAsync((int)label.Tag, false);
+            }
+            e.Handled = true;
+        }
+
+        private void DisplaysToggle_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
+            // Switching on from this button sends 2 (pressed). Switching on through the
+            // ToggleDisplays setter sends 1, and switching off sends 0.
+            if (!this.ToggleDisplays) {
+                this.SetDisplaysSwitch(true, true);
+                return;
+            }
+            this.ToggleDisplays = false;
+        }
+
+        private void SetDisplaysSwitch(bool isOn, bool isPressed = false) {
+            ButtonToken.DisplaysSwitch(this.packetWriter, isOn ? (isPressed ? (byte)2 : (byte)1) : (byte)0);
+            // Only cells already present as keys are updated.
+            foreach (int cell in this.DisplayState.Keys) {
+                this.DisplayState[cell] = isOn;
+            }
+            // The field is set directly because the ToggleDisplays setter calls this method.
+            this.toggleDisplays = isOn;
+            DependencyBridge.SlotTable.Slot123(this);
+            this.OnPropertyChanged("ToggleDisplays");
+            this.OnPropertyChanged("ToggleIntegralPot");
+        }
+
+        /// <summary>
+        /// Every call here passes an explicit name, so CallerMemberName is never used.
+        /// </summary>
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null) {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        #endregion
+
+        #region Properties
+
+        public BitmapImage DeviceImage {
+            get { return this.deviceImage; }
+            private set { this.deviceImage = value; }
+        }
+        private BitmapImage deviceImage;
+
+        public double DeviceImageWidth {
+            get { return this.deviceImageWidth; }
+            private set { this.deviceImageWidth = value; }
+        }
+        private double deviceImageWidth;
+
+        public double IntegralBrightness {
+            get {
+                // The value is read back from the packet writer, so there is no separate field to
+                // keep in step.
+                return PanelToken.PanelSeven(this.packetWriter);
+            }
+
+            set {
+                ButtonToken.ButtonEight(this.packetWriter, (byte)Scoop.Lip(value));
+                DependencyBridge.SlotTable.Slot123(this);
+            }
+        }
+
+        public double IndicatorBrightness {
+            get {
+                return PanelToken.PanelEight(this.packetWriter);
+            }
+
+            set {
+                ButtonToken.ButtonNine(this.packetWriter, (byte)Scoop.Lip(value));
+                DependencyBridge.SlotTable.Slot123(this);
+            }
+        }
+
+        public double DisplayBrightness {
+            get {
+                return PanelToken.PanelNine(this.packetWriter);
+            }
+
+            set {
+                ButtonToken.ButtonTen(this.packetWriter, (byte)Scoop.Lip(value));
+                DependencyBridge.SlotTable.Slot123(this);
+            }
+        }
+
+        public bool ToggleIndicators {
+            get { return this.toggleIndicators; }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {
+                // The writer is updated before the per-button states and the backing field.
+                CommandRouter.Group69.Item34(this.packetWriter, value);
+                foreach (int buttonNumber in this.IndicatorState.Keys) {
+                    this.IndicatorState[buttonNumber] = value;
+                }
+                this.toggleIndicators = value;
+                DependencyBridge.SlotTable.Slot123(this);
+                this.OnPropertyChanged("ToggleIndicator");
+                this.OnPropertyChanged("ToggleIndicatorButton");
+            }
+        }
+        private bool toggleIndicators;
+
+        public bool ToggleDisplays {
+            get {
+                return this.toggleDisplays;
+            }
+
+            set {
+                this.SetDisplaysSwitch(value, false);
+            }
+        }
+        private bool toggleDisplays;
+
+        public bool ToggleDisplayIndicators {
+            get {
+                return this.toggleDisplayIndicators;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {
+                CommandRouter.Group69.Item35(this.packetWriter, value);
+                foreach (int buttonNumber in this.DisplayIndicatorState.Keys) {
+                    this.DisplayIndicatorState[buttonNumber] = value;
+                }
+                this.toggleDisplayIndicators = value;
+                DependencyBridge.SlotTable.Slot123(this);
+                this.OnPropertyChanged("ToggleDisplay");
+                this.OnPropertyChanged("ToggleDisplayButton");
+            }
+        }
+        private bool toggleDisplayIndicators;
+
+        public AirbusPushPullEncoderComponent BARO_PushPullEncoder { get; }
+
+        public MultiPositionComponent INHG_HPA_Rotary { get; }
+        public MultiPositionComponent MODE_Rotary { get; }
+        public MultiPositionComponent RANGE_Rotary { get; }
+        public MultiPositionComponent BARO_Rotary { get; }
+        public MultiPositionComponent VORADF1_Toggle { get; }
+        public MultiPositionComponent VORADF2_Toggle { get; }
+
+        public DictionaryEx<int, bool> ButtonPressed { get; }
+        public DictionaryEx<int, bool> IndicatorState { get; }
+        public DictionaryEx<int, bool> DisplayState { get; }
+        public DictionaryEx<int, bool> DisplayIndicatorState { get; }
+
+        private int layoutState;
+
+        #endregion
+
+        #region Private members
+
+        private readonly PacketWriter packetWriter;
+
+        private readonly DeviceIdentifier deviceIdentifier;
+
+        #endregion
+    }
+
+    #endregion
+}

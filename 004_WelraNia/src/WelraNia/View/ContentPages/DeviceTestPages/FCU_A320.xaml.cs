@@ -1,0 +1,573 @@
+namespace WelraNia.View.ContentPages.DeviceTestPages
+{
+    /// <summary>
+    /// FCU_A320.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class FCU_A320 : System.Windows.Controls.Page, System.ComponentModel.INotifyPropertyChanged, IDeviceTestPage
+    {
+        private bool _toggleIndicators;
+        private bool _toggleDisplays;
+        private bool _toggleDisplayIndicators;
+        /// <summary>
+        /// The width from the previous resize. An equal width returns before anything is recomputed
+        /// or reloaded.
+        /// </summary>
+        private int _lastImageWidth;
+        private readonly FcuDeviceState _deviceState;
+        private readonly WelraNia.Bridge.Device.DeviceIdentifier _deviceIdentifier;
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        public System.Windows.Media.Imaging.BitmapImage DeviceImage { get; private set; }
+
+        public double DeviceImageWidth { get; private set; }
+
+        public double IntegralBrightness
+        {
+            get { return Directory.PanelToken.PanelThirteen.Invoke(_deviceState); }
+            set
+            {
+                // The result is narrowed to a byte before it is stored, so the device field only
+                // holds 0 to 255.
+                Directory.ButtonToken.ButtonSixteen.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                Registry.SlotTable.Slot143.Invoke(this);
+            }
+        }
+
+        public double IndicatorBrightness
+        {
+            get { return Directory.PanelToken.PanelFourteen.Invoke(_deviceState); }
+            set
+            {
+                Directory.ButtonToken.ButtonSeventeen.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                Registry.SlotTable.Slot143.Invoke(this);
+            }
+        }
+
+        public double DisplayBrightness
+        {
+            get { return Directory.PanelToken.PanelFifteen.Invoke(_deviceState); }
+            set
+            {
+                Directory.ButtonToken.ButtonEighteen.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                Registry.SlotTable.Slot143.Invoke(this);
+            }
+        }
+
+        public bool ToggleIndicators
+        {
+            get { return _toggleIndicators; }
+            set
+            {
+                // The device state is written first. Then every entry in the page dictionary is
+                // forced to the same value, and only after that are the field and the change
+                // notifications updated.
+                Flags.Group69.Item46.Invoke(_deviceState, value);
+                foreach (int key in Matrix.Lambda.Invoke(this).Keys)
+                {
+                    Matrix.Lambda.Invoke(this)[key] = value;
+                }
+
+                _toggleIndicators = value;
+                Registry.SlotTable.Slot143.Invoke(this);
+                Tags.Holder22.Member35.Invoke(this, Module1.sb<string>(-411507314));
+                Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505619));
+            }
+        }
+
+        public bool ToggleDisplays
+        {
+            get { return _toggleDisplays; }
+            // Unlike the right-click path on the toggle button, this setter passes false as the
+            // last argument.
+            set { Directory.LayerToken.LayerThree.Invoke(this, value, false); }
+        }
+
+        public bool ToggleDisplayIndicators
+        {
+            get { return _toggleDisplayIndicators; }
+            set
+            {
+                Flags.Group69.Item47.Invoke(_deviceState, value);
+                foreach (int key in Matrix.Mu.Invoke(this).Keys)
+                {
+                    Matrix.Mu.Invoke(this)[key] = value;
+                }
+
+                _toggleDisplayIndicators = value;
+                Registry.SlotTable.Slot143.Invoke(this);
+                Tags.Holder22.Member35.Invoke(this, Module1.rn<string>(-1999700459));
+                Tags.Holder22.Member35.Invoke(this, Module1.rz<string>(-480335179));
+            }
+        }
+
+        public WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent SPEED_PushPullEncoder { get; }
+
+        public WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent HEADING_PushPull_Encoder { get; }
+
+        public WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent ALTITUDE_PushPull_Encoder { get; }
+
+        public WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent VERTICALSPEED_PushPull_Encoder { get; }
+
+        public WelraNia.View.ContentPages.DeviceTestPages.Components.MultiPositionComponent A100_1000_Rotary { get; }
+
+        public WelraNia.Common.DictionaryEx<int, bool> ButtonPressed { get; }
+
+        public WelraNia.Common.DictionaryEx<int, bool> IndicatorState { get; }
+
+        public WelraNia.Common.DictionaryEx<int, bool> DisplayState { get; }
+
+        public WelraNia.Common.DictionaryEx<int, bool> DisplayIndicatorState { get; }
+
+        public FCU_A320(WelraNia.Bridge.Device.DeviceIdentifier deviceIdentifier)
+        {
+            SPEED_PushPullEncoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)Directory.FillToken.FillSecondary.Invoke(Module1.rn<int>(-925962001), false);
+            HEADING_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)Directory.FillToken.FillSecondary.Invoke(Module1.rp<int>(-1065213377), false);
+            ALTITUDE_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)Directory.FillToken.FillSecondary.Invoke(Module1.rx<int>(1445542814), false);
+            VERTICALSPEED_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)Directory.FillToken.FillSecondary.Invoke(Module1.sb<int>(1073741823), false);
+            A100_1000_Rotary = (WelraNia.View.ContentPages.DeviceTestPages.Components.MultiPositionComponent)Directory.MenuToken.MenuPrimary.Invoke(2, 0);
+            ButtonPressed = new WelraNia.Common.DictionaryEx<int, bool>(false);
+            IndicatorState = new WelraNia.Common.DictionaryEx<int, bool>(false);
+            DisplayState = new WelraNia.Common.DictionaryEx<int, bool>(false);
+            DisplayIndicatorState = new WelraNia.Common.DictionaryEx<int, bool>(false);
+
+            _deviceIdentifier = deviceIdentifier;
+            this._deviceState = (FcuDeviceState)Codes.Group09.Item19.Invoke(Flags.Group77.Item19.Invoke(deviceIdentifier));
+
+            // Only the two A320CL sub-types subscribe to device messages and start the time loop.
+            // Any other sub-type takes the default branch and returns without either.
+            switch ((WelraNia.Bridge.Device.FCU_A320_SubType)Valve.Stem.Invoke(deviceIdentifier))
+            {
+                default:
+                    Flags.Group66.Item66.Invoke(this);
+                    return;
+
+                case WelraNia.Bridge.Device.FCU_A320_SubType.Integrated_A320CL:
+                case WelraNia.Bridge.Device.FCU_A320_SubType.Standard_A320CL:
+                    Assembly.Grommet.Invoke(this, true);
+
+                    // The page's handler is appended to the existing delegate chain. A multicast
+                    // Func returns only the last delegate's Task, so awaiting the combined
+                    // delegate awaits this handler's task alone.
+                    Directory.GradientToken.GradientDefault.Invoke((System.Func<MessageReader, System.Threading.Tasks.Task>)System.Delegate.Combine(Directory.StrokeToken.StrokeDefault.Invoke(), new System.Func<MessageReader, System.Threading.Tasks.Task>(OnDeviceMessageAsync)));
+                    Directory.TextToken.TextPrimary.Invoke(new System.Func<System.Threading.Tasks.Task>(SyncTimeAsync));
+                    return;
+            }
+        }
+
+        /// <summary>
+        /// The page is returned only after the awaited step on it has completed.
+        /// </summary>
+        internal static async System.Threading.Tasks.Task<FCU_A320> CreateAsync(WelraNia.Bridge.Device.DeviceIdentifier deviceIdentifier)
+        {
+            var page = (FCU_A320)Registry.SlotTable.Slot149.Invoke(deviceIdentifier);
+            await Registry.SlotTable.Slot150.Invoke(page);
+            return page;
+        }
+
+        /// <summary>
+        /// Pass inConstructor as true where the result cannot be awaited; the final awaited call is
+        /// then skipped.
+        /// </summary>
+        public async System.Threading.Tasks.Task ResetState(bool inConstructor)
+        {
+            Flags.Group69.Item49.Invoke(this, true);
+            Flags.Group69.Item48.Invoke(this, true);
+            Flags.Group69.Item50.Invoke(this, true);
+
+            Codes.Group07.Item24.Invoke(this, Module1.sd<double>(-1654720049));
+            Codes.Group07.Item25.Invoke(this, Module1.rp<double>(-1065216843));
+            Codes.Group07.Item26.Invoke(this, Module1.sb<double>(-537133211));
+
+            // These are the same four slots that receive the time in ApplyTime and the values in
+            // RefreshEncoderValue.
+            Flags.Group66.Item64.Invoke(Registry.SlotTable.Slot144.Invoke(this));
+            Flags.Group66.Item64.Invoke(Registry.SlotTable.Slot145.Invoke(this));
+            Flags.Group66.Item64.Invoke(Registry.SlotTable.Slot146.Invoke(this));
+            Flags.Group66.Item64.Invoke(Registry.SlotTable.Slot147.Invoke(this));
+
+            if (!inConstructor)
+            {
+                await Registry.SlotTable.Slot143.Invoke(this);
+            }
+        }
+
+        /// <summary>
+        /// Hands RunDeviceTaskAsync to Sensor.Primary, which supplies the workflow argument.
+        /// </summary>
+        private async System.Threading.Tasks.Task InitialiseDevicesAsync()
+        {
+            await Sensor.Primary.Invoke(new System.Func<AsyncWorkflow, System.Threading.Tasks.Task>(RunDeviceTaskAsync));
+        }
+
+        private async System.Threading.Tasks.Task OnDeviceMessageAsync(MessageReader message)
+        {
+            // A message is handled only when it passes the check against this page's device
+            // identifier; all other messages are dropped before the type switch.
+            if (!Flags.Group64.Item02.Invoke(Flags.Group77.Item39.Invoke(message), Flags.Group77.Item19.Invoke(_deviceIdentifier)))
+                return;
+
+            switch ((byte)Lamp.Left.Invoke(message))
+            {
+                case 1:
+                    // lampOn is computed before the switch to the UI call, so the lambda captures
+                    // a plain bool rather than reading the message later.
+                    bool lampOn = Aileron.Deflection(Registry.SlotTable.FlagSlot(message)) == MessageReader.ByteFlag.FlagKind.Set;
+                    await Hatch.Hinge(new System.Action(() => UpdateLamp(message, lampOn)));
+                    break;
+
+                case 2:
+                    // A zero reading is never forwarded to an encoder.
+                    if (Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)) != 0)
+                    {
+                        await Hatch.Lid.Invoke(new System.Action(() => RefreshEncoderValue(message)));
+                    }
+                    break;
+
+                case 3:
+                    // Position updates are applied only when the status is Active.
+                    if (Spool.Core.Invoke(Registry.SlotTable.Slot122.Invoke(message)) == MessageReader.StatusField.StatusKind.Active)
+                    {
+                        await Hatch.Lid.Invoke(new System.Action(() => RefreshRotaryPosition(message)));
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The mapping is not in slot order: 0 goes to Slot146, 1 to Slot145, 2 to Slot144 and 3 to
+        /// Slot147. Any other index is ignored.
+        /// </summary>
+        private void RefreshEncoderValue(MessageReader message)
+        {
+            switch (Flags.Holder12.Member16.Invoke(message))
+            {
+                case 0:
+                    Cover.Rear.Invoke(Registry.SlotTable.Slot146.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    break;
+                case 1:
+                    Cover.Rear.Invoke(Registry.SlotTable.Slot145.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    break;
+                case 2:
+                    Cover.Rear.Invoke(Registry.SlotTable.Slot144.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    break;
+                case 3:
+                    Cover.Rear.Invoke(Registry.SlotTable.Slot147.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Only positions 0 and 1 move the selector; any other value leaves it where it is.
+        /// </summary>
+        private void RefreshRotaryPosition(MessageReader message)
+        {
+            int position = Flags.Holder12.Member16.Invoke(message);
+            if (position == 0)
+            {
+                Engine.Cylinder.Invoke(Registry.SlotTable.Slot148.Invoke(this), 0);
+            }
+            else if (position == 1)
+            {
+                Engine.Cylinder.Invoke(Registry.SlotTable.Slot148.Invoke(this), 1);
+            }
+        }
+
+        /// <summary>
+        /// Indices 0 to 8 address the Xi lamp dictionary directly. Higher indices are rebased by an
+        /// offset and give two lamp actions per encoder slot, Item37 then Item38, for slots 144 to
+        /// 147 in order. For example, offset + 5 sets Item38 on Slot146. Indices that match neither
+        /// range are ignored.
+        /// </summary>
+        private void UpdateLamp(MessageReader message, bool lampOn)
+        {
+            int index = Flags.Holder12.Member16.Invoke(message);
+            if (index >= 0 && index <= 8)
+            {
+                Matrix.Xi.Invoke(this)[index] = lampOn;
+                return;
+            }
+
+            switch (index - Module1.sb<int>(1575295297))
+            {
+                case 0:
+                    Flags.Group69.Item37.Invoke(Registry.SlotTable.Slot144.Invoke(this), lampOn);
+                    break;
+                case 1:
+                    Flags.Group69.Item38.Invoke(Registry.SlotTable.Slot144.Invoke(this), lampOn);
+                    break;
+                case 2:
+                    Flags.Group69.Item37.Invoke(Registry.SlotTable.Slot145.Invoke(this), lampOn);
+                    break;
+                case 3:
+                    Flags.Group69.Item38.Invoke(Registry.SlotTable.Slot145.Invoke(this), lampOn);
+                    break;
+                case 4:
+                    Flags.Group69.Item37.Invoke(Registry.SlotTable.Slot146.Invoke(this), lampOn);
+                    break;
+                case 5:
+                    Flags.Group69.Item38.Invoke(Registry.SlotTable.Slot146.Invoke(this), lampOn);
+                    break;
+                case 6:
+                    Flags.Group69.Item37.Invoke(Registry.SlotTable.Slot147.Invoke(this), lampOn);
+                    break;
+                case 7:
+                    Flags.Group69.Item38.Invoke(Registry.SlotTable.Slot147.Invoke(this), lampOn);
+                    break;
+            }
+        }
+
+        private void OnPageSizeChanged(object sender, System.Windows.SizeChangedEventArgs e) => Parts.Bracket.Bolt.Invoke(this);
+
+        /// <summary>
+        /// 페이지 넓이에 맞춰서 이미지 크기를 조정합니다.
+        /// </summary>
+        private void OnViewboxSizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
+        {
+            // A zero result stops resize handling before any width is computed.
+            if (Parts.Bracket.Bolt.Invoke(this) == 0d)
+                return;
+
+            var frameworkElement = sender as System.Windows.FrameworkElement;
+            if (frameworkElement != null)
+            {
+                var size = Directory.OpacityToken.OpacityDefault.Invoke(frameworkElement);
+                // The image width is the measured element width scaled by a factor.
+                var imageWidth = size.Width * Tags.Holder33.Member03.Invoke();
+
+                var currentWidth = Module1.rz<int>(1667148397);
+                if (currentWidth == _lastImageWidth)
+                    return;
+
+                _lastImageWidth = currentWidth;
+
+                Codes.Group07.Item23.Invoke(this, imageWidth);
+                Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505511));
+
+                Flags.Holder11.Member61.Invoke(this, Registry.SlotTable.Slot104.Invoke(Directory.TooltipToken.TooltipDefault.Invoke(Module1.rv<string>(3501), false)));
+                Tags.Holder22.Member35.Invoke(this, Module1.rr<string>(-530584427));
+            }
+        }
+
+        /// <summary>
+        /// With forceOn true the indicator is always switched on; otherwise the stored value is
+        /// flipped. The page dictionary and the device-state entry get the same value at the same
+        /// index, so the index must be valid in both.
+        /// </summary>
+        private async System.Threading.Tasks.Task ToggleIndicatorAsync(int index, bool forceOn = false)
+        {
+            bool value = forceOn || !Matrix.Lambda.Invoke(this)[index];
+            Matrix.Lambda.Invoke(this)[index] = value;
+            Gauges.Volt.Invoke(_deviceState)[index] = value;
+
+            await Registry.SlotTable.Slot143.Invoke(this);
+            Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391787));
+        }
+
+        private async System.Threading.Tasks.Task ToggleDisplayAsync(int index, bool forceOn = false, bool blink = false)
+        {
+            bool value = forceOn || !Matrix.Nu.Invoke(this)[index];
+            Matrix.Nu.Invoke(this)[index] = value;
+            // The display encoding is 0 = off, 1 = on, 2 = on and blinking. Blink has effect only
+            // when the new value is on; for example, turning an on display off with blink true
+            // still stores 0.
+            Console.Slider.Invoke(_deviceState)[index] = value ? blink ? (byte)2 : (byte)1 : (byte)0;
+
+            await Registry.SlotTable.Slot143.Invoke(this);
+            Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391752));
+        }
+
+        private async System.Threading.Tasks.Task ToggleDisplayIndicatorAsync(int index, bool forceOn = false)
+        {
+            bool value = forceOn || !Matrix.Mu.Invoke(this)[index];
+            Matrix.Mu.Invoke(this)[index] = value;
+            Gauges.Temp.Invoke(_deviceState)[index] = value;
+
+            await Registry.SlotTable.Slot143.Invoke(this);
+            Tags.Holder22.Member35.Invoke(this, Module1.rz<string>(-480335179));
+        }
+
+        private async void OnDisplayIndicatorLabelMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            var element = sender as System.Windows.Controls.Label;
+            if (element == null)
+                return;
+
+            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            {
+                await Trim.Down.Invoke(this, index, false);
+                Flags.Group69.Item16.Invoke(e, true);
+            }
+        }
+
+        private async void OnDisplayIndicatorLabelKeyUp(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            var element = sender as System.Windows.Controls.Label;
+            if (element == null)
+                return;
+
+            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            {
+                // Return or one other key code triggers the same action as a click.
+                if (Codes2.Holder58.Member01.Invoke(e) == System.Windows.Input.Key.Return
+                    || (int)Codes2.Holder58.Member01.Invoke(e) == Module1.rt<int>(280348905))
+                {
+                    await Trim.Down.Invoke(this, index, false);
+                    Flags.Group69.Item16.Invoke(e, true);
+                }
+            }
+        }
+
+        private async void OnDisplayLabelMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            var element = sender as System.Windows.Controls.Label;
+            if (element == null)
+                return;
+
+            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            {
+                await Strap.Buckle.Invoke(this, index, false, false);
+                Flags.Group69.Item16.Invoke(e, true);
+            }
+        }
+
+        private async void OnDisplayLabelRightMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            var element = sender as System.Windows.Controls.Label;
+            if (element == null)
+                return;
+
+            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            {
+                // A right-click passes true as the last argument, which a left-click or key press
+                // never does.
+                await Strap.Buckle.Invoke(this, index, false, true);
+                Flags.Group69.Item16.Invoke(e, true);
+            }
+        }
+
+        private async void OnDisplayLabelKeyUp(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            var element = sender as System.Windows.Controls.Label;
+            if (element == null)
+                return;
+
+            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            {
+                if (Codes2.Holder58.Member01.Invoke(e) == System.Windows.Input.Key.Return
+                    || (int)Codes2.Holder58.Member01.Invoke(e) == Module1.rl<int>(335449668))
+                {
+                    await Strap.Buckle.Invoke(this, index, false, false);
+                    Flags.Group69.Item16.Invoke(e, true);
+                }
+            }
+        }
+
+        private async void OnIndicatorLabelMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            var element = sender as System.Windows.Controls.Label;
+            if (element == null)
+                return;
+
+            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            {
+                await Trim.Up.Invoke(this, index, false);
+                Flags.Group69.Item16.Invoke(e, true);
+            }
+        }
+
+        private async void OnIndicatorLabelKeyUp(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            var element = sender as System.Windows.Controls.Label;
+            if (element == null)
+                return;
+
+            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            {
+                if (Codes2.Holder58.Member01.Invoke(e) == System.Windows.Input.Key.Return
+                    || (int)Codes2.Holder58.Member01.Invoke(e) == Module1.rn<int>(-925961822))
+                {
+                    await Trim.Up.Invoke(this, index, false);
+                    Flags.Group69.Item16.Invoke(e, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The whole-device byte uses the same 0/1/2 encoding as ToggleDisplayAsync. The page
+        /// entries only record on or off, whatever the blink setting.
+        /// </summary>
+        private void SetDisplays(bool on, bool blink = false)
+        {
+            Directory.ButtonToken.ButtonTwentySeven(_deviceState, on ? blink ? (byte)2 : (byte)1 : (byte)0);
+            foreach (int key in Matrix.Nu.Invoke(this).Keys)
+            {
+                Matrix.Nu.Invoke(this)[key] = on;
+            }
+
+            _toggleDisplays = on;
+            // The returned task is not awaited here, so the notifications below may be raised
+            // before it finishes.
+            Registry.SlotTable.Slot143.Invoke(this);
+            Tags.Holder22.Member35.Invoke(this, Module1.rp<string>(8525015));
+            Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505589));
+        }
+
+        /// <summary>
+        /// When Item46 is true, this click only calls Item48 with false. Otherwise it calls
+        /// LayerThree with true for both flags.
+        /// </summary>
+        private void OnDisplayToggleButtonMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            if (Codes.Group43.Item46.Invoke(this))
+            {
+                Flags.Group69.Item48.Invoke(this, false);
+                return;
+            }
+
+            Directory.LayerToken.LayerThree.Invoke(this, true, true);
+        }
+
+        /// <summary>
+        /// CallerMemberName supplies the calling member's name when none is passed. With no
+        /// subscribers, nothing is raised.
+        /// </summary>
+        protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, (System.ComponentModel.PropertyChangedEventArgs)Codes.Group09.Item11.Invoke(propertyName));
+        }
+
+        /// <summary>
+        /// Runs until halted. Each pass reads the time once, applies it on the UI side, then waits
+        /// before the next pass.
+        /// </summary>
+        private async System.Threading.Tasks.Task SyncTimeAsync()
+        {
+            while (!Codes.Group10.Halted())
+            {
+                System.DateTime now = Flags.Holder15.Member02.Invoke();
+                // The local now is captured, so all components receive the same value even if the
+                // lambda runs later.
+                await Hatch.Hinge(new System.Action(() => ApplyTime(now)));
+                await Selector.Position.Invoke(Module1.rl<int>(-1279503904));
+            }
+        }
+
+        /// <summary>
+        /// All five components receive the same instant so their readouts stay consistent.
+        /// </summary>
+        private void ApplyTime(System.DateTime time)
+        {
+            Lever.Spoiler.Invoke(Registry.SlotTable.Slot144.Invoke(this), time);
+            Lever.Spoiler.Invoke(Registry.SlotTable.Slot145.Invoke(this), time);
+            Lever.Spoiler.Invoke(Registry.SlotTable.Slot146.Invoke(this), time);
+            Lever.Spoiler.Invoke(Registry.SlotTable.Slot147.Invoke(this), time);
+            Lever.Flap.Invoke(Registry.SlotTable.Slot148.Invoke(this), time);
+        }
+
+        private async System.Threading.Tasks.Task RunDeviceTaskAsync(AsyncWorkflow workflow)
+        {
+            await Flags.Holder13.Member21.Invoke(workflow, _deviceState);
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using WelraNia.Bridge;
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+
+namespace WelraNia.View.ContentPages
+{
+    /// <summary>
+    /// Interaction logic for FirmwareUpdate.xaml
+    /// </summary>
+    public partial class FirmwareUpdate
+    {
+        /// <summary>
+        /// This contains no await, so it runs synchronously.
+        /// </summary>
+        private async Task ClearSelectionAsync()
+        {
+            Flags.Group66.Item57.Invoke(this);
+            deviceIdentifier = null;
+            currentFirmware = null;
+            currentVersion = string.Empty;
+        }
+
+        private async void UpdateButton_Click(object sender, RoutedEventArgs e)
+        {
+            FirmwareContext context = new FirmwareContext();
+            context.Owner = this;
+
+            if (deviceIdentifier == null)
+            {
+                await Odometer.Mileage.Invoke(Module1.rp<string>(8525705), Module1.rt<string>(-793391035), MessageBoxButton.OK);
+
+                return;
+            }
+
+            // Any answer other than Yes cancels.
+            if (await Odometer.Mileage.Invoke(Module1.rp<string>(8525739), Flags.Holder06.Member01.Invoke(Module1.rr<string>(-530583770), Flags.Group77.Item27.Invoke(this), Module1.rz<string>(-480333970)), MessageBoxButton.YesNo) != MessageBoxResult.Yes)
+            {
+                return;
+            }
+
+            DFUDevice.DFUInterfaceType interfaceType = Knob.Main.Invoke(deviceIdentifier);
+
+            Flags.Group69.Item29.Invoke(this, true);
+
+            Flags.Group69.Item30.Invoke(this, false);
+            Tags.Holder22.Member19.Invoke(this, Module1.sd<string>(1566504808));
+            Tags.Holder22.Member19.Invoke(this, Module1.rn<string>(-1999701688));
+
+            context.DeviceId = deviceIdentifier;
+
+            if (currentFirmware != null)
+            {
+                if (Codes.Group43.Item37.Invoke(currentFirmware))
+                {
+                    context.ImagePath = await Throttle.Fetch.Invoke(currentFirmware,
+                        new Func<float, Task>(context.RunProgressAsync));
+                }
+                else
+                {
+                    context.ImagePath = Flags.Group77.Item11.Invoke(currentFirmware);
+                }
+            }
+
+            // An invalid or unset image path ends the update here. ImagePath stays unset when no
+            // firmware is selected.
+            if (!Flags.Holder04.Member02.Invoke(context.ImagePath))
+            {
+                return;
+            }
+
+            // currentVersion holds the image path here, not a version string.
+            currentVersion = context.ImagePath;
+
+            // HID devices are flashed and serial devices only verified. Any other interface type
+            // does nothing past this point, even though currentVersion is already set.
+            if (interfaceType == DFUDevice.DFUInterfaceType.HID)
+            {
+                // Each step is awaited in turn, so the middle step starts only after the first
+                // finishes and the last runs only after it.
+                await TaskRunner.Run.Invoke(Assembly.Rim.Invoke(this, true));
+                await TaskRunner.Run.Invoke(Sensor.Primary.Invoke(new Func<UpdateRequest, Task>(context.FlashAsync)));
+                await TaskRunner.Run.Invoke(Assembly.Hub.Invoke(this, true));
+            }
+            else if (interfaceType == DFUDevice.DFUInterfaceType.Serial)
+            {
+                await TaskRunner.Run.Invoke(Assembly.Rim.Invoke(this, true));
+                await TaskRunner.Run.Invoke(Sensor.Primary.Invoke(new Func<UpdateRequest, Task>(context.VerifyAsync)));
+                await TaskRunner.Run.Invoke(Assembly.Hub.Invoke(this, true));
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel;
+using System.Threading.Tasks;
+using System.Windows.Controls;
+
+namespace WelraNia.View.ContentPages;
+
+public partial class FirmwareUpdate : Page, ITabContent, INotifyPropertyChanged
+{
+    private async Task ApplySettingsAsync(string payload, bool isEnabled, float level)
+    {
+        Tags.Holder22.Member18.Invoke(this, payload);
+        Flags.Group69.Item29.Invoke(this, isEnabled);
+        Codes.Group07.Item11.Invoke(this, level);
+        // Awaited, so callers of ApplySettingsAsync resume only after the task this invocation
+        // returns completes.
+        await Hatch.Lid.Invoke(new Action(RegisterProgressBindings));
+    }
+}

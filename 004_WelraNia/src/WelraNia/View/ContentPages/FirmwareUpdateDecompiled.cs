@@ -1,0 +1,53 @@
+using System.ComponentModel;
+using System.Threading.Tasks;
+using System.Windows.Controls;
+using WelraNia.Bridge.DFUDevice;
+
+namespace WelraNia.View.ContentPages
+{
+	public partial class FirmwareUpdate : Page, ITabContent, INotifyPropertyChanged
+	{
+		private sealed partial class UpdateHandlers
+		{
+			internal async Task HandleImageAsync(AsyncWorkflow image)
+			{
+				await Registry.SlotTable.Slot096(image);
+			}
+
+			internal async Task ReadStatusAsync(AsyncWorkflow image)
+			{
+				await Assembly.Core(image, true);
+			}
+		}
+
+		/// <summary>
+		/// Owner, DeviceId and ImagePath must be set before any of these methods runs, since each
+		/// one reads them when called.
+		/// </summary>
+		private sealed class FirmwareContext
+		{
+			internal async Task RunProgressAsync(float progress)
+			{
+				await Heater.Element(Owner, Codes.Group11.Item01("", Scoop.Lip(progress)), true, 0f);
+			}
+
+			internal async Task FlashAsync(AsyncWorkflow file)
+			{
+				await Needle.Hand(file, Flags.Group77.Item24(DeviceId), Flags.Group77.Item26(DeviceId), ImagePath);
+			}
+
+			internal async Task VerifyAsync(AsyncWorkflow file)
+			{
+				// Takes the same Group77.Item24 value and ImagePath as FlashAsync, so the check
+				// runs against the device and image that were flashed.
+				await Bus.Feed(file, Flags.Group77.Item24(DeviceId), Flags.Holder12.Member10(DeviceId), Flags.Holder12.Member11(DeviceId), Flags.Holder12.Member12(DeviceId), ImagePath);
+			}
+
+			public FirmwareUpdate Owner;
+
+			public DFUDeviceIdentifier DeviceId;
+
+			public string ImagePath;
+		}
+	}
+}

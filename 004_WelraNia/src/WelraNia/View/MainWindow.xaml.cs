@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO.MemoryMappedFiles;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Interop;
+using WelraNia.View.Controls;
+
+namespace WelraNia.View;
+
+/// <summary>
+/// Interaction logic for MainWindow.xaml
+/// </summary>
+public partial class MainWindow : Window, INotifyPropertyChanged
+{
+    internal const int MenuCapacity = 114514;
+
+    readonly Dictionary<PageKind, IMenuPage> _tabMapping;
+
+    public event PropertyChangedEventHandler? PropertyChanged;
+
+    public Page? CurrentPage { get; private set; }
+
+    public Page? CurrentPage_NoMenu { get; private set; }
+
+    public Page? CurrentMenu { get; private set; }
+
+    internal MainTab MainTab => mainTab;
+
+    PageKind _previousTab;
+
+    public MainWindow()
+    {
+        _tabMapping = new Dictionary<PageKind, IMenuPage>
+        {
+            {
+                PageKind.Status2,
+                (IMenuPage)Flags.Holder13.Member11(Flags.Holder01.Member38(), Flags.Holder01.Member39())
+            },
+            {
+                PageKind.DeviceTest2,
+                (IMenuPage)Flags.Holder13.Member12(Flags.Holder01.Member40(), Flags.Holder01.Member41())
+            },
+            {
+                PageKind.Monitor2,
+                (IMenuPage)Flags.Holder13.Member13(Flags.Holder01.Member42(), Flags.Holder01.Member43())
+            },
+            {
+                PageKind.Config2,
+                (IMenuPage)Flags.Holder13.Member14(Flags.Holder01.Member44(), Flags.Holder01.Member45())
+            }
+        };
+        InitializeComponent();
+        DataContext = this;
+    }
+
+    IntPtr StateChanged(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
+    {
+        if (msg == NativeWindowMethods.RegisteredMessageId)
+        {
+            // The hook must return at once, so the task is discarded rather than awaited.
+            _ = ShowWindowAsync();
+        }
+        else if (msg == NativeEnums.WM_QUERYENDSESSION)
+        {
+            // Session end goes through the same close path as the menu item, including its guard.
+            OnMenuItemClick(this, null!);
+            handled = true;
+        }
+        else if (msg == 0x0112 && wParam.ToInt32() == MenuCapacity)
+        {
+            handled = true;
+            var dialog = (Window)Flags.Holder01.Member46();
+            dialog.Owner = this;
+            dialog.ShowDialog();
+        }
+
+        return IntPtr.Zero;
+    }
+
+    protected override void OnSourceInitialized(EventArgs e)
+    {
+        base.OnSourceInitialized(e);
+
+        // The HwndSource exists only from OnSourceInitialized on, so the hook cannot be added
+        // earlier.
+        if (PresentationSource.FromVisual(this) is HwndSource source)
+            source.AddHook(StateChanged);
+    }
+
+    async void OnLoaded(object sender, RoutedEventArgs e)
+    {
+        var handle = new WindowInteropHelper(this).Handle;
+        Stud.Attach(handle);
+
+        // Failures here are swallowed so loading goes on, but then no other copy can find this
+        // window.
+        try
+        {
+            // The 8-byte layout is the window handle as a 32-bit value at offset 0 and the
+            // registered message id at offset 4.
+            Cable.Wire(MemoryMappedFile.CreateOrOpen(Strings.SharedMmf, 8L, MemoryMappedFileAccess.ReadWrite));
+            if (Flags.Holder01.Member05() != null)
+            {
+                using (var accessor = Flags.Holder01.Member05().CreateViewAccessor(0L, 8L))
+                {
+                    var handleValue = handle.ToInt32();
+                    var messageId = NativeWindowMethods.RegisteredMessageId;
+                    // A filter action of 1 adds the registered message to this window's allowed
+                    // list, so a copy running at lower integrity can still post it.
+                    NativeWindowMethods.ChangeWindowMessageFilter((uint)messageId, 1u);
+                    accessor.Write(0L, handleValue);
+                    accessor.Write(4L, messageId);
+                }
+            }
+        }
+        catch
+        {
+            /*ignored*/
+        }
+
+        await _InvokeTask(PageKind.Status2);
+
+        var systemMenu = NativeWindowMethods.GetSystemMenu(handle, false);
+        NativeWindowMethods.InsertMenu(systemMenu, -1, NativeWindowMethods.MF_SEPARATOR, 0, string.Empty);
+        NativeWindowMethods.InsertMenu(systemMenu, -1, NativeWindowMethods.MF_STRING, MenuCapacity, Strings.AboutMenu);
+
+        Tiller.Chain += async () =>
+        {
+            if (!Codes.Group10.Item05())
+                await Timer.Countdown(CountdownMode.Default);
+
+            await Sensor.Watch(async workflow => await Registry.SlotTable.Slot068(workflow));
+        };
+
+        Tiller.Gear2 += async () =>
+        {
+            var result = await Odometer.Mileage(Strings.NewVersionAvailable,
+                string.Format(Strings.VersionFormat, Flags.Group78.Item02(), Strings.VersionSuffix),
+                MessageBoxButton.YesNo);
+            if (result == MessageBoxResult.Yes)
+                await Updater.RunAsync(false);
+            else
+                Flags.Holder08.Member03(0);
+        };
+
+        await Updater.RunAsync(false);
+
+        taskbarIcon.Visibility = Visibility.Visible;
+        if (Codes.Group43.Item25(Flags.Holder01.Member35()))
+        {
+            // The minimize runs after App.StartupDelay on a background thread and is passed
+            // through Hatch.Run rather than run on that thread.
+            Thread delayed = new(() =>
+            {
+                Thread.Sleep(App.StartupDelay);
+                Hatch.Run(() => Minimize_Click(sender, e));
+            });
+            delayed.IsBackground = true;
+            delayed.Start();
+        }
+
+        // The lambda is async void, so the thread ends at the first await that does not complete
+        // synchronously.
+        Thread worker = new(async () =>
+        {
+            Rail.Track += async (name, _, expires, detail) =>
+                await Odometer.ShowAsync(Strings.Both,
+                    string.Concat(new[]
+                    {
+                        Strings.Expires, expires, Strings.ExpiresFor, name, Strings.Details, detail
+                    }), MessageBoxButton.OK);
+
+            await Flags.Holder01.Member48();
+        });
+        worker.IsBackground = true;
+        worker.Start();
+    }
+
+    async void MainTab_OnSelectionChanged(object sender, RoutedEventArgs args)
+    {
+        if (Registry.SlotTable.Slot070(args) is not PageKind page)
+            return;
+
+        args.Handled = true;
+        await _InvokeTask(page);
+    }
+
+    async Task _InvokeTask(PageKind v)
+    {
+        // Picking the tab already shown does nothing, so its page is not set up again.
+        if (_previousTab == v)
+            return;
+
+        // Every page other than the target is cleaned up, even if it was not active, and only the
+        // target is set up.
+        foreach (var entry in _tabMapping)
+        {
+            var content = entry.Value as ITabContent;
+
+            if (entry.Key != v)
+            {
+                if (content != null)
+                    await content.ViewModelCleanupAsync();
+                continue;
+            }
+
+            var page = Registry.SlotTable.Slot072(entry.Value) as Page;
+            if (Codes.Group43.Item26(entry.Value))
+            {
+                CurrentPage = null;
+                CurrentPage_NoMenu = null;
+                CurrentMenu = page;
+            }
+            else
+            {
+                CurrentMenu = null;
+                CurrentPage_NoMenu = page;
+            }
+
+            // These names are passed as strings, so they must match the bound property names.
+            OnPropertyChanged(Strings.Establishing458);
+            OnPropertyChanged(Strings.Mono458Connection);
+
+            if (content == null)
+                continue;
+
+            CurrentPage = content as Page;
+            OnPropertyChanged(Strings.IsActive);
+            await content.ViewModelInitAsync();
+        }
+
+        // This is set only after every await finishes, so a second selection made during them is
+        // not stopped by the check above.
+        _previousTab = v;
+    }
+
+    void Exit_Click(object sender, RoutedEventArgs e)
+    {
+        if (Codes.Group10.Item04())
+            return;
+
+        Flags.Holder07.Member01(Flags.Group77.Item02(Flags.Holder01.Current()), Strings.ExitCommand);
+        Close();
+    }
+
+    void Minimize_Click(object sender, RoutedEventArgs e)
+    {
+        if (Codes.Group10.Item04())
+            return;
+
+        if (WindowState != WindowState.Minimized)
+        {
+            WindowState = WindowState.Minimized;
+            // Without a tray icon the window stays minimized in the taskbar on the first call
+            // instead of being hidden.
+            if (taskbarIcon == null)
+                return;
+        }
+
+        Visibility = Visibility.Hidden;
+        Hide();
+    }
+
+    void Maximize_Click(object sender, RoutedEventArgs e)
+    {
+        if (Codes.Group10.Item04())
+            return;
+
+        WindowState = WindowState == WindowState.Maximized ? WindowState.Normal : WindowState.Maximized;
+    }
+
+    internal void OnMenuItemClick(object sender, RoutedEventArgs e)
+    {
+        if (Codes.Group10.Item04())
+            return;
+
+        Close();
+    }
+
+    async Task ShowWindowAsync()
+    {
+        await Hatch.Lid(BringToFront);
+    }
+
+    void BringToFront()
+    {
+        Show();
+        WindowState = WindowState.Normal;
+        Visibility = Visibility.Visible;
+        // Setting Topmost and clearing it raises the window above others without keeping it pinned
+        // there.
+        Topmost = true;
+        Topmost = false;
+        Activate();
+    }
+
+    void OnClosing(object? sender, CancelEventArgs args)
+    {
+        // Closing is cancelled under the same condition that blocks the exit, minimize and
+        // maximize handlers.
+        if (Codes.Group10.Item04())
+        {
+            args.Cancel = true;
+            return;
+        }
+
+        Flags.Group70.Item04(true);
+        Flags.Group70.Item05(true);
+    }
+
+    protected virtual void OnPropertyChanged([CallerMemberName] string? propertyName = null)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
+
+    async void TrayMenu_ShowMainWin_Click(object sender, RoutedEventArgs e)
+    {
+        await ShowWindowAsync();
+    }
+}
