@@ -15,17 +15,17 @@ class DataRefAttribute : Attribute {
 		this.order = order;
 		this.isCached = isCached;
 	}
-	internal string Name {
+	internal string ProSimName {
 		get {
 			return name;
 		}
 	}
-	internal int Order {
+	internal int Connections {
 		get {
 			return order;
 		}
 	}
-	internal bool IsCached {
+	internal bool SenderOnly {
 		get {
 			return isCached;
 		}
@@ -47,10 +47,10 @@ partial class ProSimConnector : DatagramChannelBase {
 	}
 	internal override int Send(byte[] buffer, int length) {
 		// Sends are accepted only after a connection has created the reader and only when the
-		// length matches its Size; otherwise 0 is returned.
+		// length matches its PayloadLength; otherwise 0 is returned.
 		if (payloadReader != null) {
-			if (length == payloadReader.Size) {
-				return payloadReader.Read(buffer) + payloadReader.Offset;
+			if (length == payloadReader.PayloadLength) {
+				return payloadReader.ReadHeader(buffer) + payloadReader.HeaderLength;
 			}
 		}
 		return 0;
@@ -58,8 +58,8 @@ partial class ProSimConnector : DatagramChannelBase {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	void ConnectLoop() {
 		// Retries until Connect returns without throwing, pausing ReconnectDelayMs after each
-		// failure; the loop also ends once IsActive turns false.
-		while (IsActive) {
+		// failure; the loop also ends once IsEnabled turns false.
+		while (IsEnabled) {
 			try {
 				connection.Connect(endpointText, true);
 			} catch {
@@ -74,15 +74,15 @@ partial class ProSimConnector : DatagramChannelBase {
 		payloadReader = new EmptyPayloadReader();
 		// Bindings are looked up by data-ref name; names found in neither map are ignored, and
 		// tick bindings win when both have a name.
-		Dictionary<string, ValueBinding> tickBindings = DataRefBinder.GetBindings(tickReader.GetType(), tickReader);
-		Dictionary<string, ValueBinding> payloadBindings = DataRefBinder.GetBindings(payloadReader.GetType(), payloadReader);
+		Dictionary<string, ValueBinding> tickBindings = ValueBinding.MapBoundProperties(tickReader.GetType(), tickReader);
+		Dictionary<string, ValueBinding> payloadBindings = ValueBinding.MapBoundProperties(payloadReader.GetType(), payloadReader);
 		foreach (DataRefDescription description in connection.getDataRefDescriptions()) {
 			string name = description.Name;
 			ValueBinding binding;
 			if (tickBindings.TryGetValue(name, out binding)) {
-				binding.Bind(description, connection);
+				binding.Subscribe(description, connection);
 			} else if (payloadBindings.TryGetValue(name, out binding)) {
-				binding.Bind(description, connection);
+				binding.Subscribe(description, connection);
 			}
 		}
 		isListening = true;
@@ -102,11 +102,11 @@ partial class ProSimConnector : DatagramChannelBase {
 		}
 		if (!isRunning) {
 			bool ready = true;
-			foreach (KeyValuePair<string, ValueBinding> pair in DataRefBinder.GetBindings(tickReader.GetType(), tickReader)) {
+			foreach (KeyValuePair<string, ValueBinding> pair in ValueBinding.MapBoundProperties(tickReader.GetType(), tickReader)) {
 				ValueBinding binding = pair.Value;
 				// A binding counts as ready only when it has a data reference, holds a value and
 				// that reference is Registered; one unready binding delays the whole first frame.
-				if (binding.DataRef == null || !binding.HasValue || binding.DataRef.State != DataRefStateEnum.Registered) {
+				if (binding.Source == null || binding.Source.value == null || binding.Source.State != DataRefStateEnum.Registered) {
 					ready = false;
 					break;
 				}
@@ -115,16 +115,14 @@ partial class ProSimConnector : DatagramChannelBase {
 				return;
 			}
 			// Set once so later ticks skip the readiness scan; OnDisconnected clears it so the
-			// check runs again after a reconnect.
+			// check runs again after a reconnect. The first full sync publishes the relay's port.
 			isRunning = true;
+			onClosed();
 		}
 		byte[] buffer = new byte[TickBufferSize];
 		int length = tickReader.Write(buffer);
-		// A frame whose written length differs from Size closes the channel instead of passing on
-		// a short or oversized frame.
-		if (length != tickReader.Size) {
-			onClosed();
-		} else {
+		// A frame whose written length differs from FrameLength is dropped.
+		if (length == tickReader.FrameLength) {
 			onReceive(buffer, length);
 		}
 	}
@@ -134,23 +132,23 @@ partial class AircraftTickReader : FrameParserBase {
 	readonly UlongBinding tickData;
 	internal AircraftTickReader() {
 		tickData = new UlongBinding();
-		// Size is the summed size of the DataRef properties plus one.
-		Size = DataRefBinder.GetSize(GetType(), this) + 1;
+		// FrameLength is the summed size of the DataRef properties plus one.
+		FrameLength = ValueBinding.CountBoundProperties(GetType(), this) + 1;
 	}
 	internal override int ParseHeader(byte[] buffer) {
 		int length = 0;
-		WriteField(3, buffer, ref length);
+		BinaryBufferHelper.WriteByte(3, buffer, ref length);
 		return length;
 	}
 	internal override int ParseBody(byte[] buffer) {
 		int length = 0;
-		WriteField(8, buffer, ref length);
+		BinaryBufferHelper.WriteByte(8, buffer, ref length);
 		return length;
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	internal override int ParseTrailer(byte[] buffer) {
 		int length = 0;
-		WriteField(TrailerFieldId, buffer, ref length);
+		BinaryBufferHelper.WriteByte(TrailerFieldId, buffer, ref length);
 		return length;
 	}
 	[DataRef("aircraft.tick", -1, false)]
@@ -163,7 +161,7 @@ partial class AircraftTickReader : FrameParserBase {
 
 class EmptyPayloadReader : PayloadHeaderBase {
 	internal EmptyPayloadReader() {
-		Size = DataRefBinder.GetSize(GetType(), this) + 1;
+		PayloadLength = ValueBinding.CountBoundProperties(GetType(), this) + 1;
 	}
 	internal override int ReadHeader(byte[] buffer) {
 		return 0;

@@ -30,7 +30,7 @@ internal class ProSimRelay
     static string MappedFileName = "127.0.0.1";
     static ushort RelayPort = 52123;
 
-    static DataReceiver Receiver;
+    static DatagramChannelBase Receiver;
 
     static Socket SocketUDP;
     static IPEndPoint SocketUDP_Address;
@@ -51,8 +51,14 @@ internal class ProSimRelay
         // Only B38M gets a receiver; for any other type, received datagrams are read and dropped.
         if (AircraftType == ProSimAircraftType.B38M)
         {
-            Receiver = new DataReceiver(MappedFileName, SendSocketUDP, PublishLocalPort);
+            Receiver = new ProSimConnector(MappedFileName, SendSocketUDP, PublishLocalPort);
+            // The channel connects on a pool thread, so the parent-process watch below runs while
+            // it retries.
+            Task.Run(() => Receiver.Dispatch());
         }
+
+        // The relay ends when the parent process ends; the other threads are background threads.
+        Check();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -151,7 +157,7 @@ internal class ProSimRelay
 
             if (receivedBytes > 0)
             {
-                Receiver?.Update(b, receivedBytes);
+                Receiver?.Send(b, receivedBytes);
             }
         }
     }

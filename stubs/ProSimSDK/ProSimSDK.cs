@@ -258,6 +258,7 @@ namespace ProSimSDK
 	public enum DataRefStateEnum
 	{
 		Absent = 1,
-		Filled = 2
+		Filled = 2,
+		Registered = Filled
 	}
 }
