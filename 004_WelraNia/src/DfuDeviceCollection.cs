@@ -3,17 +3,19 @@ using System.Collections.Generic;
 using System.Text;
 using WelraNia.Bridge.DfuDevice;
 
-internal class DfuDeviceCollection
-{
-    private readonly List<DfuDeviceCollection.DfuDeviceRecord> _records = new List<DfuDeviceCollection.DfuDeviceRecord>();
+namespace WelraNia.Bridge.Messages.FirmwareUpdate;
 
-    internal List<DfuDeviceCollection.DfuDeviceRecord> Records
+internal class DfuDeviceProbeResultUpdate
+{
+    private readonly List<DfuDeviceProbeResultUpdate.DfuDeviceRecord> _records = new List<DfuDeviceProbeResultUpdate.DfuDeviceRecord>();
+
+    internal List<DfuDeviceProbeResultUpdate.DfuDeviceRecord> Records
     {
         get { return _records; }
     }
 
     private const int HeaderSize = 4;
-    internal DfuDeviceCollection ParseRecords(byte[] data)
+    internal DfuDeviceProbeResultUpdate Input(byte[] data)
     {
         int offset = HeaderSize;
 

@@ -1,9 +1,12 @@
 using System;
+using WelraNia.Common;
+
+namespace WelraNia.Bridge.Messages.FirmwareUpdate;
 
 /// <summary>
 /// ответ устройства о состоянии обновления
 /// </summary>
-internal class DfuStatusReport
+internal class ProgressUpdate
 {
     private const int HeaderSize = 4;
     private const int ImageSize = 6;
@@ -11,21 +14,21 @@ internal class DfuStatusReport
 
     internal byte[] Image { get; private set; } = new byte[ImageSize];
     internal string Label { get; private set; } = string.Empty;
-    internal DfuStatus Status { get; private set; } = DfuStatus.Unknown;
+    internal FirmwareUpdateStep Status { get; private set; } = FirmwareUpdateStep.Unknown;
     internal float Version { get; private set; } = -1f;
 
     /// <summary>
     /// Needs at least 18 bytes: 4 header, 6 image, Int32 status, Single version. Until the first
     /// call, Status stays Unknown and Version stays -1.
     /// </summary>
-    internal DfuStatusReport Read(byte[] data)
+    internal ProgressUpdate Input(byte[] data)
     {
         int offset = HeaderSize;
         Array.Copy(data, offset, Image, 0, ImageSize);
-        Label = Packet.ToHexString(Image, 0, -1);
+        Label = Helpers.ByteArrayToString(Image, 0, -1);
         offset += ImageSize;
-        // The cast keeps values that match no named DfuStatus.
-        Status = (DfuStatus)BitConverter.ToInt32(data, offset);
+        // The cast keeps values that match no named FirmwareUpdateStep.
+        Status = (FirmwareUpdateStep)BitConverter.ToInt32(data, offset);
         offset += StatusSize;
         Version = BitConverter.ToSingle(data, offset);
         return this;

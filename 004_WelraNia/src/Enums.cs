@@ -1,15 +1,15 @@
-internal enum ImageKind : byte
+internal enum ArchChangeTo : byte
 {
     None = 0,
-    First = 1,
-    Second = 2,
+    X86 = 1,
+    X64 = 2,
 }
 
 /// <summary>
 /// Unknown is the report default before any reply is read. Values are cast directly from the
 /// reply's Int32 field, so the numbers must not change.
 /// </summary>
-internal enum DfuStatus
+internal enum FirmwareUpdateStep
 {
     Unknown = -1,
     Idle = 0,
@@ -44,34 +44,36 @@ internal enum SlotIndex
 }
 
 /// <summary>
-/// HundredFive is the command StringSerializer sends.
+/// The 4-byte id that starts every datagram between the app and the bridge.
 /// </summary>
-internal enum CommandCode
+internal enum MessageId
 {
     Invalid = -1,
-    One = 1,
-    Two = 2,
-    Ten = 10,
-    Eleven = 11,
-    Twelve = 12,
-    Twenty = 20,
-    Thirty = 30,
+    ToGui_Ping = 1,
+    ToBridge_Pong = 2,
+    ToBridge_Init = 10,
+    ToBridge_ConfigurationUpdate = 11,
+    ToBridge_Stop = 12,
+    ToGui_StatusUpdate = 20,
+    ToGui_DeviceUpdate = 30,
     ThirtyOne = 31,
-    Forty = 40,
-    FortyOne = 41,
-    Fifty = 50,
-    FiftyOne = 51,
-    Sixty = 60,
-    SixtyOne = 61,
-    SixtyTwo = 62,
-    SixtyThree = 63,
-    SixtyFour = 64,
-    SixtyFive = 65,
-    SixtySix = 66,
-    Hundred = 100,
-    HundredOne = 101,
-    HundredTwo = 102,
-    HundredThree = 103,
-    HundredFour = 104,
-    HundredFive = 105,
+    ToGui_ArchChangeRequired = 40,
+    ToGui_RestartRequired = 41,
+    ToBridge_RunConfigurator = 50,
+    ToGui_RunConfigurator_Result = 51,
+    ToBridge_FirmwareUpdate_DfuDeviceProbe = 60,
+    ToGui_FirmwareUpdate_DfuDeviceProbeResultUpdate = 61,
+    ToBridge_FirmwareUpdate_Init = 62,
+    ToGui_FirmwareUpdate_Init_Result = 63,
+    ToBridge_FirmwareUpdate_Start = 64,
+    ToGui_FirmwareUpdate_ProgressUpdate = 65,
+    ToBridge_FirmwareUpdate_Finalize = 66,
+    ToBridge_TestMode_SetEnabled = 100,
+    ToGui_TestMode_Cdu_ButtonInput = 101,
+    ToGui_TestMode_DeviceInput = 102,
+    ToBridge_TestMode_Cdu_OutputToCdu = 103,
+    ToBridge_TestMode_Efis_OutputToEfis = 104,
+    ToBridge_TestMode_Mcp_OutputToMcp = 105,
+    ToBridge_TestMode_Cdu2_OutputToCdu = 106,
+    ToBridge_TestMode_A320_OutputToPanel = 107,
 }

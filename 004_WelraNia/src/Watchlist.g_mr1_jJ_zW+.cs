@@ -1,6 +1,6 @@
-internal class RecordBuilder
+internal class Mcp_OutputToMcp
 {
-    private const ResultCode RecordCode = ResultCode.Visible;
+    private const MessageId RecordCode = MessageId.ToBridge_TestMode_Mcp_OutputToMcp;
     private const int NameLength = 12;
     private const int FlagCount = 2;
     /// <summary>
@@ -28,7 +28,7 @@ internal class RecordBuilder
     internal byte Minor { get => _minor; set => _minor = value; }
 
     /// <summary>
-    /// The setters accept any array. ToBytes needs at least 2 flags and 6 payload bytes and ignores
+    /// The setters accept any array. Output needs at least 2 flags and 6 payload bytes and ignores
     /// any extras.
     /// </summary>
     internal bool[] Flags { get => _flags; set => _flags = value; }
@@ -38,13 +38,13 @@ internal class RecordBuilder
     internal bool IsEnabled { get => _isEnabled; set => _isEnabled = value; }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal RecordBuilder(string b)
+    internal Mcp_OutputToMcp(string b)
     {
         _name = b;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal byte[] ToBytes()
+    internal byte[] Output()
     {
         byte[] d = default;
         int e = default, u = default;

@@ -1,28 +1,28 @@
 using System;
 using System.Text;
 
-internal class FieldRecord {
+internal class DeviceInput {
 	private const int NameLength = 12;
 
 	private const int TagLength = 1;
 
 	private const int IndexLength = 4;
 
-	private FieldRecord.FieldTag tag;
+	private DeviceInput.FieldTag tag;
 
 	private int index;
 
-	private FieldRecord.FlagSection flag;
+	private DeviceInput.FlagSection flag;
 
-	private FieldRecord.Int16Section shortSection;
+	private DeviceInput.Int16Section shortSection;
 
-	private FieldRecord.ByteCodeSection byteCodes;
+	private DeviceInput.ByteCodeSection byteCodes;
 
-	private FieldRecord.Int32Section intValue;
+	private DeviceInput.Int32Section intValue;
 
-	private FieldRecord.Int32Payload payload;
+	private DeviceInput.Int32Payload payload;
 
-	private FieldRecord.Int32Value marker;
+	private DeviceInput.Int32Value marker;
 
 	internal string Name
 	{
@@ -36,7 +36,7 @@ internal class FieldRecord {
 		}
 	}
 
-	internal FieldRecord.FieldTag Tag
+	internal DeviceInput.FieldTag Tag
 	{
 		get
 		{
@@ -60,7 +60,7 @@ internal class FieldRecord {
 		}
 	}
 
-	internal FieldRecord.FlagSection Flag
+	internal DeviceInput.FlagSection Flag
 	{
 		get
 		{
@@ -72,7 +72,7 @@ internal class FieldRecord {
 		}
 	}
 
-	internal FieldRecord.Int16Section Short
+	internal DeviceInput.Int16Section Short
 	{
 		get
 		{
@@ -84,7 +84,7 @@ internal class FieldRecord {
 		}
 	}
 
-	internal FieldRecord.ByteCodeSection ByteCodes
+	internal DeviceInput.ByteCodeSection ByteCodes
 	{
 		get
 		{
@@ -96,7 +96,7 @@ internal class FieldRecord {
 		}
 	}
 
-	internal FieldRecord.Int32Section IntValue
+	internal DeviceInput.Int32Section IntValue
 	{
 		get
 		{
@@ -108,7 +108,7 @@ internal class FieldRecord {
 		}
 	}
 
-	internal FieldRecord.Int32Payload Payload
+	internal DeviceInput.Int32Payload Payload
 	{
 		get
 		{
@@ -120,7 +120,7 @@ internal class FieldRecord {
 		}
 	}
 
-	internal FieldRecord.Int32Value Marker
+	internal DeviceInput.Int32Value Marker
 	{
 		get
 		{
@@ -134,34 +134,34 @@ internal class FieldRecord {
 
 	
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-	internal FieldRecord Parse(byte[] b)
+	internal DeviceInput Input(byte[] b)
 	{
 		int d = 4;
 		this.Name = Encoding.ASCII.GetString(b, d, NameLength).Trim(new char[1]).Trim();
 		d += NameLength;
-		this.Tag = (FieldRecord.FieldTag)b[d];
+		this.Tag = (DeviceInput.FieldTag)b[d];
 		d += TagLength;
 		this.Index = BitConverter.ToInt32(b, d);
 		d += IndexLength;
 		switch (this.Tag)
 		{
-		case FieldRecord.FieldTag.Flag:
-			this.Flag = new FieldRecord.FlagSection(b, ref d);
+		case DeviceInput.FieldTag.Flag:
+			this.Flag = new DeviceInput.FlagSection(b, ref d);
 			break;
-		case FieldRecord.FieldTag.Short:
-			this.Short = new FieldRecord.Int16Section(b, ref d);
+		case DeviceInput.FieldTag.Short:
+			this.Short = new DeviceInput.Int16Section(b, ref d);
 			break;
-		case FieldRecord.FieldTag.ByteCodes:
-			this.ByteCodes = new FieldRecord.ByteCodeSection(b, ref d);
+		case DeviceInput.FieldTag.ByteCodes:
+			this.ByteCodes = new DeviceInput.ByteCodeSection(b, ref d);
 			break;
-		case FieldRecord.FieldTag.IntValue:
-			this.IntValue = new FieldRecord.Int32Section(b, ref d);
+		case DeviceInput.FieldTag.IntValue:
+			this.IntValue = new DeviceInput.Int32Section(b, ref d);
 			break;
-		case FieldRecord.FieldTag.Payload:
-			this.Payload = new FieldRecord.Int32Payload(b, ref d);
+		case DeviceInput.FieldTag.Payload:
+			this.Payload = new DeviceInput.Int32Payload(b, ref d);
 			break;
-		case FieldRecord.FieldTag.Marker:
-			this.Marker = new FieldRecord.Int32Value(b, ref d);
+		case DeviceInput.FieldTag.Marker:
+			this.Marker = new DeviceInput.Int32Value(b, ref d);
 			break;
 		}
 		return this;
@@ -176,13 +176,13 @@ internal class FieldRecord {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal FlagSection(byte[] b, ref int d)
 		{
-			this.Presence = (FieldRecord.FlagSection.FlagValue)b[d];
+			this.Presence = (DeviceInput.FlagSection.FlagValue)b[d];
 			d++;
 		}
 
 		internal const int Version = 1;
 
-		private FieldRecord.FlagSection.FlagValue presence;
+		private DeviceInput.FlagSection.FlagValue presence;
 
 		
 		internal enum FlagValue : byte
@@ -194,7 +194,7 @@ internal class FieldRecord {
 		}
 
 		
-		internal FieldRecord.FlagSection.FlagValue Presence
+		internal DeviceInput.FlagSection.FlagValue Presence
 		{
 			get
 			{
@@ -254,16 +254,16 @@ internal class FieldRecord {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal ByteCodeSection(byte[] b, ref int d)
 		{
-			this.Code = (FieldRecord.ByteCodeSection.ByteCode)b[d];
+			this.Code = (DeviceInput.ByteCodeSection.ByteCode)b[d];
 			d++;
 		}
 
 		internal const int ByteSize = 1;
 
-		private FieldRecord.ByteCodeSection.ByteCode code;
+		private DeviceInput.ByteCodeSection.ByteCode code;
 
 		
-		internal FieldRecord.ByteCodeSection.ByteCode Code
+		internal DeviceInput.ByteCodeSection.ByteCode Code
 		{
 			get
 			{

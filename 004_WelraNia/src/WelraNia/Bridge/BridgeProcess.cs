@@ -182,7 +182,7 @@ namespace WelraNia.Bridge
                 // Already exited
                 if (m_UdpCommunication != null)
                 {
-                    await m_UdpCommunication.Stop(notifyRequest: false);
+                    await m_UdpCommunication.Stop(gracefully: false);
                 }
             }
             else
@@ -190,7 +190,7 @@ namespace WelraNia.Bridge
                 // Closing
                 if (m_UdpCommunication != null)
                 {
-                    await m_UdpCommunication.Stop(notifyRequest: true);
+                    await m_UdpCommunication.Stop(gracefully: true);
                 }
                 if (await Task.Run(() => { return m_BridgeProcess.WaitForExit(1000); }) == false)
                 {

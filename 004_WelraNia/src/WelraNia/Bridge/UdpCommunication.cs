@@ -331,7 +331,7 @@ namespace WelraNia.Bridge
         private void Config(byte[] packet, ref int pos)
         {
             Configuration config = Configuration.Config;
-            packet[pos + 0] = (config.AutoRestartBridge) ? (byte)1 : (byte)0;
+            packet[pos + 0] = (config.P3D_AutoRestartBridge) ? (byte)1 : (byte)0;
             packet[pos + 1] = (config.PMDG_DoNotSyncBaroMins) ? (byte)1 : (byte)0;
             packet[pos + 2] = (config.PMDG_RotaryMinsBaro) ? (byte)1 : (byte)0;
             pos += 3;

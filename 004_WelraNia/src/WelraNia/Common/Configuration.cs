@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System;
 using System.Text;
+using WelraNia.Bridge;
 
 #endregion
 
@@ -581,50 +582,50 @@ namespace WelraNia.Common
             => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         #region Special sauce
-        private async Task PMDG_SyncBaro(AsyncWorkflow context)
+        private async Task PMDG_SyncBaro(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
             await Timer.Countdown(SimName.Msfs2024);
         }
 
-        private async Task PMDG_SyncRotaryMinsBaro(AsyncWorkflow context)
+        private async Task PMDG_SyncRotaryMinsBaro(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
             await Timer.Countdown(SimName.Msfs2024);
         }
 
-        private async Task IFLY_SyncBaro(AsyncWorkflow context)
+        private async Task IFLY_SyncBaro(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
             await Timer.Countdown(SimName.Msfs2020);
         }
 
-        private async Task P3D_AutoRestartBridge_Toggle(AsyncWorkflow context)
+        private async Task P3D_AutoRestartBridge_Toggle(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
         }
 
-        private async Task P3D_AutoStopBridge_Toggle(AsyncWorkflow context)
+        private async Task P3D_AutoStopBridge_Toggle(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
         }
 
-        private async Task FSX_AutoStopBridge_Toggle(AsyncWorkflow context)
+        private async Task FSX_AutoStopBridge_Toggle(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
         }
 
-        private async Task XPlane_AutoStopBridge_Toggle(AsyncWorkflow context)
+        private async Task XPlane_AutoStopBridge_Toggle(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
         }
 
-        private async Task MSFS2020_AutoStopBridge_Toggle(AsyncWorkflow context)
+        private async Task MSFS2020_AutoStopBridge_Toggle(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
         }
 
-        private async Task MSFS2024_AutoStopBridge_Toggle(AsyncWorkflow context)
+        private async Task MSFS2024_AutoStopBridge_Toggle(UdpCommunication context)
         {
             await Flags.Holder13.Member24(context, this);
         }

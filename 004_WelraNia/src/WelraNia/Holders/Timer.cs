@@ -1,0 +1,32 @@
+using System.Threading.Tasks;
+using WelraNia.Bridge;
+
+/// <summary>
+/// Proxy holder: asks the bridge to run the auto-configurator.
+/// </summary>
+internal static partial class Timer
+{
+    /// <summary>
+    /// Msfs2024 runs the PMDG part only, Msfs2020 the whole configurator.
+    /// </summary>
+    internal static Task Countdown(SimName pmdgOnly) => new Configurator().Run(pmdgOnly == SimName.Msfs2024);
+
+    internal static Task Countdown(CountdownMode mode) => new Configurator().Run(false);
+}
+
+/// <summary>
+/// The configurator flag that Timer.Countdown takes: Msfs2024 = PMDG only.
+/// </summary>
+internal enum SimName
+{
+    Msfs2020 = 0,
+    Msfs2024 = 1,
+}
+
+/// <summary>
+/// Default = the whole configurator, as run once at start.
+/// </summary>
+internal enum CountdownMode
+{
+    Default = 0,
+}

@@ -1,0 +1,12 @@
+using System.Text;
+
+/// <summary>
+/// Proxy holder: text encoding of fixed-size wire fields.
+/// </summary>
+internal static partial class h
+{
+    internal static partial class ax
+    {
+        internal static Encoding ann() => Encoding.ASCII;
+    }
+}
