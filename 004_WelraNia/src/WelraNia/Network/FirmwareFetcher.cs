@@ -8,7 +8,12 @@ namespace WelraNia.Network
     internal static class FirmwareFetcher
     {
         private const string FIRMWARE_LIST_URL = "https://www.firmware-updates.example/firmwares/hardware_v3.txt";
-        private static readonly Dictionary<DfuDevice.DfuDeviceType, FirmwareInfo> m_FirmwareByDfuType = new Dictionary<DfuDevice.DfuDeviceType, FirmwareInfo>();
+        /// <summary>
+        /// The list's address: the environment variable WELRANIA_FIRMWARE_LIST_URL when set, else
+        /// the program's own address.
+        /// </summary>
+        internal static string FirmwareListUrl => Environment.GetEnvironmentVariable("WELRANIA_FIRMWARE_LIST_URL") ?? FirmwareFetcher.FIRMWARE_LIST_URL;
+        private static readonly Dictionary<Bridge.DfuDevice.DfuDeviceType, FirmwareInfo> m_FirmwareByDfuType = new Dictionary<Bridge.DfuDevice.DfuDeviceType, FirmwareInfo>();
         internal static bool Fetching { get; private set; } = false;
         internal static bool FetchSuccess { get; private set; } = false;
         internal static Func<Task>? OnFetched { get; set; }
@@ -18,7 +23,7 @@ namespace WelraNia.Network
                 return;
             FirmwareFetcher.Fetching = true;
             string[] lines;
-            using (FileDownloader downloader = new FileDownloader(FirmwareFetcher.FIRMWARE_LIST_URL, string.Empty, TimeSpan.FromSeconds(20)))
+            using (FileDownloader downloader = new FileDownloader(FirmwareFetcher.FirmwareListUrl, string.Empty, TimeSpan.FromSeconds(20)))
             {
                 try
                 {
@@ -101,7 +106,7 @@ namespace WelraNia.Network
             }
             return tempFile;
         }
-        internal static FirmwareInfo? GetFirmwareByDfuType(DfuDevice.DfuDeviceType dfuType)
+        internal static FirmwareInfo? GetFirmwareByDfuType(Bridge.DfuDevice.DfuDeviceType dfuType)
         {
             if (FirmwareFetcher.m_FirmwareByDfuType.TryGetValue(dfuType, out FirmwareInfo? info))
                 return info;

@@ -6,7 +6,7 @@ namespace WelraNia.Network
 {
     internal class FirmwareInfo
     {
-        internal DfuDevice.DfuDeviceType DfuType { get; }
+        internal Bridge.DfuDevice.DfuDeviceType DfuType { get; }
         internal string Url { get; } = string.Empty;
         internal FirmwareVersionInfo? Version { get; }
         internal string ReleaseDate { get; } = string.Empty;
@@ -24,7 +24,7 @@ namespace WelraNia.Network
                 switch (j)
                 {
                     case 0:
-                        if (System.Enum.TryParse<DfuDevice.DfuDeviceType>(content, true, out DfuDevice.DfuDeviceType dfuType) == false)
+                        if (System.Enum.TryParse<Bridge.DfuDevice.DfuDeviceType>(content, true, out Bridge.DfuDevice.DfuDeviceType dfuType) == false)
                             return;
                         this.DfuType = dfuType;
                         break;
@@ -50,7 +50,7 @@ namespace WelraNia.Network
             if (notes.Count > 0)
                 this.Notes = string.Join("\r\n", notes);
         }
-        internal FirmwareInfo(DfuDevice.DfuDeviceType dfuType, string path)
+        internal FirmwareInfo(Bridge.DfuDevice.DfuDeviceType dfuType, string path)
         {
             this.DfuType = dfuType;
             this.Url = path;
@@ -60,11 +60,11 @@ namespace WelraNia.Network
         {
             if (this.IsLocal == true)
             {
-                return this.DfuType != DfuDevice.DfuDeviceType.UNDEFINED && File.Exists(this.Url);
+                return this.DfuType != Bridge.DfuDevice.DfuDeviceType.UNDEFINED && File.Exists(this.Url);
             }
             else
             {
-                return this.DfuType != DfuDevice.DfuDeviceType.UNDEFINED && !string.IsNullOrEmpty(this.Url) && this.Version != null && !string.IsNullOrEmpty(this.ReleaseDate) && this.Size != -1 && !string.IsNullOrEmpty(this.Notes);
+                return this.DfuType != Bridge.DfuDevice.DfuDeviceType.UNDEFINED && !string.IsNullOrEmpty(this.Url) && this.Version != null && !string.IsNullOrEmpty(this.ReleaseDate) && this.Size != -1 && !string.IsNullOrEmpty(this.Notes);
             }
         }
     }

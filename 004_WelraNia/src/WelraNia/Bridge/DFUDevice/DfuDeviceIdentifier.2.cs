@@ -1,3 +1,5 @@
+using WelraNia.Bridge.Messages.FirmwareUpdate;
+
 namespace WelraNia.Bridge.DfuDevice
 {
     public class DfuDeviceIdentifier
@@ -38,7 +40,7 @@ namespace WelraNia.Bridge.DfuDevice
             _usbPath = usbPath;
         }
 
-        internal bool MatchesRecord(DfuDeviceCollection.DfuDeviceRecord record)
+        internal bool MatchesRecord(DfuDeviceProbeResultUpdate.DfuDeviceRecord record)
         {
             if(record.DeviceType == _dfuType)
                 return record.SerialNumber == _serialNumber;

@@ -1,4 +1,5 @@
 using System;
+using WelraNia.Bridge.Messages.FirmwareUpdate;
 
 namespace WelraNia.Bridge.DfuDevice
 {
@@ -25,21 +26,23 @@ namespace WelraNia.Bridge.DfuDevice
             get { return _firmwareVersion; }
         }
         
-        internal DfuDeviceItem(DfuDeviceCollection.DfuDeviceRecord record)
+        internal DfuDeviceItem(DfuDeviceProbeResultUpdate.DfuDeviceRecord record)
         {
             if(!DfuDeviceName.KnownNames.TryGetValue(record.DisplayName, out var name))
                 return;
 
             _dfuName = name;
             _dfuIdentifier = new DfuDeviceIdentifier(record.DeviceType, record.SerialNumberRaw, record.SerialNumber, record.UsbPath);
-            _firmwareVersion = new FirmwareVersionInfo( record );
+            // The probe record carries no version: the installed version of a device in update mode is
+            // unknown, shown as "0".
+            _firmwareVersion = new FirmwareVersionInfo(true);
         }
 
         internal bool HasIdentifier()
         {
             return DfuIdentifier != null;
         }
-        internal bool MatchesRecord(DfuDeviceCollection.DfuDeviceRecord record)
+        internal bool MatchesRecord(DfuDeviceProbeResultUpdate.DfuDeviceRecord record)
         {
             return _dfuIdentifier.MatchesRecord(record);
         }
