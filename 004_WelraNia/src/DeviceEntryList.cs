@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using WelraNia.Bridge.Device;
-using WelraNia.Bridge.DFUDevice;
+using WelraNia.Bridge.DfuDevice;
 
 internal class DeviceEntryList
 {
@@ -43,7 +43,7 @@ internal class DeviceEntryList
 
         private readonly DeviceType _type;
         private readonly uint _code;
-        private readonly DFUDeviceType _dfuType;
+        private readonly DfuDeviceType _dfuType;
         private readonly string _label;
         private readonly string _caption;
         private bool _isEnabled;
@@ -52,7 +52,7 @@ internal class DeviceEntryList
 
         internal uint Code => _code;
 
-        internal DFUDeviceType DfuType => _dfuType;
+        internal DfuDeviceType DfuType => _dfuType;
 
         internal string Label => _label;
 
@@ -70,7 +70,7 @@ internal class DeviceEntryList
             offset += TypeSize;
             _code = BitConverter.ToUInt32(b, offset);
             offset += CodeSize;
-            _dfuType = (DFUDeviceType)BitConverter.ToUInt16(b, offset);
+            _dfuType = (DfuDeviceType)BitConverter.ToUInt16(b, offset);
             offset += DfuTypeSize;
             _label = Encoding.UTF8.GetString(b, offset, LabelLength).TrimEnd('\0').ToString();
             offset += LabelLength; // 16 caracters

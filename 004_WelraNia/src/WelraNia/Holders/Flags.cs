@@ -1,4 +1,8 @@
+using System;
 using System.Threading.Tasks;
+using WelraNia.Bridge.Device;
+using WelraNia.Bridge.Messages;
+using WelraNia.Network;
 using WelraNia.Bridge;
 using WelraNia.Common;
 
@@ -13,5 +17,53 @@ internal static partial class Flags
         /// Sends the current settings to the bridge.
         /// </summary>
         internal static Task Member24(UdpCommunication comm, Configuration conf) => comm.ConfigurationUpdate(conf);
+    }
+    internal static partial class Group64
+    {
+        /// <summary>
+        /// Serial numbers are equal.
+        /// </summary>
+        internal static readonly Func<string, string, bool> Item01 = (a, b) => string.Equals(a, b);
+
+        /// <summary>
+        /// The new text differs from the current one.
+        /// </summary>
+        internal static readonly Func<string, string, bool> Item02 = (value, current) => !string.Equals(value, current);
+    }
+
+    internal static partial class Group69
+    {
+        /// <summary>
+        /// Sets a device's new-firmware mark.
+        /// </summary>
+        internal static readonly Action<DeviceItem, bool> Item60 = (item, value) => item.NewFirmwareAvailable = value;
+    }
+
+    internal static partial class Group77
+    {
+        /// <summary>
+        /// The one form in which device serial numbers are kept and compared.
+        /// </summary>
+        internal static readonly Func<string, string> Item35 = serial => serial.Trim();
+
+        internal static readonly Func<DeviceUpdate.Device, string> Item44 = info => info.SerialNumber;
+
+        internal static readonly Func<DeviceEntryList.DeviceEntry, string> Item46 = entry => entry.Caption;
+
+        internal static readonly Func<DeviceUpdate.Device, string> Item47 = info => info.FirmwareVersion;
+
+        internal static readonly Func<DeviceEntryList.DeviceEntry, string> Item48 = entry => entry.Label;
+
+        internal static readonly Func<FirmwareInfo, string> Item20 = info => info.ReleaseDate;
+
+        internal static readonly Func<FirmwareInfo, string> Item21 = info => info.Notes;
+    }
+
+    internal static partial class Holder12
+    {
+        /// <summary>
+        /// Hash of a serial number or identifier (0 for null).
+        /// </summary>
+        internal static readonly Func<object, int> Member34 = value => value?.GetHashCode() ?? 0;
     }
 }

@@ -2,7 +2,7 @@ namespace WelraNia.Bridge.Device {
   public class DeviceIdentifier {
     private readonly DeviceType devType;
     private readonly uint devSubType;
-    private readonly WelraNia.Bridge.DFUDevice.DFUDeviceType
+    private readonly WelraNia.Bridge.DfuDevice.DfuDeviceType
       dfuDevType;
     private readonly string serialNumberString;
     public DeviceType DevType {
@@ -15,7 +15,7 @@ namespace WelraNia.Bridge.Device {
         return this.devSubType;
       }
     }
-    public WelraNia.Bridge.DFUDevice.DFUDeviceType DFUDevType {
+    public WelraNia.Bridge.DfuDevice.DfuDeviceType DFUDevType {
       get {
         return this.dfuDevType;
       }
@@ -28,7 +28,7 @@ namespace WelraNia.Bridge.Device {
     public DeviceIdentifier(
       DeviceType devType,
       uint devSubType,
-      WelraNia.Bridge.DFUDevice.DFUDeviceType dfuDevType,
+      WelraNia.Bridge.DfuDevice.DfuDeviceType dfuDevType,
       string serialNumber
     ) {
       this.devType = devType;
@@ -44,7 +44,7 @@ namespace WelraNia.Bridge.Device {
     /// converted stored one.
     /// </summary>
     internal bool MatchesRawInfo(
-      DeviceInfoList.DeviceInfo info
+      WelraNia.Bridge.Messages.DeviceUpdate.Device info
     ) {
       return
         Codes2.Holder53.Member03.Invoke(info) == this.DevType &&

@@ -46,7 +46,7 @@ namespace WelraNia.Bridge.Device {
         return this.newFirmwareAvailable;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private set {
+      internal set {
         // Notifies only on an actual change, so repeated loads with the same result raise no
         // event.
         if (value != this.newFirmwareAvailable) {
@@ -73,7 +73,7 @@ namespace WelraNia.Bridge.Device {
         return this.firmwareChangelog;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private set {
+      internal set {
         if (
           Flags.Group64.Item02.Invoke(
             value,
@@ -97,13 +97,13 @@ namespace WelraNia.Bridge.Device {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal DeviceItem(
-      DeviceInfoList.DeviceInfo info
+      WelraNia.Bridge.Messages.DeviceUpdate.Device info
     ) {
       // Set before any early return, so the changelog starts empty rather than null.
       this.firmwareChangelog = string.Empty;
       Dictionary<uint, DeviceName> subTypeNames;
       if (
-        !DeviceName.ByDeviceType.TryGetValue(Codes2.Holder53.Member03.Invoke(
+        !DeviceName.DeviceNames.TryGetValue(Codes2.Holder53.Member03.Invoke(
           info
         ), out subTypeNames)
       ) {
@@ -170,7 +170,7 @@ namespace WelraNia.Bridge.Device {
       this.firmwareChangelog = string.Empty;
       Dictionary<uint, DeviceName> subTypeNames;
       if (
-        !DeviceName.ByDeviceType.TryGetValue(Codes2.Holder53.Member05.Invoke(
+        !DeviceName.DeviceNames.TryGetValue(Codes2.Holder53.Member05.Invoke(
           entry
         ), out subTypeNames)
       ) {
@@ -239,8 +239,8 @@ namespace WelraNia.Bridge.Device {
         Flags.Group69.Item60.Invoke(this, false);
         return true;
       }
-      FirmwareDescriptor descriptor =
-      (FirmwareDescriptor)
+      WelraNia.Network.FirmwareInfo descriptor =
+      (WelraNia.Network.FirmwareInfo)
       Markers.Group47.Item01.Invoke(
         Sequencer.Hold.Invoke(
           Registry.SlotTable.Slot190.Invoke(this)
@@ -312,7 +312,7 @@ namespace WelraNia.Bridge.Device {
     }
 
     internal bool MatchesRawDevice(
-      DeviceInfoList.DeviceInfo info
+      WelraNia.Bridge.Messages.DeviceUpdate.Device info
     ) {
       return
       Codes.Group45.Item06.Invoke(
@@ -329,6 +329,21 @@ namespace WelraNia.Bridge.Device {
         Registry.SlotTable.Slot190.Invoke(this),
         entry
       );
+    }
+
+    /// <summary>
+    /// False when the type or sub-type has no name entry and construction stopped early.
+    /// </summary>
+    internal bool IsValid {
+      get {
+        return this.identifier != null;
+      }
+    }
+
+    internal bool IsEnabled {
+      get {
+        return !this.skipped;
+      }
     }
 
     public override bool Equals(object obj) {
@@ -358,7 +373,7 @@ namespace WelraNia.Bridge.Device {
       );
     }
 
-    protected virtual void OnPropertyChanged(
+    protected internal virtual void OnPropertyChanged(
       [CallerMemberName] string propertyName = null
     ) {
       // The null-conditional call skips raising the event when nothing is subscribed.

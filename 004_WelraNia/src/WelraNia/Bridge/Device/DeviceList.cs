@@ -1,3 +1,4 @@
+using WelraNia.Bridge.Messages;
 using WelraNia.Common;
 using System;
 using System.Collections.Generic;
@@ -19,7 +20,28 @@ namespace WelraNia.Bridge.Device
             set { _onDeviceListUpdated = value; }
         }
 
-        internal static async Task SynchronizeAsync(DeviceInfoList info_list, DeviceEntryList entry_list)
+        /// <summary>
+        /// The bridge's device list (UdpCommunication): it carries the USB devices only, so no
+        /// entry list comes with it. The firmware marks are refreshed after each list.
+        /// </summary>
+        internal static async Task DeviceInput(DeviceUpdate update)
+        {
+            await SynchronizeAsync(update, new DeviceEntryList());
+            await LoadFirmwareInfo();
+        }
+
+        /// <summary>
+        /// Sets each listed device's new-firmware mark and changelog from the firmware list; also
+        /// run when the firmware list has been fetched.
+        /// </summary>
+        internal static Task LoadFirmwareInfo()
+        {
+            foreach (var item in List.ToList())
+                item.TryLoadFirmwareInfo();
+            return Task.CompletedTask;
+        }
+
+        internal static async Task SynchronizeAsync(DeviceUpdate info_list, DeviceEntryList entry_list)
         {
             // Queued changes run in order: all removals, then adds from info_list, then adds from
             // entry_list.
@@ -27,10 +49,10 @@ namespace WelraNia.Bridge.Device
 
             foreach (var item in List)
             {
-                if (info_list.Devices.Any(d => item == d))
+                if (info_list.UsbDevices.Any(d => item.MatchesRawDevice(d)))
                     continue;
 
-                if (entry_list.Entries.Any(e => item == e))
+                if (entry_list.Entries.Any(e => item.MatchesDeviceEntry(e)))
                     continue;
 
                 // Removal is queued rather than done here, because changing List while this
@@ -39,9 +61,9 @@ namespace WelraNia.Bridge.Device
             }
 
             // These checks see List before any queued change runs.
-            foreach (var info in info_list.Devices)
+            foreach (var info in info_list.UsbDevices)
             {
-                if (List.Any(l => l == info))
+                if (List.Any(l => l.MatchesRawDevice(info)))
                     continue;
 
                 var device = new DeviceItem(info);
@@ -51,7 +73,7 @@ namespace WelraNia.Bridge.Device
 
             foreach (var entry in entry_list.Entries)
             {
-                if (List.Any(l => l == entry))
+                if (List.Any(l => l.MatchesDeviceEntry(entry)))
                     continue;
 
                 var device = new DeviceItem(entry);

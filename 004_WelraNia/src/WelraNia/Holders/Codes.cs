@@ -1,0 +1,51 @@
+using System;
+using System.ComponentModel;
+using WelraNia.Bridge;
+using WelraNia.Bridge.Device;
+using WelraNia.Bridge.Messages;
+
+/// <summary>
+/// Proxy holder: each member stands for the call written in it.
+/// </summary>
+internal static partial class Codes
+{
+    internal static partial class Group09
+    {
+        internal static readonly Func<string, object> Item10 = version => new FirmwareVersionInfo(version);
+
+        internal static readonly Func<string, object> Item11 = propertyName => new PropertyChangedEventArgs(propertyName);
+    }
+
+    internal static partial class Group11
+    {
+        /// <summary>
+        /// The changelog heading: its text followed by the offered version.
+        /// </summary>
+        internal static readonly Func<string, object, string> Item01 = (text, version) => string.Concat(text, version);
+    }
+
+    internal static partial class Group43
+    {
+        /// <summary>
+        /// Skipped device: the 32-byte record of the bridge's device list carries no skip flag.
+        /// </summary>
+        internal static readonly Func<DeviceUpdate.Device, bool> Item61 = info => false;
+
+        internal static readonly Func<DeviceEntryList.DeviceEntry, bool> Item62 = entry => !entry.IsEnabled;
+    }
+
+    internal static partial class Group45
+    {
+        /// <summary>
+        /// The offered firmware is newer than the installed one.
+        /// </summary>
+        internal static readonly Func<FirmwareVersionInfo, FirmwareVersionInfo, bool> Item03 =
+            (installed, offered) => offered != null && installed.IsNewVersion(offered);
+
+        internal static readonly Func<DeviceIdentifier, DeviceIdentifier, bool> Item04 = (a, b) => Equals(a, b);
+
+        internal static readonly Func<DeviceIdentifier, DeviceUpdate.Device, bool> Item06 = (id, info) => id.MatchesRawInfo(info);
+
+        internal static readonly Func<DeviceIdentifier, DeviceEntryList.DeviceEntry, bool> Item07 = (id, entry) => id.MatchesDescriptor(entry);
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using WelraNia.Bridge.Device;
+using WelraNia.Bridge.Messages;
+
+/// <summary>
+/// Proxy holder: device type of a device-list record.
+/// </summary>
+internal static partial class Codes2
+{
+    internal static partial class Holder53
+    {
+        internal static readonly Func<DeviceUpdate.Device, DeviceType> Member03 = info => info.DevType;
+
+        internal static readonly Func<DeviceEntryList.DeviceEntry, DeviceType> Member05 = entry => entry.Type;
+    }
+}

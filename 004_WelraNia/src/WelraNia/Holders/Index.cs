@@ -1,0 +1,15 @@
+using System;
+using WelraNia.Bridge.Device;
+using WelraNia.Bridge.DfuDevice;
+
+/// <summary>
+/// Proxy holder: each member stands for the call written in it.
+/// </summary>
+internal static partial class Index
+{
+    internal static partial class ToastToken
+    {
+        internal static readonly Func<DeviceType, uint, DfuDeviceType, string, object> ToastDefault =
+            (type, subType, dfuType, serial) => new DeviceIdentifier(type, subType, dfuType, serial);
+    }
+}

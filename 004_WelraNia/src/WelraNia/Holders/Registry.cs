@@ -1,0 +1,23 @@
+using System;
+using WelraNia.Bridge;
+using WelraNia.Bridge.Device;
+using WelraNia.Network;
+
+/// <summary>
+/// Proxy holder: member reads.
+/// </summary>
+internal static partial class Registry
+{
+    internal static partial class SlotTable
+    {
+        internal static readonly Func<DeviceItem, DeviceIdentifier> Slot076 = item => item.Identifier;
+
+        internal static readonly Func<FirmwareInfo, FirmwareVersionInfo> Slot091 = info => info.Version;
+
+        internal static readonly Func<DeviceItem, FirmwareVersionInfo> Slot189 = item => item.FirmwareVersion;
+
+        internal static readonly Func<DeviceItem, DeviceIdentifier> Slot190 = item => item.Identifier;
+
+        internal static readonly Func<DeviceItem, FirmwareVersionInfo> Slot191 = item => item.FirmwareVersion;
+    }
+}
