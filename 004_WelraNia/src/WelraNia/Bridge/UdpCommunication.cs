@@ -443,6 +443,26 @@ namespace WelraNia.Bridge
             await Send(output.Output());
         }
 
+        internal async Task TestMode_Cdu2_OutputToCdu(Cdu2_OutputToCdu output)
+        {
+            if (ProgramEnding || IsBridgeDied())
+            {
+                return;
+            }
+
+            await Send(output.Output());
+        }
+
+        internal async Task TestMode_A320_OutputToPanel(A320_OutputToPanel output)
+        {
+            if (ProgramEnding || IsBridgeDied())
+            {
+                return;
+            }
+
+            await Send(output.Output());
+        }
+
         internal async Task RunConfigurator(bool pmdgOnly)
         {
             if (ProgramEnding || IsBridgeDied())

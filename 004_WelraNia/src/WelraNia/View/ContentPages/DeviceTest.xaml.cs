@@ -1,3 +1,4 @@
+using WelraNia.Bridge;
 using WelraNia.Bridge.Device;
 using WelraNia.View.ContentPages.DeviceTestPages;
 using System;
@@ -172,11 +173,11 @@ namespace WelraNia.View.ContentPages
                 this.CurrentPage = null;
 
                 // Clear
-                await AsyncWorkflow.RunAsync(async workflow =>
+                await BridgeProcess.RunOnUdpCommunication(async workflow =>
                 {
                     // Switches every panel off, so none stays highlighted once nothing is
                     // selected.
-                    await workflow.SetDeviceState(false, DeviceType.All, uint.MaxValue, null);
+                    await workflow.TestMode(false, DeviceType.All, uint.MaxValue, null);
                 });
 
                 OnPropertyChanged(nameof(CurrentPage));
@@ -192,15 +193,15 @@ namespace WelraNia.View.ContentPages
             this._currentDeviceId = device;
 
             // Clear
-            await AsyncWorkflow.RunAsync(async workflow =>
+            await BridgeProcess.RunOnUdpCommunication(async workflow =>
             {
-                await workflow.SetDeviceState(false, DeviceType.All, uint.MaxValue, null);
+                await workflow.TestMode(false, DeviceType.All, uint.MaxValue, null);
             });
 
             // Set
-            await AsyncWorkflow.RunAsync(async workflow =>
+            await BridgeProcess.RunOnUdpCommunication(async workflow =>
             {
-                await workflow.SetDeviceState(true, DeviceType.All, uint.MaxValue, Extensions.ConvertToDeviceName(device));
+                await workflow.TestMode(true, DeviceType.All, uint.MaxValue, device.SerialNumberString);
             });
 
             // Data Context
@@ -211,7 +212,7 @@ namespace WelraNia.View.ContentPages
             IDeviceTestPage testPage = this.CurrentPage as IDeviceTestPage;
             if (testPage != null)
             {
-                await testPage.Reset(false);
+                await testPage.ResetState(false);
             }
 
             OnPropertyChanged(nameof(CurrentPage));
@@ -237,20 +238,20 @@ namespace WelraNia.View.ContentPages
                 IDeviceTestPage testPage = page as IDeviceTestPage;
                 if (testPage != null)
                 {
-                    await testPage.Reset(false);
+                    await testPage.ResetState(false);
                 }
 
                 return page;
             }
 
-            switch (id.Type)
+            switch (id.DevType)
             {
                 case DeviceType.CDUv1: page = await DeviceTestPages.CDUv1.CreateAsync(id); break;
                 case DeviceType.CDUv2:
                     {
                         // A320 and A321 share the Airbus page. Every other subtype value,
                         // including unlisted ones, gets the Boeing page.
-                        CDUv2_SubType subType = (CDUv2_SubType)id.SubType;
+                        CDUv2_SubType subType = (CDUv2_SubType)id.DevSubType;
                         if (subType == CDUv2_SubType.Airbus_A320 || subType == CDUv2_SubType.Airbus_A321)
                         {
                             page = await DeviceTestPages.CDUv2_Airbus.CreateAsync(id);
@@ -261,7 +262,7 @@ namespace WelraNia.View.ContentPages
                         }
                         break;
                     }
-                case DeviceType.EFIS_737NG: page = await DeviceTestPages.EFIS_737NG.CreateAsync(id); break;
+                case DeviceType.EFIS_737NG: page = await DeviceTestPages.Efis_737NG.CreateAsync(id); break;
                 case DeviceType.MCP_737NG: page = await DeviceTestPages.MCP_737NG.CreateAsync(id); break;
                 case DeviceType.EFIS_A320_L: page = await DeviceTestPages.EFIS_A320_L.CreateAsync(id); break;
                 case DeviceType.EFIS_A320_R: page = await DeviceTestPages.EFIS_A320_R.CreateAsync(id); break;

@@ -1,8 +1,6 @@
 using System.ComponentModel;
-using WelraNia.Bridge.CommandEntry;
 using WelraNia.Bridge.Device;
 using WelraNia.Common;
-using WelraNia.Common.Log;
 using WelraNia.View.ContentPages;
 using WelraNia.View.Controls;
 using System.Linq;
@@ -24,7 +22,7 @@ namespace WelraNia.View.MenuPages
         public DeviceTest()
         {
             IsSelectedCollection = new DictionaryEx<DeviceIdentifier, bool>(false);
-            RootController.DeviceListChanged += LoadDevices;
+            DeviceList.StartupFunc += LoadDevices;
 
             InitializeComponent();
         }
@@ -51,8 +49,8 @@ namespace WelraNia.View.MenuPages
             foreach (var key in IsSelectedCollection.Keys)
                 IsSelectedCollection[key] = false;
 
-            await _contentPage.SetDevice(null);
-            _contentPage.RequireRefresh = true;
+            await _contentPage.OnDeviceSelectedAsync(null);
+            _contentPage.ShowFramePage = true;
         }
 
         private async void On_MouseDoubleClick(object sender, RoutedEventArgs args)
@@ -61,22 +59,22 @@ namespace WelraNia.View.MenuPages
             // A double-click on the tab itself leaves the identifier null, so the selection is
             // cleared and the test page gets no device.
             if (args.OriginalSource is DeviceTab)
-                _contentPage.TabSelected = true;
+                _contentPage.SelectDeviceFromLeftMenu = true;
             else if (args.OriginalSource is DeviceIdentifier identifier)
             {
                 device_identifier = identifier;
-                _contentPage.RequireRefresh = true;
+                _contentPage.ShowFramePage = true;
             }
 
             _selectedDevice = device_identifier;
-            await _contentPage.SetDevice(device_identifier);
+            await _contentPage.OnDeviceSelectedAsync(device_identifier);
         }
         protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
             => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         private async Task LoadDevices()
         {
-            var devices = RootController.Instance.Get_Devices();
+            var devices = DeviceList.List;
             if (devices.Count == 0)
             {
                 foreach (var key in IsSelectedCollection.Keys)
@@ -89,15 +87,15 @@ namespace WelraNia.View.MenuPages
                     return;
                 }
 
-                await _contentPage.SetDevice(null);
+                await _contentPage.OnDeviceSelectedAsync(null);
                 // An empty list puts the test page in its no-device state instead of asking for a
                 // refresh.
-                _contentPage.NoDevice = true;
+                _contentPage.NoConnectedDevices = true;
             }
             else if (!devices.Any(_IsTargetDevice) && _contentPage != null)
             {
-                await _contentPage.SetDevice(null);
-                _contentPage.RequireRefresh = true;
+                await _contentPage.OnDeviceSelectedAsync(null);
+                _contentPage.ShowFramePage = true;
             }
         }
         private bool _IsTargetDevice(DeviceItem item) => item.Identifier == _selectedDevice;

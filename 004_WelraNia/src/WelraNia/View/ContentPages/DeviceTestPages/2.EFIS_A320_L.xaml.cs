@@ -6,10 +6,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
+using WelraNia.Bridge;
 using WelraNia.Bridge.Device;
+using WelraNia.Bridge.Messages.TestMode;
 using WelraNia.Common;
 using WelraNia.View.ContentPages.DeviceTestPages.Components;
-using Directory;
+using static Directory;
 
 namespace WelraNia.View.ContentPages.DeviceTestPages {
 
@@ -43,14 +45,14 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             this.DisplayIndicatorState = new DictionaryEx<int, bool>(false);
             this.InitializeComponent();
             this.deviceIdentifier = id;
-            this.packetWriter = (PacketWriter)ConfigStore.Group09.Item17(CommandRouter.Group77.Item19(id));
-            EFIS_A320_L_SubType subType = (EFIS_A320_L_SubType)DeviceIdentifier.GetDeviceSubType(id);
+            this.packetWriter = (A320_OutputToPanel)ConfigStore.Group09.Item17(CommandRouter.Group77.Item19(id));
+            EFIS_A320_L_SubType subType = (EFIS_A320_L_SubType)id.DevSubType;
             if (subType == EFIS_A320_L_SubType.EFIS_BandC1 || subType == EFIS_A320_L_SubType.EFIS_BandC2) {
                 // Only the BandC1 and BandC2 subtypes subscribe to hardware messages and start the
                 // timestamp loop. Other subtypes show the panel but never track the hardware.
                 // Delegate.Combine keeps the existing handler and appends OnMessageReceived. The
                 // combined delegate returns only the last handler's Task.
-                GradientToken.GradientDefault((Func<MessageReader, Task>)Delegate.Combine(StrokeToken.StrokeDefault(), new Func<MessageReader, Task>(this.OnMessageReceived)));
+                GradientToken.GradientDefault((Func<DeviceInput, Task>)Delegate.Combine(StrokeToken.StrokeDefault(), new Func<DeviceInput, Task>(this.OnMessageReceived)));
                 TextToken.TextPrimary(new Func<Task>(this.RunTimestampLoopAsync));
             }
             // The constructor cannot await this. With inConstructor true, the only await is
@@ -94,11 +96,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
         #region  Device communication
 
-        private async Task InitializeDevicesAsync() {
-            await Sensor.Primary(new Func<PageUpdateArgs, Task>(this.SendPageUpdateAsync));
+        internal async Task InitializeDevicesAsync() {
+            await Sensor.Primary(new Func<UdpCommunication, Task>(this.SendPageUpdateAsync));
         }
 
-        private async Task SendPageUpdateAsync(PageUpdateArgs args) {
+        private async Task SendPageUpdateAsync(UdpCommunication args) {
             await CommandRouter.Holder13.Member19(args, this.packetWriter);
         }
 
@@ -122,19 +124,19 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             Lever.Flap(this.VORADF2_Toggle, timestamp);
         }
 
-        private async Task OnMessageReceived(MessageReader message) {
+        private async Task OnMessageReceived(DeviceInput message) {
             // Returns early unless the message's identifier passes the check against this device's
             // identifier.
             if (!CommandRouter.Group64.Item02(CommandRouter.Group77.Item39(message), CommandRouter.Group77.Item19(this.deviceIdentifier))) {
                 return;
             }
-            MessageReader.Tag2 tag = Lamp.Left(message);
+            DeviceInput.FieldTag tag = Lamp.Left(message);
             // Tags 1, 2, 3 and 6 are handled here; any other tag is ignored.
             switch ((byte)tag) {
                 case 1:
                     // The flag is read before the UI dispatch, so the action captures a plain
                     // bool.
-                    bool pressed = FlagReader.Kind(DependencyBridge.SlotTable.FlagSlot(message)) == MessageReader.ByteFlag.FlagKind.Set;
+                    bool pressed = FlagReader.Kind(DependencyBridge.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
                     await Hatch.Seal(new Action(() => this.ApplyButton(message, pressed)));
                     break;
                 case 2:
@@ -144,7 +146,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                     }
                     break;
                 case 3:
-                    if (Spool.Status(DependencyBridge.SlotTable.Slot122(message)) == MessageReader.StatusField.StatusKind.Active) {
+                    if (Spool.Status(DependencyBridge.SlotTable.Slot122(message)) == DeviceInput.ByteCodeSection.ByteCode.Active) {
                         await Hatch.Lid(new Action(() => this.ApplyRotaries(message)));
                     }
                     break;
@@ -154,7 +156,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             }
         }
 
-        private void ApplyButton(MessageReader message, bool pressed) {
+        private void ApplyButton(DeviceInput message, bool pressed) {
             int button = CommandRouter.Holder12.Member16(message);
             // Buttons 0 and 1 are the push and pull of the BARO encoder. Buttons 2 to 8 are stored
             // in ButtonPressed. Negative numbers and numbers above 8 are ignored.
@@ -169,13 +171,13 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             }
         }
 
-        private void ApplyEncoder(MessageReader message) {
+        private void ApplyEncoder(DeviceInput message) {
             if (CommandRouter.Holder12.Member16(message) == 0) {
                 Cover.Rear(this.BARO_PushPullEncoder, ValueReader.Value(DependencyBridge.SlotTable.Slot117(message)));
             }
         }
 
-        private void ApplyRotaries(MessageReader message) {
+        private void ApplyRotaries(DeviceInput message) {
             // Input 7 and anything above 13 leave every rotary unchanged.
             switch (CommandRouter.Holder12.Member16(message)) {
                 case 0:
@@ -226,7 +228,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             }
         }
 
-        private void ApplyToggles(MessageReader message) {
+        private void ApplyToggles(DeviceInput message) {
             // Positions are reversed within each group of three. For VORADF1 the position is 2
             // minus the input (0 gives 2). For VORADF2 it is 5 minus the input (3 gives 2).
             switch (CommandRouter.Holder12.Member18(DependencyBridge.SlotTable.Slot119(message))) {
@@ -407,7 +409,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
         public BitmapImage DeviceImage {
             get { return this.deviceImage; }
-            private set { this.deviceImage = value; }
+            internal set { this.deviceImage = value; }
         }
         private BitmapImage deviceImage;
 
@@ -520,7 +522,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
         #region Private members
 
-        private readonly PacketWriter packetWriter;
+        private readonly A320_OutputToPanel packetWriter;
 
         private readonly DeviceIdentifier deviceIdentifier;
 

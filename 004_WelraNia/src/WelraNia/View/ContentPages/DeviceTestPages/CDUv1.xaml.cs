@@ -7,7 +7,9 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using WelraNia.Bridge;
 using WelraNia.Bridge.Device;
+using WelraNia.Bridge.Messages.TestMode;
 using WelraNia.Common;
 
 namespace WelraNia.View.ContentPages.DeviceTestPages
@@ -28,7 +30,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // This is the initial limit until the first page resize.
             _maxWidth = 1568.0;
 
-            switch (identifier.GetSubType())
+            switch ((CDUv1_SubType)identifier.DevSubType)
             {
                 // Undefined and unknown subtypes return before _device is assigned, the event is
                 // subscribed or InitializeComponent runs.
@@ -70,24 +72,24 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
 
             _identifier = identifier;
-            _device = (FlagRecord)View.DeviceManager.GetDevice(identifier.Id);
+            _device = new Cdu_OutputToCdu(identifier.SerialNumberString);
 
             // This must follow the _device assignment because the reset writes to it. It is not
             // awaited. Each light still sends to the device.
             _ = ResetState(true);
 
             // Device Update
-            View.DeviceManager.LightUpdate += OnLightUpdate;
+            UdpCommunication.OnTestCduButtonChanged += OnLightUpdate;
 
             InitializeComponent();
         }
 
-        internal static async Task<CDUv1> CreatePageAsync(DeviceIdentifier deviceIdentifier)
+        internal static async Task<CDUv1> CreateAsync(DeviceIdentifier deviceIdentifier)
         {
             // A constructor cannot await, so device initialization is awaited here before the page
             // is returned.
             CDUv1 page = new CDUv1(deviceIdentifier);
-            await page.InitializeDeviceAsync();
+            await page.ProcessDeviceAsync();
             return page;
         }
 
@@ -103,10 +105,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             // The DPI scale cancels out, so this is ActualWidth minus 600. For example, a width of
             // 1000 gives 400.
-            RightMaxWidth = (ActualWidth * Common.Settings.DpiScaleX
-                - 560.0 * Common.Settings.DpiScaleX
-                - 20.0 * Common.Settings.DpiScaleX
-                - 20.0 * Common.Settings.DpiScaleX) / Common.Settings.DpiScaleX;
+            RightMaxWidth = (ActualWidth * VisualTreeHelper.GetDpi(this).DpiScaleX
+                - 560.0 * VisualTreeHelper.GetDpi(this).DpiScaleX
+                - 20.0 * VisualTreeHelper.GetDpi(this).DpiScaleX
+                - 20.0 * VisualTreeHelper.GetDpi(this).DpiScaleX) / VisualTreeHelper.GetDpi(this).DpiScaleX;
         }
 
         // Device Image Resize
@@ -118,7 +120,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (element == null) return;
 
             Size size = element.RenderSize;
-            double width = size.Width * Common.Settings.DpiScaleX;
+            double width = size.Width * VisualTreeHelper.GetDpi(this).DpiScaleX;
 
             // Buckets use device pixels: above 1200 gives 3, 601 to 1200 gives 2, and 600 or less
             // gives 1. For example, 800 DIPs at scale 1.5 is 1200, which gives index 2.
@@ -188,18 +190,18 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         }
 
         // Key States from Device
-        private async Task OnLightUpdate(DeviceTestContext lightUpdate)
+        private async Task OnLightUpdate(Cdu_ButtonInput lightUpdate)
         {
             // Updates for other devices are ignored.
-            if (!Equals(lightUpdate.DeviceId, _identifier.Id)) return;
+            if (!Equals(lightUpdate.SerialNumber, _identifier.SerialNumberString)) return;
 
             // ButtonPressed is written on a thread-pool thread.
             await Task.Run(() =>
             {
-                for (int i = 0; i < lightUpdate.Cells.Length; i++)
+                for (int i = 0; i < lightUpdate.ButtonsCurrent.Length; i++)
                 {
-                    bool current = lightUpdate.Cells[i];
-                    bool previous = lightUpdate.Mask[i];
+                    bool current = lightUpdate.ButtonsCurrent[i];
+                    bool previous = lightUpdate.ButtonsPrevious[i];
 
                     // If ButtonStatus changed
                     if (current != previous)
@@ -241,12 +243,12 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         // Send State to Device
         private async Task ProcessDeviceAsync()
         {
-            await View.DeviceManager.ProcessAsync(HandleDeviceUpdate);
+            await BridgeProcess.RunOnUdpCommunication(HandleDeviceUpdate);
         }
 
-        private async Task HandleDeviceUpdate(PageUpdateArgs deviceUpdate)
+        private async Task HandleDeviceUpdate(UdpCommunication deviceUpdate)
         {
-            await deviceUpdate.SendAsync(_device);
+            await deviceUpdate.TestMode_Cdu_OutputToCdu(_device);
         }
 
         // Light Toggle
@@ -273,7 +275,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // page's own backlight brush. A null entry (never set) with turnOn false gives state
             // false, so the first toggle switches it off.
             bool state = turnOn || LightState[index] == offBrush;
-            _device.LightStates[index] = state;
+            _device.Lights[index] = state;
             LightState[index] = state ? onBrush : offBrush;
             OnPropertyChanged(nameof(LightState));
 
@@ -286,7 +288,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private readonly DeviceIdentifier _identifier;
 
-        private readonly FlagRecord _device;
+        private readonly Cdu_OutputToCdu _device;
 
         private readonly string _imageName;
 

@@ -7,9 +7,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using WelraNia.Bridge;
 using WelraNia.Bridge.Device;
+using WelraNia.Bridge.Messages.TestMode;
 using WelraNia.Common;
-using WelraNia.Logic;
 
 namespace WelraNia.View.ContentPages.DeviceTestPages
 {
@@ -56,7 +57,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         private Brush[] _stateLight;
         private double _rightMaxWidth;
 
-        private readonly CduDeviceModel _settings;
+        private readonly Cdu2_OutputToCdu _settings;
         private readonly DeviceIdentifier _deviceIdentifier;
 
         #endregion
@@ -163,12 +164,12 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             _stateLight = new Brush[9];
             _rightMaxWidth = 995;
             _deviceIdentifier = deviceIdentifier;
-            _settings = (CduDeviceModel) Settings.GetSettings(deviceIdentifier.Id);
+            _settings = new Cdu2_OutputToCdu(deviceIdentifier.SerialNumberString);
 
             // Not awaited; the light states are set synchronously, and only the send runs on.
             _ = ResetState(true);
 
-            DeviceTestManager.RequestReceived += ProcessRequest;
+            UdpCommunication.OnTestCduButtonChanged += ProcessRequest;
 
             DataContext = this;
             InitializeComponent();
@@ -204,28 +205,28 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         private async Task LoadData()
         {
-            await DeviceTestManager.UpdateAsync(UpdatePage);
+            await BridgeProcess.RunOnUdpCommunication(UpdatePage);
         }
 
         /// <summary>
         ///     Übernimmt die vom Gerät gemeldeten Tastenzustände.
         /// </summary>
-        /// <param name="request">DeviceTestContext</param>
-        private async Task ProcessRequest(DeviceTestContext request)
+        /// <param name="request">Cdu_ButtonInput</param>
+        private async Task ProcessRequest(Cdu_ButtonInput request)
         {
             // The manager raises this event for every device; requests for other devices are
             // ignored.
-            if (!string.Equals(request.DeviceId, _deviceIdentifier.Id))
+            if (!string.Equals(request.SerialNumber, _deviceIdentifier.SerialNumberString))
                 return;
 
             await Task.Run(() =>
             {
-                for (var i = 0; i < request.Cells.Length; i++)
+                for (var i = 0; i < request.ButtonsCurrent.Length; i++)
                 {
-                    var value = request.Cells[i];
+                    var value = request.ButtonsCurrent[i];
                     // Only cells that differ from the mask are copied; the rest keep their earlier
                     // value. Mask must be at least as long as Cells.
-                    if (value != request.Mask[i])
+                    if (value != request.ButtonsPrevious[i])
                         ButtonPressed[i] = value;
                 }
             });
@@ -234,10 +235,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// <summary>
         ///     Schreibt die Einstellungen in die Aktualisierung.
         /// </summary>
-        /// <param name="args">PageUpdateArgs</param>
-        private async Task UpdatePage(PageUpdateArgs args)
+        /// <param name="args">UdpCommunication</param>
+        private async Task UpdatePage(UdpCommunication args)
         {
-            await args.SendAsync(_settings);
+            await args.TestMode_Cdu2_OutputToCdu(_settings);
         }
 
         #region Eventhandler
@@ -300,10 +301,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             // The scale factor cancels out, so this is ActualWidth minus 390. A width of 1385
             // gives 995, the starting value.
-            RightMaxWidth = (ActualWidth * ScreenHelper.ScaleFactor
-                             - 360 * ScreenHelper.ScaleFactor
-                             - 20 * ScreenHelper.ScaleFactor
-                             - 10 * ScreenHelper.ScaleFactor) / ScreenHelper.ScaleFactor;
+            RightMaxWidth = (ActualWidth * VisualTreeHelper.GetDpi(this).DpiScaleX
+                             - 360 * VisualTreeHelper.GetDpi(this).DpiScaleX
+                             - 20 * VisualTreeHelper.GetDpi(this).DpiScaleX
+                             - 10 * VisualTreeHelper.GetDpi(this).DpiScaleX) / VisualTreeHelper.GetDpi(this).DpiScaleX;
         }
 
         #endregion

@@ -1,7 +1,7 @@
-using Common.Fu;
+using WelraNia.Bridge;
 using WelraNia.Bridge.Device;
+using WelraNia.Bridge.Messages.TestMode;
 using WelraNia.Common;
-using WelraNia.View.Utility;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -56,17 +56,17 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
         }
 
-        private readonly SignedRecord device;
+        private readonly Cdu2_OutputToCdu device;
 
         /// <summary>
         /// 가변저항으로 0~100까지 표시 (In Percent)
         /// </summary>
         public double BrightnessBacklight
         {
-            get => device.R_Bright;
+            get => device.BrightnessBacklight;
             set {
                 // Math.Round rounds halves to even, so 50.5 stores 50 and 51.5 stores 52.
-                device.R_Bright = (byte)Math.Round(value);
+                device.BrightnessBacklight = (byte)Math.Round(value);
                 RefreshLights();
             }
         }
@@ -76,9 +76,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public double BrightnessScreen
         {
-            get => device.R_Contrast;
+            get => device.BrightnessScreen;
             set {
-                device.R_Contrast = (byte)Math.Round(value);
+                device.BrightnessScreen = (byte)Math.Round(value);
                 RefreshLights();
             }
         }
@@ -88,9 +88,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public double BrightnessAnnun
         {
-            get => device.R_AnnunBright;
+            get => device.BrightnessAnnun;
             set {
-                device.R_AnnunBright = (byte)Math.Round(value);
+                device.BrightnessAnnun = (byte)Math.Round(value);
                 RefreshLights();
             }
         }
@@ -110,7 +110,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             lightOnBrushAlternate = new SolidColorBrush(Color.FromRgb(0xA9, 0xA9, 0xA9));
 
             string deviceImageName;
-            switch (deviceIdentifier.SubType) {
+            switch ((CDUv2_SubType)deviceIdentifier.DevSubType) {
                 case CDUv2_SubType.CDUv2_737NG_Left:
                 case CDUv2_SubType.CDUv2_737MAX_Left:
                     deviceImageName = "cdu_boeing_left_port.png";
@@ -128,10 +128,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     break;
             }
 
-            DeviceImage = ImageUtils.DrawingToBitmapImage(ImageUtils.ImageFileToDrawing("pack://application:,,,/Resources/io_card/" + deviceImageName, false));
+            DeviceImage = new BitmapImage(new Uri("pack://application:,,,/Resources/io_card/" + deviceImageName));
 
             this.deviceIdentifier = deviceIdentifier;
-            device = new SignedRecord(deviceIdentifier.ReferenceIndex);
+            device = new Cdu2_OutputToCdu(deviceIdentifier.SerialNumberString);
 
             // DataContext is set before InitializeComponent so the XAML bindings find this page on
             // first load.
@@ -139,7 +139,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             InitializeComponent();
 
             Focusable = true;
-            BoolMatrixReader.Received += ApplyLightState;
+            UdpCommunication.OnTestCduButtonChanged += ApplyLightState;
         }
 
         /// <summary>
@@ -160,8 +160,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         public async Task ResetState(bool inConstructor)
         {
             if (!inConstructor) {
-                device.R_Bright = 100;
-                device.R_Contrast = 100;
+                device.BrightnessBacklight = 100;
+                device.BrightnessScreen = 100;
                 OnPropertyChanged(nameof(BrightnessBacklight));
                 OnPropertyChanged(nameof(BrightnessScreen));
             }
@@ -176,26 +176,26 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private async Task RefreshLights()
         {
-            await AsyncWorkflow.Run(UpdateBrightness);
+            await BridgeProcess.RunOnUdpCommunication(UpdateBrightness);
         }
 
-        private async Task UpdateBrightness(AsyncWorkflow source)
+        private async Task UpdateBrightness(UdpCommunication source)
         {
-            await source.Update(device);
+            await source.TestMode_Cdu2_OutputToCdu(device);
         }
 
-        private async Task ApplyLightState(BoolMatrixReader lights)
+        private async Task ApplyLightState(Cdu_ButtonInput lights)
         {
             // Received is a static event shared by every page, so reports for other devices are
             // ignored.
-            if (Equals(lights.ReferenceIndex, deviceIdentifier.ReferenceIndex)) {
+            if (Equals(lights.SerialNumber, deviceIdentifier.SerialNumberString)) {
                 await Task.Run(delegate {
-                    for (int i = 0; i < lights.Cells.Length; i++) {
-                        var state = lights.Cells[i];
+                    for (int i = 0; i < lights.ButtonsCurrent.Length; i++) {
+                        var state = lights.ButtonsCurrent[i];
 
                         // Only cells that differ from their mask bit are written. Cells matching
                         // the mask keep their previous ButtonPressed value.
-                        if (state != lights.Mask[i]) {
+                        if (state != lights.ButtonsPrevious[i]) {
                             ButtonPressed[i] = state;
                         }
                     }
@@ -214,7 +214,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             var turnOn = isOn || LightState[lightIndex] == offBrush;
 
             LightState[lightIndex] = turnOn ? onBrush : offBrush;
-            device.R_Light[lightIndex] = turnOn;
+            device.Lights[lightIndex] = turnOn;
 
             // Only a single toggle pushes to the device at once. ResetState forces each light on
             // without pushing, then refreshes once after the loop.

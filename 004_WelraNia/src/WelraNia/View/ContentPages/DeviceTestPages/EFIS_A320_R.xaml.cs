@@ -8,10 +8,12 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
+    using System.Windows.Media;
     using System.Windows.Media.Imaging;
 
     using WelraNia.Bridge;
     using WelraNia.Bridge.Device;
+    using WelraNia.Bridge.Messages.TestMode;
     using WelraNia.Common;
     using WelraNia.View.ContentPages.DeviceTestPages.Components;
 
@@ -37,7 +39,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private int _deviceRatio;
 
-        private readonly PacketBuilder packetBuilder_;
+        private readonly A320_OutputToPanel packetBuilder_;
 
         private readonly DeviceIdentifier deviceIdentifier_;
 
@@ -160,7 +162,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // Only the left and right subtypes set up the page. For any other subtype the
             // constructor returns before the packet builder, the message subscription, the update
             // loop or the UI exist.
-            var mode = (EFIS_A320_R_SubType)deviceIdentifier.SubType;
+            var mode = (EFIS_A320_R_SubType)deviceIdentifier.DevSubType;
             switch (mode)
             {
                 case EFIS_A320_R_SubType.EFIS_A320_R_Left:
@@ -173,12 +175,12 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             this.deviceIdentifier_ = deviceIdentifier;
             // The packet builder must be assigned before ResetState, because every toggle and
             // brightness setter writes into it.
-            this.packetBuilder_ = (PacketBuilder)PacketBuilderFactory.Create(deviceIdentifier.DeviceType);
+            this.packetBuilder_ = new A320_OutputToPanel(deviceIdentifier.SerialNumberString);
             // Each setter inside ResetState already sends its own packet, and with inConstructor
             // true the final send is skipped. CreateAsync sends the complete state once after
             // construction.
             _ = this.ResetState(true);
-            DeviceMessageHub.MessageReceived += this.OnMessageReceivedAsync;
+            UdpCommunication.OnTestDeviceInput += this.OnMessageReceivedAsync;
             _ = Task.Run(() => this.UpdateComponentsAsync());
 
             this.InitializeComponent();
@@ -223,14 +225,13 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private async Task SendUpdateAsync()
         {
-            // The connection calls WritePacketAsync with its own arguments, which then send the
-            // whole current packet builder state.
-            await DeviceTestConnection.SendAsync(this.WritePacketAsync);
+            // The link calls WritePacketAsync, which sends the whole current packet builder state.
+            await BridgeProcess.RunOnUdpCommunication(this.WritePacketAsync);
         }
 
-        private async Task WritePacketAsync(PageUpdateArgs args)
+        private async Task WritePacketAsync(UdpCommunication args)
         {
-            await args.SendAsync(this.packetBuilder_);
+            await args.TestMode_A320_OutputToPanel(this.packetBuilder_);
         }
 
         private async Task UpdateComponentsAsync()
@@ -247,7 +248,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private void UpdateComponents(DateTime now)
         {
-            this.BARO_PushPullEncoder.Update(now);
+            this.BARO_PushPullEncoder.UpdateArrowVisibility(now);
             this.INHG_HPA_Rotary.Update(now);
             this.BARO_Rotary.Update(now);
             this.MODE_Rotary.Update(now);
@@ -306,45 +307,45 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             this.OnPropertyChanged(Module1.rt<string>(-793391765));
         }
 
-        private async Task OnMessageReceivedAsync(MessageReader message)
+        private async Task OnMessageReceivedAsync(DeviceInput message)
         {
-            // Only the device type is compared, not the subtype or any other identifier.
-            if (message.DeviceType != this.deviceIdentifier_.DeviceType)
+            // Inputs of other devices are ignored.
+            if (message.Name != this.deviceIdentifier_.SerialNumberString)
             {
                 return;
             }
 
             switch (message.Tag)
             {
-                case MessageReader.Tag2.Button:
-                    bool pressed = message.Flag.Kind == MessageReader.ByteFlag.FlagKind.Set;
+                case DeviceInput.FieldTag.Flag:
+                    bool pressed = message.Flag.Presence == DeviceInput.FlagSection.FlagValue.Enabled;
                     await Task.Run(() => this.UpdateButton(message, pressed));
                     break;
-                case MessageReader.Tag2.Encoder:
+                case DeviceInput.FieldTag.Short:
                     // Rotation messages with zero steps are dropped, so the encoder only sees real
                     // movement.
-                    if (message.Rotation.Steps != 0)
+                    if (message.Short.Value != 0)
                     {
                         await Task.Run(() => this.UpdateEncoder(message));
                     }
 
                     break;
-                case MessageReader.Tag2.Switch:
+                case DeviceInput.FieldTag.ByteCodes:
                     // Only switches reporting Active move a rotary. Each position has its own
                     // switch, so the inactive reports carry no new position.
-                    if (message.Status.Kind == MessageReader.StatusField.StatusKind.Active)
+                    if (message.ByteCodes.Code == DeviceInput.ByteCodeSection.ByteCode.Active)
                     {
                         await Task.Run(() => this.UpdateSwitches(message));
                     }
 
                     break;
-                case MessageReader.Tag2.Selector:
+                case DeviceInput.FieldTag.Marker:
                     await Task.Run(() => this.UpdateSelectors(message));
                     break;
             }
         }
 
-        private void UpdateButton(MessageReader message, bool pressed)
+        private void UpdateButton(DeviceInput message, bool pressed)
         {
             int index = message.Index;
             // Index 0 is the encoder push and index 1 the pull. Negative indices also land here
@@ -353,11 +354,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             {
                 if (index == 0)
                 {
-                    this.BARO_PushPullEncoder.IsPushed = pressed;
+                    this.BARO_PushPullEncoder.SetCwArrowVisible(pressed);
                 }
                 else if (index == 1)
                 {
-                    this.BARO_PushPullEncoder.IsPulled = pressed;
+                    this.BARO_PushPullEncoder.SetCcwArrowVisible(pressed);
                 }
 
                 return;
@@ -370,15 +371,15 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
         }
 
-        private void UpdateEncoder(MessageReader message)
+        private void UpdateEncoder(DeviceInput message)
         {
             if (message.Index == 0)
             {
-                this.BARO_PushPullEncoder.Rotate(message.Rotation.Steps);
+                this.BARO_PushPullEncoder.OnEncoderTurn(message.Short.Value);
             }
         }
 
-        private void UpdateSwitches(MessageReader message)
+        private void UpdateSwitches(DeviceInput message)
         {
             switch (message.Index)
             {
@@ -430,11 +431,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
         }
 
-        private void UpdateSelectors(MessageReader message)
+        private void UpdateSelectors(DeviceInput message)
         {
             // Selector positions map in reverse. Positions 0, 1 and 2 set VOR/ADF 1 to 2, 1 and 0,
             // and positions 3 to 5 do the same for VOR/ADF 2. Any other position is ignored.
-            switch (message.Selector.Position)
+            switch (message.Marker.Value)
             {
                 case 0:
                     this.VORADF1_Toggle.SetPosition(2);
@@ -479,8 +480,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
 
             var size = parent.DesiredSize;
-            // For example, a desired width of 400 with an ImageScalar of 1.5 gives 600.
-            var width = size.Width * AircraftStructure.ImageScalar;
+            // For example, a desired width of 400 with an DPI scale of 1.5 gives 600.
+            var width = size.Width * VisualTreeHelper.GetDpi(this).DpiScaleX;
             if (Module1.rr<int>(543157344) == this._deviceRatio)
             {
                 return;

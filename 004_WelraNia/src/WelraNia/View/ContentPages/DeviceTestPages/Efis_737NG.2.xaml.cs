@@ -3,11 +3,13 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using WelraNia.Bridge;
 using WelraNia.Bridge.Device;
+using WelraNia.Bridge.Messages.TestMode;
 using WelraNia.View.ContentPages.DeviceTestPages.Components;
 using WelraNia.Common;
-using WelraNia.View.Common;
 using System.Threading.Tasks;
 
 namespace WelraNia.View.ContentPages.DeviceTestPages
@@ -22,11 +24,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         
         public double BrightnessBacklight
         {
-            get { return _deviceSettings.Brightness; }
+            get { return _deviceSettings.BrightnessBacklight; }
             set
             {
                 // Math.Round rounds halves to even, so 126.5 becomes 126 and 127.5 becomes 128.
-                _deviceSettings.Brightness = (byte)Math.Round(value);
+                _deviceSettings.BrightnessBacklight = (byte)Math.Round(value);
                 // Every set sends the whole settings payload to the device.
                 SendSettingsAsync();
             }
@@ -45,7 +47,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         public DictionaryEx<int, Visibility> ButtonPressed { get; }
         private int _lastImageSize;
 
-        private readonly TextPayload _deviceSettings;
+        private readonly Efis_OutputToEfis _deviceSettings;
         private readonly DeviceIdentifier _deviceIdentifier;
 
         /// <summary>
@@ -70,7 +72,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             // Only the four 737NG subtypes get device settings, the packet subscription, the lamp
             // loop and InitializeComponent. Any other subtype returns before all of these.
-            var deviceSubType = (EfisSubType)deviceIdentifier.SubType;
+            var deviceSubType = (EfisSubType)deviceIdentifier.DevSubType;
             if (deviceSubType != EfisSubType.Efis_737NG_v1_Left &&
                 deviceSubType != EfisSubType.Efis_737NG_v1_Right &&
                 deviceSubType != EfisSubType.Efis_737NG_v2_Left &&
@@ -80,13 +82,13 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
 
             _deviceIdentifier = deviceIdentifier;
-            _deviceSettings = new TextPayload(deviceIdentifier.SerialNumber);
+            _deviceSettings = new Efis_OutputToEfis(deviceIdentifier.SerialNumberString);
 
             // Passing true sets the defaults without sending or notifying, since the bridge send
             // and bindings come after construction.
             ResetState(true);
-            UdpBridgeClient.PacketReceived += HandlePacketAsync;
-            // The lamp loop stops once DeviceTestManager.IsTestActive turns false.
+            UdpCommunication.OnTestDeviceInput += HandlePacketAsync;
+            // The lamp loop stops once the application shuts down.
             Task.Run(RunLampUpdatesAsync);
             InitializeComponent();
         }
@@ -96,9 +98,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         internal static async Task<Efis_737NG> CreateAsync(DeviceIdentifier deviceIdentifier)
         {
-            // The caller gets the page only after ShowDeviceAsync has finished.
+            // The caller gets the page only after its settings have been sent.
             var instance = new Efis_737NG(deviceIdentifier);
-            await instance.ShowDeviceAsync();
+            await instance.SendSettingsAsync();
             return instance;
         }
 
@@ -109,7 +111,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         public async Task ResetState(bool inConstructor)
         {
             // 255 is the largest byte value.
-            _deviceSettings.Brightness = 255;
+            _deviceSettings.BrightnessBacklight = 255;
             MINS_Encoder.Reset();
             BARO_Encoder.Reset();
 
@@ -123,33 +125,33 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private async Task SendSettingsAsync()
         {
-            await UdpBridgeClient.ExecuteAsync(SendSettingsToClientAsync);
+            await BridgeProcess.RunOnUdpCommunication(SendSettingsToClientAsync);
         }
 
-        private async Task SendSettingsToClientAsync(UdpBridgeClient client)
+        private async Task SendSettingsToClientAsync(UdpCommunication client)
         {
-            await client.SendAsync(_deviceSettings);
+            await client.TestMode_Cdu_OutputToEfis(_deviceSettings);
         }
 
-        private async Task HandlePacketAsync(PacketParser packet)
+        private async Task HandlePacketAsync(DeviceInput packet)
         {
             // Packets from other devices are dropped.
-            if (packet.SerialNumber != _deviceIdentifier.SerialNumber)
+            if (packet.Name != _deviceIdentifier.SerialNumberString)
                 return;
 
-            switch (packet.Kind)
+            switch (packet.Tag)
             {
-                case PacketParser.RecordKind.Alpha:
+                case DeviceInput.FieldTag.Flag:
                     await Task.Run(() =>
                     {
-                        ButtonPressed[packet.Index] = packet.Flags.State == PacketParser.FlagsField.ToggleState.Enabled
+                        ButtonPressed[packet.Index] = packet.Flag.Presence == DeviceInput.FlagSection.FlagValue.Enabled
                             ? Visibility.Visible
                             : Visibility.Hidden;
                     });
                     break;
-                case PacketParser.RecordKind.Beta:
+                case DeviceInput.FieldTag.Short:
                     // Zero-step encoder records are dropped.
-                    if (packet.Encoder.Steps == 0)
+                    if (packet.Short.Value == 0)
                         return;
                     await Task.Run(() =>
                     {
@@ -157,18 +159,18 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                         switch (packet.Index)
                         {
                             case 0:
-                                MINS_Encoder.Rotate(packet.Encoder.Steps);
+                                MINS_Encoder.Rotate(packet.Short.Value);
                                 break;
                             case 1:
-                                BARO_Encoder.Rotate(packet.Encoder.Steps);
+                                BARO_Encoder.Rotate(packet.Short.Value);
                                 break;
                         }
                     });
                     break;
-                case PacketParser.RecordKind.Gamma:
-                    // Only Standard-mode Gamma records count. Indices 0/1 and 2/3 pick the two
+                case DeviceInput.FieldTag.ByteCodes:
+                    // Only Active switch records count. Indices 0/1 and 2/3 pick the two
                     // positions of MINS and BARO, and other indices are ignored.
-                    if (packet.Mode.Kind != PacketParser.ModeField.ModeKind.Standard)
+                    if (packet.ByteCodes.Code != DeviceInput.ByteCodeSection.ByteCode.Active)
                         return;
                     await Task.Run(() =>
                     {
@@ -189,11 +191,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                         }
                     });
                     break;
-                case PacketParser.RecordKind.Delta:
+                case DeviceInput.FieldTag.IntValue:
                     await Task.Run(() =>
                     {
-                        var position = packet.Rotary.Position;
-                        // Delta positions 0–3 select MODE and 4–11 select RANGE, offset down by 4;
+                        var position = packet.IntValue.Value;
+                        // Rotary positions 0–3 select MODE and 4–11 select RANGE, offset down by 4;
                         // for example, position 6 sets RANGE to 2. Any other position is ignored.
                         if (position >= 0 && position < 4)
                             MODE_Rotary.SetPosition(position);
@@ -201,11 +203,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                             RANGE_Rotary.SetPosition(position - 4);
                     });
                     break;
-                case PacketParser.RecordKind.Zeta:
+                case DeviceInput.FieldTag.Marker:
                     await Task.Run(() =>
                     {
-                        var position = packet.Toggle.Position;
-                        // Zeta positions 0–2 go to VORADF1 and 3–5 go to VORADF2, offset down by
+                        var position = packet.Marker.Value;
+                        // Toggle positions 0–2 go to VORADF1 and 3–5 go to VORADF2, offset down by
                         // 3; for example, position 4 sets VORADF2 to 1. Any other position is
                         // ignored.
                         if (position >= 0 && position < 3)
@@ -219,21 +221,21 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private async Task RunLampUpdatesAsync()
         {
-            while (DeviceTestManager.IsTestActive)
+            while (!App.IsShuttingDown)
             {
                 // One timestamp is shared by every component in a pass, so all of them refresh
                 // against the same time.
                 var timestamp = DateTime.Now;
                 await Task.Run(() =>
                 {
-                    BARO_Encoder.Refresh(timestamp);
-                    MINS_Encoder.Refresh(timestamp);
-                    MINS_Rotary.Refresh(timestamp);
-                    BARO_Rotary.Refresh(timestamp);
-                    MODE_Rotary.Refresh(timestamp);
-                    RANGE_Rotary.Refresh(timestamp);
-                    VORADF1_Toggle.Refresh(timestamp);
-                    VORADF2_Toggle.Refresh(timestamp);
+                    BARO_Encoder.Update(timestamp);
+                    MINS_Encoder.Update(timestamp);
+                    MINS_Rotary.Update(timestamp);
+                    BARO_Rotary.Update(timestamp);
+                    MODE_Rotary.Update(timestamp);
+                    RANGE_Rotary.Update(timestamp);
+                    VORADF1_Toggle.Update(timestamp);
+                    VORADF2_Toggle.Update(timestamp);
                 });
                 // Passes repeat about every 100 ms plus the refresh time.
                 await Task.Delay(100);
@@ -256,7 +258,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 return;
 
             var size = element.RenderSize;
-            var scaledWidth = size.Width * GuiUtilities.GetDpiScaleFactor();
+            var scaledWidth = size.Width * VisualTreeHelper.GetDpi(this).DpiScaleX;
             int imageSize;
             // Picks the smallest image tier above the DPI-scaled width; for example, 800 px at
             // scale 1.5 gives 1200, which picks the 1500 image.
@@ -278,7 +280,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 return;
 
             OnPropertyChanged(nameof(DeviceImageWidth));
-            DeviceImage = new BitmapImage(GuiUtilities.GetResourceUri(string.Format("Images/Efis_737NG_{0}.png", imageSize), false));
+            DeviceImage = new BitmapImage(Helpers.ResourceImageUri(string.Format("Images/Efis_737NG_{0}", imageSize), false));
             OnPropertyChanged(nameof(DeviceImage));
             _lastImageSize = imageSize;
         }

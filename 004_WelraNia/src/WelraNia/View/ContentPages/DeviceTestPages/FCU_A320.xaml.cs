@@ -13,14 +13,14 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// or reloaded.
         /// </summary>
         private int _lastImageWidth;
-        private readonly FcuDeviceState _deviceState;
+        private readonly WelraNia.Bridge.Messages.TestMode.A320_OutputToPanel _deviceState;
         private readonly WelraNia.Bridge.Device.DeviceIdentifier _deviceIdentifier;
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
-        public System.Windows.Media.Imaging.BitmapImage DeviceImage { get; private set; }
+        public System.Windows.Media.Imaging.BitmapImage DeviceImage { get; internal set; }
 
-        public double DeviceImageWidth { get; private set; }
+        public double DeviceImageWidth { get; internal set; }
 
         public double IntegralBrightness
         {
@@ -132,7 +132,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             DisplayIndicatorState = new WelraNia.Common.DictionaryEx<int, bool>(false);
 
             _deviceIdentifier = deviceIdentifier;
-            this._deviceState = (FcuDeviceState)Codes.Group09.Item19.Invoke(Flags.Group77.Item19.Invoke(deviceIdentifier));
+            this._deviceState = (WelraNia.Bridge.Messages.TestMode.A320_OutputToPanel)Codes.Group09.Item19.Invoke(Flags.Group77.Item19.Invoke(deviceIdentifier));
 
             // Only the two A320CL sub-types subscribe to device messages and start the time loop.
             // Any other sub-type takes the default branch and returns without either.
@@ -149,7 +149,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     // The page's handler is appended to the existing delegate chain. A multicast
                     // Func returns only the last delegate's Task, so awaiting the combined
                     // delegate awaits this handler's task alone.
-                    Directory.GradientToken.GradientDefault.Invoke((System.Func<MessageReader, System.Threading.Tasks.Task>)System.Delegate.Combine(Directory.StrokeToken.StrokeDefault.Invoke(), new System.Func<MessageReader, System.Threading.Tasks.Task>(OnDeviceMessageAsync)));
+                    Directory.GradientToken.GradientDefault.Invoke((System.Func<DeviceInput, System.Threading.Tasks.Task>)System.Delegate.Combine(Directory.StrokeToken.StrokeDefault.Invoke(), new System.Func<DeviceInput, System.Threading.Tasks.Task>(OnDeviceMessageAsync)));
                     Directory.TextToken.TextPrimary.Invoke(new System.Func<System.Threading.Tasks.Task>(SyncTimeAsync));
                     return;
             }
@@ -195,16 +195,16 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// <summary>
         /// Hands RunDeviceTaskAsync to Sensor.Primary, which supplies the workflow argument.
         /// </summary>
-        private async System.Threading.Tasks.Task InitialiseDevicesAsync()
+        internal async System.Threading.Tasks.Task InitialiseDevicesAsync()
         {
-            await Sensor.Primary.Invoke(new System.Func<AsyncWorkflow, System.Threading.Tasks.Task>(RunDeviceTaskAsync));
+            await Sensor.Primary.Invoke(new System.Func<WelraNia.Bridge.UdpCommunication, System.Threading.Tasks.Task>(RunDeviceTaskAsync));
         }
 
-        private async System.Threading.Tasks.Task OnDeviceMessageAsync(MessageReader message)
+        private async System.Threading.Tasks.Task OnDeviceMessageAsync(DeviceInput message)
         {
             // A message is handled only when it passes the check against this page's device
             // identifier; all other messages are dropped before the type switch.
-            if (!Flags.Group64.Item02.Invoke(Flags.Group77.Item39.Invoke(message), Flags.Group77.Item19.Invoke(_deviceIdentifier)))
+            if (!Flags.Group64.Item01.Invoke(Flags.Group77.Item39.Invoke(message), Flags.Group77.Item19.Invoke(_deviceIdentifier)))
                 return;
 
             switch ((byte)Lamp.Left.Invoke(message))
@@ -212,7 +212,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 case 1:
                     // lampOn is computed before the switch to the UI call, so the lambda captures
                     // a plain bool rather than reading the message later.
-                    bool lampOn = Aileron.Deflection(Registry.SlotTable.FlagSlot(message)) == MessageReader.ByteFlag.FlagKind.Set;
+                    bool lampOn = Aileron.Deflection(Registry.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
                     await Hatch.Hinge(new System.Action(() => UpdateLamp(message, lampOn)));
                     break;
 
@@ -226,7 +226,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
                 case 3:
                     // Position updates are applied only when the status is Active.
-                    if (Spool.Core.Invoke(Registry.SlotTable.Slot122.Invoke(message)) == MessageReader.StatusField.StatusKind.Active)
+                    if (Spool.Core.Invoke(Registry.SlotTable.Slot122.Invoke(message)) == DeviceInput.ByteCodeSection.ByteCode.Active)
                     {
                         await Hatch.Lid.Invoke(new System.Action(() => RefreshRotaryPosition(message)));
                     }
@@ -238,7 +238,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// The mapping is not in slot order: 0 goes to Slot146, 1 to Slot145, 2 to Slot144 and 3 to
         /// Slot147. Any other index is ignored.
         /// </summary>
-        private void RefreshEncoderValue(MessageReader message)
+        private void RefreshEncoderValue(DeviceInput message)
         {
             switch (Flags.Holder12.Member16.Invoke(message))
             {
@@ -260,7 +260,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// <summary>
         /// Only positions 0 and 1 move the selector; any other value leaves it where it is.
         /// </summary>
-        private void RefreshRotaryPosition(MessageReader message)
+        private void RefreshRotaryPosition(DeviceInput message)
         {
             int position = Flags.Holder12.Member16.Invoke(message);
             if (position == 0)
@@ -279,7 +279,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// 147 in order. For example, offset + 5 sets Item38 on Slot146. Indices that match neither
         /// range are ignored.
         /// </summary>
-        private void UpdateLamp(MessageReader message, bool lampOn)
+        private void UpdateLamp(DeviceInput message, bool lampOn)
         {
             int index = Flags.Holder12.Member16.Invoke(message);
             if (index >= 0 && index <= 8)
@@ -354,7 +354,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// flipped. The page dictionary and the device-state entry get the same value at the same
         /// index, so the index must be valid in both.
         /// </summary>
-        private async System.Threading.Tasks.Task ToggleIndicatorAsync(int index, bool forceOn = false)
+        internal async System.Threading.Tasks.Task ToggleIndicatorAsync(int index, bool forceOn = false)
         {
             bool value = forceOn || !Matrix.Lambda.Invoke(this)[index];
             Matrix.Lambda.Invoke(this)[index] = value;
@@ -364,7 +364,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391787));
         }
 
-        private async System.Threading.Tasks.Task ToggleDisplayAsync(int index, bool forceOn = false, bool blink = false)
+        internal async System.Threading.Tasks.Task ToggleDisplayAsync(int index, bool forceOn = false, bool blink = false)
         {
             bool value = forceOn || !Matrix.Nu.Invoke(this)[index];
             Matrix.Nu.Invoke(this)[index] = value;
@@ -377,7 +377,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391752));
         }
 
-        private async System.Threading.Tasks.Task ToggleDisplayIndicatorAsync(int index, bool forceOn = false)
+        internal async System.Threading.Tasks.Task ToggleDisplayIndicatorAsync(int index, bool forceOn = false)
         {
             bool value = forceOn || !Matrix.Mu.Invoke(this)[index];
             Matrix.Mu.Invoke(this)[index] = value;
@@ -497,7 +497,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// The whole-device byte uses the same 0/1/2 encoding as ToggleDisplayAsync. The page
         /// entries only record on or off, whatever the blink setting.
         /// </summary>
-        private void SetDisplays(bool on, bool blink = false)
+        internal void SetDisplays(bool on, bool blink = false)
         {
             Directory.ButtonToken.ButtonTwentySeven(_deviceState, on ? blink ? (byte)2 : (byte)1 : (byte)0);
             foreach (int key in Matrix.Nu.Invoke(this).Keys)
@@ -532,7 +532,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// CallerMemberName supplies the calling member's name when none is passed. With no
         /// subscribers, nothing is raised.
         /// </summary>
-        protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        protected internal virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, (System.ComponentModel.PropertyChangedEventArgs)Codes.Group09.Item11.Invoke(propertyName));
         }
@@ -565,7 +565,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             Lever.Flap.Invoke(Registry.SlotTable.Slot148.Invoke(this), time);
         }
 
-        private async System.Threading.Tasks.Task RunDeviceTaskAsync(AsyncWorkflow workflow)
+        private async System.Threading.Tasks.Task RunDeviceTaskAsync(WelraNia.Bridge.UdpCommunication workflow)
         {
             await Flags.Holder13.Member21.Invoke(workflow, _deviceState);
         }

@@ -1,12 +1,13 @@
+using WelraNia.Bridge;
 using WelraNia.Bridge.Device;
 using WelraNia.Common;
-using WelraNia.Resources;
 using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
 namespace WelraNia.View.ContentPages.DeviceTestPages
@@ -43,7 +44,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         private readonly DictionaryEx<int, bool> _indicatorState = new DictionaryEx<int, bool>(false);
         private readonly DictionaryEx<int, bool> _displayState = new DictionaryEx<int, bool>(false);
         private int _lcdFontSize = 0;
-        private readonly ReportCodec _brightnessSettings;
+        private readonly Mcp_OutputToMcp _brightnessSettings;
         private readonly DeviceIdentifier _uniqueDeviceId;
         private BitmapImage _deviceImage;
         private double _deviceImageWidth;
@@ -67,11 +68,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         public double BrightnessIndicator
         {
-            get => _brightnessSettings.BrightnessIndicators;
+            get => _brightnessSettings.Major;
             set
             {
                 // The clamped value is narrowed to a byte before being stored in the report.
-                _brightnessSettings.BrightnessIndicators = (byte)Common.Math.Clamp(value);
+                _brightnessSettings.Major = (byte)Math.Max(0d, Math.Min(255d, value));
                 // The setter does not wait for the device write to finish.
                 _ = UpdateDeviceAsync();
             }
@@ -79,10 +80,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         public double BrightnessBacklight
         {
-            get => _brightnessSettings.BrightnessDisplayBacklight;
+            get => _brightnessSettings.Minor;
             set
             {
-                _brightnessSettings.BrightnessDisplayBacklight = (byte)Common.Math.Clamp(value);
+                _brightnessSettings.Minor = (byte)Math.Max(0d, Math.Min(255d, value));
                 _ = UpdateDeviceAsync();
             }
         }
@@ -92,7 +93,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             get => _toggleIndicators;
             set
             {
-                _brightnessSettings.AllIndicators = value;
+                _brightnessSettings.FillFlags(value);
                 // Only keys already in the state table are updated. An indicator that was never
                 // toggled gets no entry here.
                 foreach (var key in _indicatorState.Keys)
@@ -117,7 +118,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             get => _isArmed;
             set
             {
-                _brightnessSettings.AutothrottleArm = value;
+                _brightnessSettings.IsEnabled = value;
                 _isArmed = value;
                 _ = UpdateDeviceAsync();
                 OnPropertyChanged();
@@ -142,21 +143,20 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         public MCP_737NG(DeviceIdentifier deviceIdentifier)
         {
             _uniqueDeviceId = deviceIdentifier;
-            _brightnessSettings = new ReportCodec(deviceIdentifier.Id);
+            _brightnessSettings = new Mcp_OutputToMcp(deviceIdentifier.SerialNumberString);
             // With inConstructor true the method reaches no await, so the reset values are in
             // place before InitializeComponent creates the bindings. Each property setter still
             // starts its own device update.
             _ = ResetState(true);
             InitializeComponent();
 
-            var subType = (MCP_737NG_SubType)DeviceUtils.GetSubType(deviceIdentifier);
+            var subType = (MCP_737NG_SubType)deviceIdentifier.DevSubType;
             // Only these subtypes listen to panel events and run the tick loop. Other subtypes
             // show the image but never mirror hardware input.
             if (subType == MCP_737NG_SubType.MCP_737NG_CA || subType == MCP_737NG_SubType.MCP_737NG_B || subType == MCP_737NG_SubType.MCP_737NG_CM)
             {
-                PanelEvents.Received += ProcessEventAsync;
-                // The tick loop runs on a pool thread until DeviceTestPageHost.IsRunning turns
-                // false. Component ticks are marshalled to the UI thread.
+                UdpCommunication.OnTestDeviceInput += ProcessEventAsync;
+                // The tick loop runs on a pool thread until the application shuts down. Component ticks are marshalled to the UI thread.
                 _ = Task.Run(() => InitializeDevicesAsync());
             }
         }
@@ -168,7 +168,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         internal static async Task<MCP_737NG> CreateAsync(DeviceIdentifier deviceIdentifier)
         {
             var page = new MCP_737NG(deviceIdentifier);
-            await page.RunStartupAsync();
+            await page.UpdateDeviceAsync();
             return page;
         }
 
@@ -195,37 +195,37 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 await UpdateDeviceAsync();
         }
 
-        private async Task RunStartupAsync()
+        private async Task UpdateDeviceAsync()
         {
-            await RefreshScheduler.RegisterAsync(HandleRefreshAsync);
+            await BridgeProcess.RunOnUdpCommunication(HandleRefreshAsync);
         }
 
-        private async Task HandleRefreshAsync(PageUpdateArgs request)
+        private async Task HandleRefreshAsync(UdpCommunication request)
         {
             // Every refresh writes the whole settings report, not only the fields that changed.
-            await request.WriteAsync(_brightnessSettings);
+            await request.TestMode_Mcp_OutputToMcp(_brightnessSettings);
         }
 
         private async Task InitializeDevicesAsync()
         {
-            while (DeviceTestPageHost.IsRunning)
+            while (!App.IsShuttingDown)
             {
                 // One timestamp is shared by all components in a pass, so they all age against the
                 // same instant.
                 var timestamp = DateTime.Now;
-                await UiDispatcher.InvokeAsync(() =>
+                await Helpers.DispatcherInvoke(() =>
                 {
-                    COURSE_L_Encoder.Tick(timestamp);
-                    IAS_MACH_Encoder.Tick(timestamp);
-                    HEADING_Encoder.Tick(timestamp);
-                    ALTITUDE_Encoder.Tick(timestamp);
-                    VERT_SPEED_Encoder.Tick(timestamp);
-                    COURSE_R_Encoder.Tick(timestamp);
-                    FD_L_Toggle.Tick(timestamp);
-                    FD_R_Toggle.Tick(timestamp);
-                    AT_Toggle.Tick(timestamp);
-                    DISENGAGE_Toggle.Tick(timestamp);
-                    BANK_Rotary.Tick(timestamp);
+                    COURSE_L_Encoder.Update(timestamp);
+                    IAS_MACH_Encoder.Update(timestamp);
+                    HEADING_Encoder.Update(timestamp);
+                    ALTITUDE_Encoder.Update(timestamp);
+                    VERT_SPEED_Encoder.Update(timestamp);
+                    COURSE_R_Encoder.Update(timestamp);
+                    FD_L_Toggle.Update(timestamp);
+                    FD_R_Toggle.Update(timestamp);
+                    AT_Toggle.Update(timestamp);
+                    DISENGAGE_Toggle.Update(timestamp);
+                    BANK_Rotary.Update(timestamp);
                 });
                 // A 20 ms pause gives at most about 50 passes per second, fewer while the UI
                 // dispatch is slow.
@@ -233,26 +233,26 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
         }
 
-        private async Task ProcessEventAsync(MessageReader panelEvent)
+        private async Task ProcessEventAsync(DeviceInput panelEvent)
         {
             // Events from other devices on the shared event source are ignored.
-            if (!Equals(panelEvent.DeviceId, _uniqueDeviceId.Id))
+            if (!Equals(panelEvent.Name, _uniqueDeviceId.SerialNumberString))
                 return;
 
             switch (panelEvent.Tag)
             {
-                case MessageReader.Tag2.NameTag:
+                case DeviceInput.FieldTag.Flag:
                     await Task.Run(() =>
                     {
-                        // The button is recorded as pressed only when the flag kind is Set. Any
+                        // The button is recorded as pressed only when the flag is Enabled. Any
                         // other kind records it as released.
-                        ButtonPressed[panelEvent.Index] = panelEvent.Flag.Kind == MessageReader.ByteFlag.FlagKind.Set;
+                        ButtonPressed[panelEvent.Index] = panelEvent.Flag.Presence == DeviceInput.FlagSection.FlagValue.Enabled;
                     });
                     break;
 
-                case MessageReader.Tag2.ValueTag:
+                case DeviceInput.FieldTag.Short:
                     // A zero delta is skipped, so no rotation is applied.
-                    if (panelEvent.Encoder.Delta != 0)
+                    if (panelEvent.Short.Value != 0)
                     {
                         await Task.Run(() =>
                         {
@@ -262,34 +262,34 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                             switch (panelEvent.Index)
                             {
                                 case 0:
-                                    HEADING_Encoder.Rotate(panelEvent.Encoder.Delta);
+                                    HEADING_Encoder.Rotate(panelEvent.Short.Value);
                                     break;
                                 case 1:
-                                    VERT_SPEED_Encoder.Rotate(panelEvent.Encoder.Delta);
+                                    VERT_SPEED_Encoder.Rotate(panelEvent.Short.Value);
                                     break;
                                 case 2:
-                                    ALTITUDE_Encoder.Rotate(panelEvent.Encoder.Delta);
+                                    ALTITUDE_Encoder.Rotate(panelEvent.Short.Value);
                                     break;
                                 case 3:
-                                    COURSE_R_Encoder.Rotate(panelEvent.Encoder.Delta);
+                                    COURSE_R_Encoder.Rotate(panelEvent.Short.Value);
                                     break;
                                 case 4:
-                                    COURSE_L_Encoder.Rotate(panelEvent.Encoder.Delta);
+                                    COURSE_L_Encoder.Rotate(panelEvent.Short.Value);
                                     break;
                                 case 5:
-                                    IAS_MACH_Encoder.Rotate(panelEvent.Encoder.Delta);
+                                    IAS_MACH_Encoder.Rotate(panelEvent.Short.Value);
                                     break;
                             }
                         });
                     }
                     break;
 
-                case MessageReader.Tag2.FlagsTag:
+                case DeviceInput.FieldTag.IntValue:
                     await Task.Run(() =>
                     {
                         // Positions 0 to 4 match the five-position bank selector. Any other
                         // position leaves it unchanged.
-                        switch (panelEvent.Selector.Position)
+                        switch (panelEvent.IntValue.Value)
                         {
                             case 0:
                                 BANK_Rotary.SetPosition(0);
@@ -310,14 +310,14 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     });
                     break;
 
-                case MessageReader.Tag2.DataTag:
+                case DeviceInput.FieldTag.Payload:
                     await Task.Run(() =>
                     {
                         // Each state value reports one switch direction. Values 0/1 are the left
                         // FD, 2/3 are A/T, 6/7 are the right FD, and 4/5 are the disengage bar
                         // with its positions inverted (4 sets 1, 5 sets 0). Other values are
                         // ignored.
-                        switch (panelEvent.Switches.State)
+                        switch (panelEvent.Payload.Value)
                         {
                             case 0:
                                 FD_L_Toggle.SetPosition(0);
@@ -354,6 +354,15 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             UpdateButtonsAndEncoders();
         }
 
+        /// <summary>
+        /// The overlay lives in the Viewbox and scales with it, so only the page width is left to
+        /// report; 0 means the page is not laid out yet.
+        /// </summary>
+        private double UpdateButtonsAndEncoders()
+        {
+            return ActualWidth;
+        }
+
         private void HeightMeasureViewbox_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             // When this call returns zero the image and its width are left as they are.
@@ -365,7 +374,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 var relativeMasureBitMapSize = element.DesiredSize;
                 // Converts the Viewbox's desired width into display pixels, and that result picks
                 // the image size.
-                var currentTotalWidth = relativeMasureBitMapSize.Width * Inset1024px32BitARGB.GetScaleOnePixelToDisplay();
+                var currentTotalWidth = relativeMasureBitMapSize.Width * VisualTreeHelper.GetDpi(this).DpiScaleX;
                 DeviceImageWidth = currentTotalWidth;
 
                 int imageSize;
@@ -382,7 +391,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 {
                     _lcdFontSize = imageSize;
                     OnPropertyChanged(nameof(DeviceImageWidth));
-                    DeviceImage = new BitmapImage(new Uri(string.Format(RuntimeResources.Image_MCP_737NG, (object)_lcdFontSize), UriKind.RelativeOrAbsolute));
+                    DeviceImage = new BitmapImage(new Uri(string.Format("pack://application:,,,/Resources/Devices/Mcp_737NG_{0}.png", (object)_lcdFontSize), UriKind.RelativeOrAbsolute));
                     OnPropertyChanged(nameof(DeviceImage));
                 }
             }
@@ -393,7 +402,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // With enable true the indicator is forced on. Otherwise its current state flips.
             var state = enable || !IndicatorState[index];
             IndicatorState[index] = state;
-            _brightnessSettings.Indicators[index] = state;
+            _brightnessSettings.Flags[index] = state;
             await UpdateDeviceAsync();
             OnPropertyChanged("MCP_737NG_Indicator_State");
         }
@@ -404,7 +413,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             DisplayState[index] = state;
             // Display byte encoding is 0 off, 1 on and 2 on-dimmed. For example, enable=false, an
             // off display and dimmed=true give state true and byte 2.
-            _brightnessSettings.Displays[index] = state ? dimmed ? (byte)2 : (byte)1 : (byte)0;
+            _brightnessSettings.Payload[index] = state ? dimmed ? (byte)2 : (byte)1 : (byte)0;
             await UpdateDeviceAsync();
             OnPropertyChanged(nameof(DisplayState));
         }
@@ -413,7 +422,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         {
             // This uses the same 0/1/2 encoding as the per-display bytes, applied to all displays
             // at once.
-            _brightnessSettings.DisplayMode = value ? dimmed ? (byte)2 : (byte)1 : (byte)0;
+            _brightnessSettings.FillPayload(value ? dimmed ? (byte)2 : (byte)1 : (byte)0);
             foreach (var key in DisplayState.Keys)
                 DisplayState[key] = value;
 
