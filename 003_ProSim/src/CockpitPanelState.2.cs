@@ -324,6 +324,104 @@ internal class CockpitPanelState : PacketDecoder
     }
 
     /// <summary>
+    /// Writes the main frame into b from offset 0: the kind byte (SequenceNumber, 5), then every
+    /// value at the width its data point declares (GetTotalSize): the timer as a UInt64 (its
+    /// fraction dropped), the six numeric doubles, the six analog Int32s, the 27 lamp bytes and
+    /// the 11 gate bools. The screen texts have no width here and go in their own records. The
+    /// return value, 119, equals SampleCount, which the caller checks before sending.
+    /// </summary>
+    internal override int ParseHeader(byte[] b)
+    {
+        int offset = 0;
+        PrimitiveSerializer.WriteByte((byte)SequenceNumber, b, ref offset);
+        PrimitiveSerializer.WriteUInt64((ulong)InternalAircraftSystems.DoubleValue, b, ref offset);
+        // The numeric values, the analogs, the lamps and the gates follow, each group in the order
+        // of its properties below.
+        PrimitiveSerializer.WriteDouble(McpCourse1Numeric.DoubleValue, b, ref offset);
+        PrimitiveSerializer.WriteDouble(McpSpeedNumeric.DoubleValue, b, ref offset);
+        PrimitiveSerializer.WriteDouble(McpHeadingNumeric.DoubleValue, b, ref offset);
+        PrimitiveSerializer.WriteDouble(McpAltNumeric.DoubleValue, b, ref offset);
+        PrimitiveSerializer.WriteDouble(McpVsNumeric.DoubleValue, b, ref offset);
+        PrimitiveSerializer.WriteDouble(McpCourse2Numeric.DoubleValue, b, ref offset);
+        PrimitiveSerializer.WriteInt32(MipPanelAnalog.IntValue, b, ref offset);
+        PrimitiveSerializer.WriteInt32(CaptLightPanelAnalog.IntValue, b, ref offset);
+        PrimitiveSerializer.WriteInt32(FoLightPanelAnalog.IntValue, b, ref offset);
+        PrimitiveSerializer.WriteInt32(PedLightPanelAnalog.IntValue, b, ref offset);
+        PrimitiveSerializer.WriteInt32(McpSpeedVoltageAnalog.IntValue, b, ref offset);
+        PrimitiveSerializer.WriteInt32(McpVsAnalog.IntValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpFccaIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpAtIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpN1Indicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpSpeedIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpVnavIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpLvlChangeIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpHdgSelIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpLnavIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpVorLocIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpAppIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpAltHoldIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpVsIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpCmdAIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpCwsAIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpCmdBIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpCwsBIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(McpFccbIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu1CallIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu1ExecIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu1FailIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu1MsgIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu1OffsetIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu2CallIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu2ExecIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu2FailIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu2MsgIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteByte(Cdu2OffsetIndicator.ByteValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(BatteryBusGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(AcPowerGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(DcPowerGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(StandbyPowerGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(LightMasterDimGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(LightTestGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(McpAtHoldSolenoidGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(McpSpeedClosedGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(McpSpeedFlashingAGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(McpSpeedFlashingBGate.BoolValue, b, ref offset);
+        PrimitiveSerializer.WriteBoolean(McpVsClosedGate.BoolValue, b, ref offset);
+        return offset;
+    }
+
+    /// <summary>
+    /// Writes the CDU1 screen record: a byte 6, a ushort 1, a ushort length, then the text. A null
+    /// text writes nothing and returns 0.
+    /// </summary>
+    internal override int ParsePayload(byte[] b)
+    {
+        return WriteScreenRecord(6, 1, Cdu1Display.StringValue, b);
+    }
+
+    /// <summary>
+    /// Same layout as ParsePayload with marker byte 7, ushort tag 2 and the CDU2 screen text.
+    /// </summary>
+    internal override int ParseTrailer(byte[] b)
+    {
+        return WriteScreenRecord(7, 2, Cdu2Display.StringValue, b);
+    }
+
+    private static int WriteScreenRecord(byte marker, ushort tag, string text, byte[] b)
+    {
+        if (text == null)
+        {
+            return 0;
+        }
+        int offset = 0;
+        PrimitiveSerializer.WriteByte(marker, b, ref offset);
+        PrimitiveSerializer.WriteUInt16(tag, b, ref offset);
+        PrimitiveSerializer.WriteUInt16((ushort)text.Length, b, ref offset);
+        PrimitiveSerializer.WriteString(text, b, ref offset);
+        return offset;
+    }
+
+    /// <summary>
     /// Unlike the others, this path sits under system.timers.internal rather than a gates, analog,
     /// indicators or numerical group, but it is declared the same way.
     /// </summary>

@@ -478,6 +478,247 @@ internal class DataRefHandle : ReceiveStateBase
     }
 
     /// <summary>
+    /// Reads an input frame from b[0] and writes each value to its data point; returns the bytes
+    /// read, 880: the 218 values as Int32s in the order of the properties below, each of the two
+    /// analogs followed by a flag Int32 (the two 4s of RecordSize). An analog is written only when
+    /// its flag is 1, and then even if unchanged; encoders and switches go through IntValue, which
+    /// writes only a changed value. The frame's last byte (the 1 of RecordSize) is not read; the
+    /// caller adds RecordCount (1) for it.
+    /// </summary>
+    internal override int ParseRecord(byte[] b)
+    {
+        int offset = 0;
+        int value;
+        value = PrimitiveSerializer.ReadInt32(b, ref offset);
+        if (PrimitiveSerializer.ReadInt32(b, ref offset) == 1)
+        {
+            McpSpeedValue.SetIntValue(value);
+        }
+        value = PrimitiveSerializer.ReadInt32(b, ref offset);
+        if (PrimitiveSerializer.ReadInt32(b, ref offset) == 1)
+        {
+            McpVerticalSpeedValue.SetIntValue(value);
+        }
+        Efis1BaroEncoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1MinimumsEncoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1MinimumsResetSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1FpvSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1MtrsSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1BaroStdSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1CtrSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1TfcSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1WxrSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1StaSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1WptSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1ArptSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1DataSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1PosSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1TerrSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1MinimumsModeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1BaroModeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1ModeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1RangeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1Sel1Switch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis1Sel2Switch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2BaroEncoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2MinimumsEncoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2MinimumsResetSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2FpvSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2MtrsSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2BaroStdSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2CtrSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2TfcSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2WxrSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2StaSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2WptSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2ArptSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2DataSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2PosSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2TerrSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2MinimumsModeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2BaroModeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2ModeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2RangeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2Sel1Switch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Efis2Sel2Switch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpCourse1Encoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpSpeedEncoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpHeadingEncoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpAltitudeEncoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpVerticalSpeedEncoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpCourse2Encoder.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpN1Switch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpSpeedSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpVnavSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpLevelChangeSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpHeadingSelectSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpLnavSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpVorLocSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpApproachSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpAltitudeHoldSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpVerticalSpeedSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpCmdASwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpCwsASwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpCmdBSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpCwsBSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpChangeoverSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpSpeedInterventionSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpAltitudeInterventionSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpBankLimitSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpFlightDirector1Switch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpAutothrottleSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpAutopilotDisengageSwitch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        McpFlightDirector2Switch.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key0.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key1.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key2.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key3.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key4.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key5.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key6.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key7.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key8.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1Key9.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyA.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyAtc.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyB.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyC.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyClb.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyClear.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyClearLine.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyCrz.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyD.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyDel.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyDepArr.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyDes.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyDot.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyE.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyExec.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyF.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyFix.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyFmcComm.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyG.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyH.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyHold.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyI.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyInitRef.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyJ.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyK.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyL.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLegs.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk1L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk1R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk2L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk2R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk3L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk3R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk4L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk4R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk5L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk5R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk6L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyLsk6R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyM.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyMenu.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyMinus.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyN.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyN1Limit.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyNextPage.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyO.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyP.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyPrevPage.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyProg.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyQ.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyR.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyRte.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyS.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeySlash.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeySpace.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyT.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyU.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyV.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyVnav.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyW.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyX.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyY.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu1KeyZ.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key0.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key1.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key2.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key3.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key4.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key5.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key6.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key7.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key8.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2Key9.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyA.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyAtc.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyB.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyC.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyClb.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyClear.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyClearLine.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyCrz.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyD.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyDel.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyDepArr.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyDes.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyDot.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyE.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyExec.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyF.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyFix.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyFmcComm.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyG.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyH.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyHold.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyI.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyInitRef.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyJ.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyK.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyL.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLegs.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk1L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk1R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk2L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk2R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk3L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk3R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk4L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk4R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk5L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk5R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk6L.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyLsk6R.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyM.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyMenu.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyMinus.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyN.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyN1Limit.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyNextPage.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyO.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyP.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyPrevPage.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyProg.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyQ.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyR.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyRte.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyS.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeySlash.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeySpace.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyT.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyU.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyV.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyVnav.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyW.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyX.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyY.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        Cdu2KeyZ.IntValue = PrimitiveSerializer.ReadInt32(b, ref offset);
+        return offset;
+    }
+
+    /// <summary>
     /// The analog MCP values and all encoders carry -1 as the second attribute argument. Every
     /// switch and keypad key carries 1. The third argument is false on every property in this
     /// class. When adding a control, copy the pair from a control of the same kind so it matches

@@ -24,8 +24,8 @@ class ProSimDataRefClient : CallbackStreamBase
     // this is for serialised structs, not just doubles or ints
     // Extra converted dictionaries of data for Specific object types.
     //  Used for specific datarefs with long serializable structs inbound
-    private static CockpitPanel _cockpitPanel;
-    private static McpPanelRecord _mcpPanel;
+    private static CockpitPanelState _cockpitPanel;
+    private static DataRefHandle _mcpPanel;
 
     // HashSet of datarefs that are not waited for before the panel data is sent
     private readonly HashSet<String> _excludedDataRefs;
@@ -115,8 +115,8 @@ class ProSimDataRefClient : CallbackStreamBase
     private void OnConnected() // on connected
     {
         // Create and populate struct dictionaries 
-        _cockpitPanel = (CockpitPanel) ConnectionProvider.zf();
-        _mcpPanel = (McpPanelRecord) ConnectionProvider.zg();
+        _cockpitPanel = (CockpitPanelState) ConnectionProvider.zf();
+        _mcpPanel = (DataRefHandle) ConnectionProvider.zg();
 
         var dictionaryOne =
             Reflector.aai((Type) DataRefAccessor.oa(_cockpitPanel), _cockpitPanel);

@@ -14,7 +14,7 @@ class SimulatorBridge {
     static int parentProcessId = -1;
     static string channelName = "RelayChannel";
     static ushort port;
-    static DataChannel channel;
+    static CallbackStreamBase channel;
     static Socket socket;
     static IPEndPoint remoteEndPoint;
     static readonly object sendLock = new object();
@@ -25,14 +25,14 @@ class SimulatorBridge {
         ParseArguments(args);
         // The channel gets its send and port-publish callbacks before the socket exists, so it
         // must not invoke them until OpenSocket has run.
-        channel = new DataChannel(channelName, (Action<byte[], int>)SendDatagram, (Action)PublishLocalPort);
+        channel = new ProSimDataRefClient(channelName, (Action<byte[], int>)SendDatagram, (Action)PublishLocalPort);
         OpenSocket();
         // For any aircraft other than B738 the process returns after opening the socket and never
         // connects or watches the parent.
         if (aircraftType != ProSimAircraftType.B738) {
             return;
         }
-        channel.Connect();
+        channel.Initialize();
         WatchParentProcess();
     }
 
@@ -79,7 +79,7 @@ class SimulatorBridge {
                     // The last received byte is reduced to a flag: 0x80 or above becomes 1,
                     // anything lower becomes 0.
                     buffer[bytes - 1] = (byte)((buffer[bytes - 1] >= 0x80) ? 0x01 : 0x00);
-                    channel?.rcvFeedback(buffer, bytes);
+                    channel?.ProcessBuffer(buffer, bytes);
                 }
             }
         });

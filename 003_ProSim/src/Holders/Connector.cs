@@ -1,0 +1,7 @@
+using ProSimSDK;
+
+// Proxy holder (missing class of the project): the connect call of ProSimDataRefClient's loop.
+internal static class Connector
+{
+    internal static void aah(ProSimConnect connection, string host, bool autoReconnect) => connection.Connect(host, autoReconnect);
+}

@@ -1,0 +1,9 @@
+using ProSimSDK;
+
+// Proxy holder (missing class of the project): a model's type and a data point's data ref.
+internal static class DataRefAccessor
+{
+    internal static object oa(object instance) => instance.GetType();
+
+    internal static DataRef ob(DataPoint point) => point.Reference;
+}

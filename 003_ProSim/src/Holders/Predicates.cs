@@ -1,0 +1,13 @@
+// Proxy holder (missing class of the project): the bool getters that ProSimDataRefClient reads.
+internal static class Predicates
+{
+    internal static bool ÃïÙHO(CallbackStreamBase stream) => stream.IsActive;
+
+    internal static bool yr(DataPoint point) => point.IsInitialized;
+
+    // The CDU1 record follows the flag that the left CDU side sets (FlagSetter.aan), the CDU2 record
+    // the one that the right side sets (FlagSetter.aar).
+    internal static bool yt(CockpitPanelState panel) => panel.StatusFlagC;
+
+    internal static bool ys(CockpitPanelState panel) => panel.StatusFlagE;
+}

@@ -1,0 +1,10 @@
+using System;
+
+// Proxy holder (missing class of the project): the length term that the models' constructors read
+// while they compute their length (still 0 then).
+internal static class SizeCalculator
+{
+    internal static readonly Func<PacketDecoder, int> ky = panel => panel.SampleCount;
+
+    internal static readonly Func<ReceiveStateBase, int> la = record => record.RecordSize;
+}

@@ -1,0 +1,57 @@
+using System.Text;
+
+/// <summary>
+/// The rest of PrimitiveSerializer: the writers that WriteDouble/WriteSingle and the panel's frame
+/// writers call, in the same host byte order through a pinned pointer.
+/// </summary>
+internal partial class PrimitiveSerializer
+{
+    internal static void WriteInt64(long e, byte[] buf, ref int idx)
+    {
+        unsafe
+        {
+            fixed (byte* p = &buf[idx])
+            {
+                *((long*)p) = e;
+            }
+        }
+        idx += 8;
+    }
+
+    internal static void WriteUInt64(ulong e, byte[] buf, ref int idx)
+    {
+        WriteInt64((long)e, buf, ref idx);
+    }
+
+    internal static void WriteInt32(int e, byte[] buf, ref int idx)
+    {
+        unsafe
+        {
+            fixed (byte* p = &buf[idx])
+            {
+                *((int*)p) = e;
+            }
+        }
+        idx += 4;
+    }
+
+    internal static void WriteUInt16(ushort e, byte[] buf, ref int idx)
+    {
+        unsafe
+        {
+            fixed (byte* p = &buf[idx])
+            {
+                *((ushort*)p) = e;
+            }
+        }
+        idx += 2;
+    }
+
+    /// <summary>
+    /// Writes the text body only, one byte per char (its length goes before it as a ushort).
+    /// </summary>
+    internal static void WriteString(string e, byte[] buf, ref int idx)
+    {
+        idx += Encoding.ASCII.GetBytes(e, 0, e.Length, buf, idx);
+    }
+}
