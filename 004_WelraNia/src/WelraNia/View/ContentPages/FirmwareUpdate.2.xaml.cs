@@ -39,7 +39,7 @@ namespace WelraNia.View.ContentPages
                 return;
             }
 
-            DFUDevice.DFUInterfaceType interfaceType = Knob.Main.Invoke(deviceIdentifier);
+            Bridge.DFUDevice.DFUInterfaceType interfaceType = Knob.Main.Invoke(deviceIdentifier);
 
             Flags.Group69.Item29.Invoke(this, true);
 
@@ -74,18 +74,18 @@ namespace WelraNia.View.ContentPages
 
             // HID devices are flashed and serial devices only verified. Any other interface type
             // does nothing past this point, even though currentVersion is already set.
-            if (interfaceType == DFUDevice.DFUInterfaceType.HID)
+            if (interfaceType == Bridge.DFUDevice.DFUInterfaceType.HID)
             {
                 // Each step is awaited in turn, so the middle step starts only after the first
                 // finishes and the last runs only after it.
                 await TaskRunner.Run.Invoke(Assembly.Rim.Invoke(this, true));
-                await TaskRunner.Run.Invoke(Sensor.Primary.Invoke(new Func<UpdateRequest, Task>(context.FlashAsync)));
+                await TaskRunner.Run.Invoke(Sensor.Primary.Invoke(new Func<UdpCommunication, Task>(context.FlashAsync)));
                 await TaskRunner.Run.Invoke(Assembly.Hub.Invoke(this, true));
             }
-            else if (interfaceType == DFUDevice.DFUInterfaceType.Serial)
+            else if (interfaceType == Bridge.DFUDevice.DFUInterfaceType.Serial)
             {
                 await TaskRunner.Run.Invoke(Assembly.Rim.Invoke(this, true));
-                await TaskRunner.Run.Invoke(Sensor.Primary.Invoke(new Func<UpdateRequest, Task>(context.VerifyAsync)));
+                await TaskRunner.Run.Invoke(Sensor.Primary.Invoke(new Func<UdpCommunication, Task>(context.VerifyAsync)));
                 await TaskRunner.Run.Invoke(Assembly.Hub.Invoke(this, true));
             }
         }

@@ -1,7 +1,8 @@
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Controls;
-using WelraNia.Bridge.DFUDevice;
+using WelraNia.Bridge;
+using WelraNia.Bridge.DfuDevice;
 
 namespace WelraNia.View.ContentPages
 {
@@ -9,12 +10,12 @@ namespace WelraNia.View.ContentPages
 	{
 		private sealed partial class UpdateHandlers
 		{
-			internal async Task HandleImageAsync(AsyncWorkflow image)
+			internal async Task HandleImageAsync(UdpCommunication image)
 			{
 				await Registry.SlotTable.Slot096(image);
 			}
 
-			internal async Task ReadStatusAsync(AsyncWorkflow image)
+			internal async Task ReadStatusAsync(UdpCommunication image)
 			{
 				await Assembly.Core(image, true);
 			}
@@ -31,12 +32,12 @@ namespace WelraNia.View.ContentPages
 				await Heater.Element(Owner, Codes.Group11.Item01("", Scoop.Lip(progress)), true, 0f);
 			}
 
-			internal async Task FlashAsync(AsyncWorkflow file)
+			internal async Task FlashAsync(UdpCommunication file)
 			{
 				await Needle.Hand(file, Flags.Group77.Item24(DeviceId), Flags.Group77.Item26(DeviceId), ImagePath);
 			}
 
-			internal async Task VerifyAsync(AsyncWorkflow file)
+			internal async Task VerifyAsync(UdpCommunication file)
 			{
 				// Takes the same Group77.Item24 value and ImagePath as FlashAsync, so the check
 				// runs against the device and image that were flashed.
@@ -45,7 +46,7 @@ namespace WelraNia.View.ContentPages
 
 			public FirmwareUpdate Owner;
 
-			public DFUDeviceIdentifier DeviceId;
+			public DfuDeviceIdentifier DeviceId;
 
 			public string ImagePath;
 		}

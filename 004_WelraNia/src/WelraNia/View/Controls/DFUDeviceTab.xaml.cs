@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using WelraNia.Bridge.DFUDevice;
+using WelraNia.Bridge.DfuDevice;
 using WelraNia.Common;
 
 namespace WelraNia.View.Controls
@@ -16,11 +16,11 @@ namespace WelraNia.View.Controls
     {
         #region deps
         public static readonly DependencyProperty DFUDeviceIdentifierProperty =
-                DependencyProperty.Register("DFUDeviceIdentifier", typeof(DFUDeviceIdentifier), typeof(DFUDeviceTab));
+                DependencyProperty.Register("DFUDeviceIdentifier", typeof(DfuDeviceIdentifier), typeof(DFUDeviceTab));
         public static readonly DependencyProperty DFUDeviceNameProperty =
-                DependencyProperty.Register("DFUDeviceName", typeof(DFUDeviceName), typeof(DFUDeviceTab));
+                DependencyProperty.Register("DFUDeviceName", typeof(DfuDeviceName), typeof(DFUDeviceTab));
         public static readonly DependencyProperty IsSelectedCollectionProperty =
-                DependencyProperty.Register("IsSelectedCollection", typeof(DictionaryEx<DFUDeviceIdentifier, bool>), typeof(DFUDeviceTab));
+                DependencyProperty.Register("IsSelectedCollection", typeof(DictionaryEx<DfuDeviceIdentifier, bool>), typeof(DFUDeviceTab));
         #endregion
 
         #region events
@@ -33,19 +33,19 @@ namespace WelraNia.View.Controls
         #endregion
 
         #region properties
-        public DictionaryEx<DFUDeviceIdentifier, bool> IsSelectedCollection
+        public DictionaryEx<DfuDeviceIdentifier, bool> IsSelectedCollection
         {
-            get { return (DictionaryEx<DFUDeviceIdentifier, bool>)GetValue(IsSelectedCollectionProperty); }
+            get { return (DictionaryEx<DfuDeviceIdentifier, bool>)GetValue(IsSelectedCollectionProperty); }
             set { SetValue(IsSelectedCollectionProperty, value); }
         }
-        public DFUDeviceIdentifier DFUDeviceIdentifier
+        public DfuDeviceIdentifier DFUDeviceIdentifier
         {
-            get { return (DFUDeviceIdentifier)GetValue(DFUDeviceIdentifierProperty); }
+            get { return (DfuDeviceIdentifier)GetValue(DFUDeviceIdentifierProperty); }
             set { SetValue(DFUDeviceIdentifierProperty, value); }
         }
-        public DFUDeviceName DFUDeviceName
+        public DfuDeviceName DFUDeviceName
         {
-            get { return (DFUDeviceName)GetValue(DFUDeviceNameProperty); }
+            get { return (DfuDeviceName)GetValue(DFUDeviceNameProperty); }
             set { SetValue(DFUDeviceNameProperty, value); }
         }
         /// <summary>
@@ -108,7 +108,7 @@ namespace WelraNia.View.Controls
                 SetAllSelected(!IsSelected);
                 return;
             }
-            DFUDeviceIdentifier identifier = IsSelected ? null : DFUDeviceIdentifier;
+            DfuDeviceIdentifier identifier = IsSelected ? null : DFUDeviceIdentifier;
             RaiseEvent(new RoutedEventArgs(SelectionChangedRoutedEvent, identifier));
         }
 

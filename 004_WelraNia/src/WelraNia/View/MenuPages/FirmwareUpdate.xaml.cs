@@ -7,7 +7,8 @@ using System.ComponentModel;
 using WelraNia.Common;
 using WelraNia.View.ContentPages;
 using WelraNia.View.Controls;
-using WelraNia.Bridge.DFUDevice;
+using WelraNia.Bridge;
+using WelraNia.Bridge.DfuDevice;
 
 namespace WelraNia.View.MenuPages
 {
@@ -18,19 +19,19 @@ namespace WelraNia.View.MenuPages
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public DictionaryEx<DFUDeviceIdentifier, bool> IsSelectedCollection
+        public DictionaryEx<DfuDeviceIdentifier, bool> IsSelectedCollection
         {
             get => this._IsSelectedCollection;
             set => this._IsSelectedCollection = value;
         }
 
         private ContentPages.FirmwareUpdate _ContentPage = null;
-        private DictionaryEx<DFUDeviceIdentifier, bool> _IsSelectedCollection = new DictionaryEx<DFUDeviceIdentifier, bool>(false);
-        private DFUDeviceIdentifier _ChosenDFUDeviceIdentifier = null;
+        private DictionaryEx<DfuDeviceIdentifier, bool> _IsSelectedCollection = new DictionaryEx<DfuDeviceIdentifier, bool>(false);
+        private DfuDeviceIdentifier _ChosenDFUDeviceIdentifier = null;
 
         public FirmwareUpdate()
         {
-            DFUDeviceManager.ListChangedAsync += this.OnDeviceListChangedAsync;
+            DfuDeviceList.RefreshDelegate += this.OnDeviceListChangedAsync;
 
             InitializeComponent();
         }
@@ -65,10 +66,10 @@ namespace WelraNia.View.MenuPages
         public async Task OnShown()
         {
             // The list is emptied before the refresh so that it is rebuilt from scratch.
-            DFUDeviceManager.GetInstance().DFUDeviceItemCollection.Clear();
+            DfuDeviceList.List.Clear();
             this._ContentPage.IsEnableGrid = true;
 
-            await AsyncWorkflow.RunAsync(async workflow => await workflow.RefreshDeviceListAsync(true));
+            await BridgeProcess.RunOnUdpCommunication(async workflow => await workflow.DfuDeviceProbe(true));
         }
 
 
@@ -81,14 +82,14 @@ namespace WelraNia.View.MenuPages
             // With no device chosen, no marks are reset and only the list refresh below runs.
             if (this._ChosenDFUDeviceIdentifier != null)
             {
-                foreach (DFUDeviceIdentifier identifier in this.IsSelectedCollection.Keys)
+                foreach (DfuDeviceIdentifier identifier in this.IsSelectedCollection.Keys)
                 {
                     this.IsSelectedCollection[identifier] = false;
                 }
 
                 // 初期化
                 this._ContentPage.ChosenDFUDeviceIdentifier = null;
-                DFUDeviceManager.GetInstance().DFUDeviceItemCollection.Clear();
+                DfuDeviceList.List.Clear();
                 this._ContentPage.IsEnableGrid = true;
 
                 // The content page's own hide handling runs only after its choice and grid state
@@ -96,16 +97,16 @@ namespace WelraNia.View.MenuPages
                 await this._ContentPage.OnHidden();
             }
 
-            await AsyncWorkflow.RunAsync(async workflow => await workflow.RefreshDeviceListAsync(false));
+            await BridgeProcess.RunOnUdpCommunication(async workflow => await workflow.DfuDeviceProbe(false));
         }
 
         private async void OnDeviceTabClick(object sender, RoutedEventArgs e)
         {
-            DFUDeviceIdentifier identifier = null;
+            DfuDeviceIdentifier identifier = null;
 
-            if (e.OriginalSource is DFUDeviceTab)
+            if (e.Source is DFUDeviceTab)
             {
-                DFUDeviceIdentifier source = e.OriginalSource as DFUDeviceIdentifier;
+                DfuDeviceIdentifier source = e.OriginalSource as DfuDeviceIdentifier;
                 if (source != null)
                 {
                     identifier = source;
@@ -127,10 +128,10 @@ namespace WelraNia.View.MenuPages
 
         private async Task OnDeviceListChangedAsync()
         {
-            var items = DFUDeviceManager.GetInstance().DFUDeviceItemCollection;
+            var items = DfuDeviceList.List;
 
             // DFUDeviceListViewの選択状態を解除
-            foreach (DFUDeviceIdentifier identifier in this.IsSelectedCollection.Keys)
+            foreach (DfuDeviceIdentifier identifier in this.IsSelectedCollection.Keys)
             {
                 this.IsSelectedCollection[identifier] = false;
             }
@@ -163,7 +164,7 @@ namespace WelraNia.View.MenuPages
         /// The static Equals treats two nulls as equal, so with no device chosen, an item whose
         /// Identifier is null counts as chosen.
         /// </summary>
-        private bool IsChosenDevice(DFUDeviceItem item)
-            => Equals(item.Identifier, this._ChosenDFUDeviceIdentifier);
+        private bool IsChosenDevice(DfuDeviceItem item)
+            => Equals(item.DfuIdentifier, this._ChosenDFUDeviceIdentifier);
     }
 }
