@@ -9,6 +9,10 @@ using System.Windows;
 
 namespace WelraNia.Common
 {
+    // The global proxy holders Directory and Assembly would hide these framework types here.
+    using Assembly = System.Reflection.Assembly;
+    using Directory = System.IO.Directory;
+
     /// <summary>
     /// Picks a writable folder from four candidates when constructed, then fills it from the
     /// embedded library archive and the running executable. Any failure shows a message and ends

@@ -6,14 +6,22 @@ using System.Threading.Tasks;
 using WelraNia.Bridge;
 namespace WelraNia.Network
 {
+    // The global proxy holder Assembly would hide System.Reflection.Assembly here.
+    using Assembly = System.Reflection.Assembly;
+
     internal class ProgramUpdate
     {
         private const string PROGRAM_UPDATE_URL = "https://www.firmware-updates.example/firmwares/program.txt";
+        /// <summary>
+        /// The update text's address: the environment variable WELRANIA_PROGRAM_UPDATE_URL when
+        /// set, else the program's own address.
+        /// </summary>
+        internal static string ProgramUpdateUrl => Environment.GetEnvironmentVariable("WELRANIA_PROGRAM_UPDATE_URL") ?? ProgramUpdate.PROGRAM_UPDATE_URL;
         internal static Func<string, string, string, string, Task>? OnProgramUpdateAvaliable { get; set; }
         internal static async Task Check()
         {
             string[] lines;
-            using (FileDownloader downloader = new FileDownloader(ProgramUpdate.PROGRAM_UPDATE_URL, string.Empty, TimeSpan.FromSeconds(20)))
+            using (FileDownloader downloader = new FileDownloader(ProgramUpdate.ProgramUpdateUrl, string.Empty, TimeSpan.FromSeconds(20)))
             {
                 try
                 {
@@ -56,7 +64,7 @@ namespace WelraNia.Network
             FirmwareVersionInfo? currentVersion = null;
             try
             {
-                latestVersion = new FirmwareVersionInfo(notesURL);
+                latestVersion = new FirmwareVersionInfo(version);
                 currentVersion = new FirmwareVersionInfo(Assembly.GetExecutingAssembly().GetName().Version.ToString());
             }
             catch

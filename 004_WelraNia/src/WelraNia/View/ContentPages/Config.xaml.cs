@@ -13,7 +13,7 @@ namespace WelraNia.View.ContentPages
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public Configuration Configuration => Configuration.Instance;
+        public Configuration Configuration => Configuration.Config;
 
         /// <summary>
         /// The setter raises no change notification. Set it through SelectConfigSection so bindings

@@ -4,10 +4,14 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using WelraNia.Bridge.Device;
-using WelraNia.PropertyReader;
+using WelraNia.Bridge;
+using WelraNia.Bridge.Messages;
+using WelraNia.Common;
+using WelraNia.Network;
 
 namespace WelraNia.View.ContentPages
 {
@@ -220,18 +224,17 @@ namespace WelraNia.View.ContentPages
 			this._unsupportedBrush = (SolidColorBrush)new BrushConverter().ConvertFrom("#F32121");
 			this._lastDeviceName = string.Empty;
 			this.InitializeComponent();
-			Version oldestSupportedVersion = Global.CPSConfigurationProvider.OldestSupportedVersion;
-			// For example, an oldest supported version of 1.2.3 passes 1, 2 and 3 to the format.
-			// Revision is ignored.
-			this._oldestSupportedVersion = string.Format(R.Status_CSAddonVersion_Unsupported, oldestSupportedVersion.Major, oldestSupportedVersion.Minor, oldestSupportedVersion.Build);
 			SimulationPlatform = R.Status_SimulationPlatform_LookingForSimulator;
 			SimulationAircraft = R.Status_SimulationPlatform_LookingForAircraft;
 			SimulationPlatformForeground = GetForeground(SimulationPlatform);
 			SimulationAircraftForeground = GetForeground(SimulationAircraft);
 			// Both handlers attach to static events, so those events keep a reference to this
 			// page.
-			DeviceManager.DevicesChanged += RefreshDevicesAsync;
-			SimulatorMonitor.StatusChanged += OnSimulatorStatusChangedAsync;
+			DeviceList.StartupFunc += RefreshDevicesAsync;
+			UdpCommunication.OnStatusUpdate += OnSimulatorStatusChangedAsync;
+			FirmwareFetcher.OnFetched += DeviceList.LoadFirmwareInfo;
+			// The device list changes on the link's thread; the cards' view follows on this one.
+			BindingOperations.EnableCollectionSynchronization(DeviceList.List, DeviceList.List);
 		}
 
 		public event PropertyChangedEventHandler PropertyChanged;
@@ -246,9 +249,7 @@ namespace WelraNia.View.ContentPages
 
 		private async Task RefreshDevicesAsync()
 		{
-			string deviceName = string.Empty;
-			string addonAircraft = string.Empty;
-			ConnectedDevices items = DeviceManager.Instance.GetDevices();
+			ObservableCollectionEx<DeviceItem> items = DeviceList.List;
 			if (items.Count == 0)
 			{
 				// Notifications are raised only when the visibility actually flips. Visible is the
@@ -268,64 +269,28 @@ namespace WelraNia.View.ContentPages
 				OnPropertyChanged("NoConnectedDevicesVisibility");
 				OnPropertyChanged("ConnectedDevicesVisibility");
 			}
-			foreach (DeviceItem item in items)
-			{
-				if (item.Type != DeviceType.Cockpit)
-				{
-					continue;
-				}
-				// Only the first cockpit device passing this test is used, and the three parts are
-				// checked independently: 5.0.4 and 4.1.0 pass, 5.0.3 does not.
-				if (item.FirmwareVersion.Major > 5 || item.FirmwareVersion.Minor > 0 || item.FirmwareVersion.Patch > 3)
-				{
-					deviceName = item.name;
-					addonAircraft = item.Configuration.Aircraft;
-					break;
-				}
-			}
-			// With no qualifying cockpit device, the warning and navigation below are skipped.
-			if (string.IsNullOrEmpty(deviceName))
-			{
-				return;
-			}
-			// _lastDeviceName is set before the awaits and cleared after the dialog, so a
-			// DevicesChanged raised while the dialog is pending does not open a second one for the
-			// same device.
-			if (deviceName != this._lastDeviceName)
-			{
-				this._lastDeviceName = deviceName;
-				await WorkflowRunner.RunAsync(async delegate(AsyncWorkflow workflow)
-				{
-					await workflow.WaitForDeviceAsync(deviceName);
-				});
-				await DialogService.ShowMessageAsync("WelraNia: Warning", string.Concat(new string[5] { "The following aircraft was found in the CS addon configuration:\r\n\r\n", addonAircraft, ".\r\n\r\nThe aircraft loaded in the simulator is ", deviceName, "." }), MessageBoxButton.OK);
-				// If MainWindow.Instance is null, nothing happens. Otherwise a missing
-				// SetupWindow, Navigation or CurrentPage yields Navigate(null).
-				MainWindow.Instance?.Navigation?.Navigate(SetupWindow.Instance?.Navigation?.CurrentPage?.Source);
-				this._lastDeviceName = string.Empty;
-			}
 		}
 
-		private async Task OnSimulatorStatusChangedAsync(SimulatorStatus status)
+		private async Task OnSimulatorStatusChangedAsync(StatusUpdate status)
 		{
-			// ApplyDeviceDetails runs on a thread-pool thread, so its PropertyChanged events,
-			// dialog and reload request all start off the UI thread.
+			// ApplyDeviceDetails runs on a thread-pool thread, so its PropertyChanged events start
+			// off the UI thread.
 			await Task.Run(delegate
 			{
 				ApplyDeviceDetails(status);
 			});
 		}
 
-		private void ApplyDeviceDetails(SimulatorStatus status)
+		private void ApplyDeviceDetails(StatusUpdate status)
 		{
 			SimulationPlatform = status.SimulationPlatform;
 			SimulationPlatformForeground = GetForeground(SimulationPlatform);
 			OnPropertyChanged("SimulationPlatform");
 			OnPropertyChanged("SimulationPlatformForeground");
-			SimulationAircraft = status.Aircraft;
+			SimulationAircraft = status.AircraftName;
 			// This exact aircraft name turns on the help cue. Clicking it then shows the
 			// missing-aircraft-pack message.
-			if (status.Aircraft == "Airbus A320-251N V20")
+			if (status.AircraftName == "Airbus A320-251N V20")
 			{
 				SimulationAircraftHelp = Visibility.Visible;
 				SimulationAircraftCursor = Cursors.Help;
@@ -341,82 +306,6 @@ namespace WelraNia.View.ContentPages
 			OnPropertyChanged("SimulationAircraftHelp");
 			OnPropertyChanged("SimulationAircraftCursor");
 			OnPropertyChanged("SimulationAircraftForeground");
-			CSAddonVersion = status.AddonVersion;
-			CSAddonAircraft = status.AddonAircraft;
-			// This is an exact string match against the formatted message built in the
-			// constructor. Only that text gets the orange colour and the outdated suffix.
-			if (status.AddonVersion == this._oldestSupportedVersion)
-			{
-				CSAddonVersionForeground = Brushes.Orange;
-				CSAddonVersion = CSAddonVersion + R.Status_CSAddonVersion_Outdated;
-			}
-			OnPropertyChanged("CSAddonVersion");
-			OnPropertyChanged("CSAddonVersionForeground");
-			OnPropertyChanged("CSAddonAircraft");
-			// A null or empty add-on version is treated as no add-on installed.
-			if (string.IsNullOrEmpty(status.AddonVersion))
-			{
-				CSAddonVisibility = Visibility.Collapsed;
-				CSAddonNotFoundVisibility = Visibility.Visible;
-				string platformName = string.Empty;
-				// The platform flags are checked in this order. If none is set, the section title
-				// and the platform name in the message are empty.
-				if (status.IsMsfs2020)
-				{
-					platformName = R.Status_CSAddonNotFound_Msfs2020;
-				}
-				else if (status.IsMsfs2024)
-				{
-					platformName = R.Status_CSAddonNotFound_Msfs2024;
-				}
-				else if (status.IsPrepar3D)
-				{
-					platformName = R.Status_CSAddonNotFound_Prepar3D;
-				}
-				else if (status.IsXPlane)
-				{
-					platformName = R.Status_CSAddonNotFound_XPlane;
-				}
-				CSAddonSectionTitle = platformName.ToUpper();
-				// The flag is never reset, so this page warns about a missing add-on once at most.
-				if (!this._addonWarningShown)
-				{
-					string message = string.Concat(R.Status_CSAddonNotFound_MessageStart, platformName, R.Status_CSAddonNotFound_MessageEnd);
-					DialogService.ShowMessage(R.Status_CSAddonNotFound_Title, message, MessageBoxButton.OK);
-					this._addonWarningShown = true;
-				}
-			}
-			else
-			{
-				CSAddonVisibility = Visibility.Visible;
-				CSAddonNotFoundVisibility = Visibility.Collapsed;
-				string addonName = string.Empty;
-				if (status.IsMsfs2020)
-				{
-					addonName = R.Status_CSAddon_Msfs2020;
-				}
-				else if (status.IsMsfs2024)
-				{
-					addonName = R.Status_CSAddon_Msfs2024;
-				}
-				else if (status.IsPrepar3D)
-				{
-					addonName = R.Status_CSAddon_Prepar3D;
-				}
-				else if (status.IsXPlane)
-				{
-					addonName = R.Status_CSAddon_XPlane;
-				}
-				CSAddonSectionTitle = addonName.ToUpper();
-			}
-			OnPropertyChanged("CSAddonVisibility");
-			OnPropertyChanged("CSAddonNotFoundVisibility");
-			OnPropertyChanged("CSAddonSectionTitle");
-			// The reload is requested last, after every property has been updated and notified.
-			if (status.ReloadRequired)
-			{
-				MainWindow.Instance?.OnReloadRequested(null, null);
-			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -448,7 +337,7 @@ namespace WelraNia.View.ContentPages
 			if (this.SimulationAircraftHelp == Visibility.Visible)
 			{
 				e.Handled = true;
-				DialogService.ShowMessage(R.Status_MissingAircraftPack_Message, R.Status_MissingAircraftPack_MessageBox, MessageBoxButton.OK);
+				_ = Helpers.ShowMessage(R.Status_MissingAircraftPack_MessageBox, R.Status_MissingAircraftPack_Message, MessageBoxButton.OK);
 			}
 		}
 	}

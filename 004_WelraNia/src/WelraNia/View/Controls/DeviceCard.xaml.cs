@@ -162,6 +162,13 @@ namespace WelraNia.View.Controls
         public string MouseOverToolTip => string.Concat(UnknownDevice ? "Unknown device: " : "", ReadonlyTooltip);
 
 
+        /// <summary>
+        /// Opacity of the card of a device the program does not know.
+        /// </summary>
+        public double ReadonlyOpacity => 0.5;
+
+        public string ReadonlyTooltip => DeviceName;
+
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
@@ -181,7 +188,7 @@ namespace WelraNia.View.Controls
             // Set before the await: routing finishes when the handler first yields, so a later
             // assignment would not stop the click reaching parent elements.
             e.Handled = true;
-            await Odometer.ShowMessage(ChangelogText, DeviceName, MessageBoxButton.OK);
+            await Odometer.ShowMessage(FirmwareChangelog, DeviceName, MessageBoxButton.OK);
         }
     }
 }

@@ -78,7 +78,7 @@ namespace WelraNia.View.MenuPages
                 this.QuickMsg("Please connect to a sim first");
                 if (this.contentPage != null)
                 {
-                    this.contentPage.SetSelectedName(this.name);
+                    this.contentPage.SelectConfigSection(this.name);
                 }
             }
         }
@@ -104,9 +104,17 @@ namespace WelraNia.View.MenuPages
             {
                 if (this.contentPage != null)
                 {
-                    this.contentPage.SetSelectedName(this.name);
+                    this.contentPage.SelectConfigSection(this.name);
                 }
             }
+        }
+
+        /// <summary>
+        /// Shows a short note under the section list.
+        /// </summary>
+        private void QuickMsg(string message)
+        {
+            this.quickMessage.Text = message;
         }
 
         /// <summary>

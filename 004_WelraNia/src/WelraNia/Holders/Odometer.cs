@@ -1,0 +1,14 @@
+using System.Threading.Tasks;
+using System.Windows;
+using WelraNia.Common;
+
+/// <summary>
+/// Proxy holder: message boxes.
+/// </summary>
+internal static partial class Odometer
+{
+    /// <summary>
+    /// Shows text under a title.
+    /// </summary>
+    internal static Task<MessageBoxResult> ShowMessage(string text, string title, MessageBoxButton button) => Helpers.ShowMessage(title, text, button);
+}
