@@ -49,3 +49,15 @@ internal static partial class Codes
         internal static readonly Func<DeviceIdentifier, DeviceEntryList.DeviceEntry, bool> Item07 = (id, entry) => id.MatchesDescriptor(entry);
     }
 }
+
+// Firmware Update page.
+internal static partial class Codes
+{
+    internal static partial class Group43
+    {
+        /// <summary>
+        /// The firmware comes from the list (download) rather than from a local file.
+        /// </summary>
+        internal static readonly global::System.Func<global::WelraNia.Network.FirmwareInfo, bool> Item37 = info => !info.IsLocal;
+    }
+}

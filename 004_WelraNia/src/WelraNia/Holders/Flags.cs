@@ -67,3 +67,60 @@ internal static partial class Flags
         internal static readonly Func<object, int> Member34 = value => value?.GetHashCode() ?? 0;
     }
 }
+
+// Firmware Update page (FirmwareUpdate.2.xaml.cs, FirmwareUpdateDecompiled.cs).
+internal static partial class Flags
+{
+    internal static partial class Group66
+    {
+        /// <summary>
+        /// Clears the page's texts and progress.
+        /// </summary>
+        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate> Item57 = page => page.ResetLabels();
+    }
+
+    internal static partial class Holder06
+    {
+        internal static readonly global::System.Func<string, string, string, string> Member01 = string.Concat;
+    }
+
+    internal static partial class Group69
+    {
+        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, bool> Item29 = (page, value) => page.ProgressIndeterminate = value;
+
+        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, bool> Item30 = (page, value) => page.StartFlashEnabled = value;
+    }
+
+    internal static partial class Group77
+    {
+        internal static readonly global::System.Func<global::WelraNia.View.ContentPages.FirmwareUpdate, string> Item27 = page => page.FirmwareDisplayName;
+
+        /// <summary>
+        /// Download address, or the path of a local image.
+        /// </summary>
+        internal static readonly global::System.Func<global::WelraNia.Network.FirmwareInfo, string> Item11 = info => info.Url;
+
+        internal static byte[] Item24(global::WelraNia.Bridge.DfuDevice.DfuDeviceIdentifier id) => id.SerialNumberRaw;
+
+        internal static string Item26(global::WelraNia.Bridge.DfuDevice.DfuDeviceIdentifier id) => id.UsbPath;
+    }
+
+    internal static partial class Holder04
+    {
+        /// <summary>
+        /// The image path names an existing file.
+        /// </summary>
+        internal static readonly global::System.Func<string, bool> Member02 = global::System.IO.File.Exists;
+    }
+
+    internal static partial class Holder12
+    {
+        // VID, PID and COM port of a serial-port device. A device of the DfuDevice family is reached
+        // by its USB path, so these read -1, the mark DFUDeviceIdentifier uses for "not a serial device".
+        internal static int Member10(global::WelraNia.Bridge.DfuDevice.DfuDeviceIdentifier id) => -1;
+
+        internal static int Member11(global::WelraNia.Bridge.DfuDevice.DfuDeviceIdentifier id) => -1;
+
+        internal static int Member12(global::WelraNia.Bridge.DfuDevice.DfuDeviceIdentifier id) => -1;
+    }
+}

@@ -12,3 +12,9 @@ internal static partial class Odometer
     /// </summary>
     internal static Task<MessageBoxResult> ShowMessage(string text, string title, MessageBoxButton button) => Helpers.ShowMessage(title, text, button);
 }
+
+// Firmware Update page.
+internal static partial class Odometer
+{
+    internal static readonly global::System.Func<string, string, MessageBoxButton, Task<MessageBoxResult>> Mileage = Helpers.ShowMessage;
+}

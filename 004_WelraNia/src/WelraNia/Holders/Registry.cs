@@ -21,3 +21,15 @@ internal static partial class Registry
         internal static readonly Func<DeviceItem, FirmwareVersionInfo> Slot191 = item => item.FirmwareVersion;
     }
 }
+
+// Firmware Update page.
+internal static partial class Registry
+{
+    internal static partial class SlotTable
+    {
+        /// <summary>
+        /// The bridge has the image: start flashing.
+        /// </summary>
+        internal static global::System.Threading.Tasks.Task Slot096(global::WelraNia.Bridge.UdpCommunication udp) => udp.FirmwareUpdateStart();
+    }
+}

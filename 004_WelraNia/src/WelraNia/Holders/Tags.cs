@@ -13,3 +13,12 @@ internal static partial class Tags
         internal static readonly Action<DeviceItem, string> Member51 = (item, changelog) => item.FirmwareChangelog = changelog;
     }
 }
+
+// Firmware Update page.
+internal static partial class Tags
+{
+    internal static partial class Holder22
+    {
+        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, string> Member19 = (page, propertyName) => page.OnPropertyChanged(propertyName);
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Threading.Tasks;
+using WelraNia.Bridge;
+using WelraNia.Bridge.DfuDevice;
+using WelraNia.Common;
+using WelraNia.Network;
+using WelraNia.View.ContentPages;
+
+/// <summary>
+/// Proxy holder: shows a step text and progress on the Firmware Update page.
+/// </summary>
+internal static partial class Heater
+{
+    internal static Task Element(FirmwareUpdate page, string payload, bool isEnabled, float level) => page.UpdateProgressAsync(payload, isEnabled, level);
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Threading.Tasks;
+using WelraNia.Bridge;
+using WelraNia.Bridge.DfuDevice;
+using WelraNia.Common;
+using WelraNia.Network;
+using WelraNia.View.ContentPages;
+
+/// <summary>
+/// Proxy holder: downloads a firmware image (size checked) to a temporary file.
+/// </summary>
+internal static partial class Throttle
+{
+    internal static readonly Func<FirmwareInfo, Func<float, Task>, Task<string>> Fetch = FirmwareFetcher.Download;
+}
