@@ -61,3 +61,12 @@ internal static partial class Codes
         internal static readonly global::System.Func<global::WelraNia.Network.FirmwareInfo, bool> Item37 = info => !info.IsLocal;
     }
 }
+
+// Firmware Update page: progress bar value.
+internal static partial class Codes
+{
+    internal static partial class Group07
+    {
+        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, double> Item11 = (page, percent) => page.ProgressPercent = percent;
+    }
+}

@@ -11,5 +11,5 @@ using WelraNia.View.ContentPages;
 /// </summary>
 internal static partial class Heater
 {
-    internal static Task Element(FirmwareUpdate page, string payload, bool isEnabled, float level) => page.UpdateProgressAsync(payload, isEnabled, level);
+    internal static Task Element(FirmwareUpdate page, string payload, bool isEnabled, float level) => page.ApplySettingsAsync(payload, isEnabled, level);
 }

@@ -22,3 +22,12 @@ internal static partial class Tags
         internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, string> Member19 = (page, propertyName) => page.OnPropertyChanged(propertyName);
     }
 }
+
+// Firmware Update page: step text.
+internal static partial class Tags
+{
+    internal static partial class Holder22
+    {
+        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, string> Member18 = (page, text) => page.StepText = text;
+    }
+}

@@ -40,11 +40,11 @@ namespace WelraNia.View.ContentPages
 
         public string FirmwareDisplayName { get; private set; } = string.Empty;
 
-        public string StepText { get; private set; } = string.Empty;
+        public string StepText { get; internal set; } = string.Empty;
 
         public bool ProgressIndeterminate { get; internal set; }
 
-        public double ProgressPercent { get; private set; }
+        public double ProgressPercent { get; internal set; }
 
         public bool StartFlashEnabled { get; internal set; }
 
@@ -154,16 +154,9 @@ namespace WelraNia.View.ContentPages
         }
 
         /// <summary>
-        /// Download progress or flash step: text, bar mode and percent.
+        /// Notifies the step text and progress set by ApplySettingsAsync.
         /// </summary>
-        internal Task UpdateProgressAsync(string payload, bool isEnabled, float level)
-        {
-            StepText = payload;
-            ProgressIndeterminate = isEnabled;
-            ProgressPercent = level;
-            OnPropertyChanged(string.Empty);
-            return Task.CompletedTask;
-        }
+        private void RegisterProgressBindings() => OnPropertyChanged(string.Empty);
 
         /// <summary>
         /// Before the init request goes out: a new wait for the end of this flash.
@@ -171,7 +164,7 @@ namespace WelraNia.View.ContentPages
         internal Task PrepareFlashAsync(bool showProgress)
         {
             flashEnd = new TaskCompletionSource<bool>();
-            return UpdateProgressAsync(StepText, showProgress, 0f);
+            return ApplySettingsAsync(StepText, showProgress, 0f);
         }
 
         /// <summary>
@@ -205,7 +198,7 @@ namespace WelraNia.View.ContentPages
         /// </summary>
         private async Task OnInitResultAsync(global::FirmwareUpdateStep step)
         {
-            await UpdateProgressAsync(step.ToString(), true, 0f);
+            await ApplySettingsAsync(step.ToString(), true, 0f);
             if (step == global::FirmwareUpdateStep.Idle)
             {
                 await BridgeProcess.RunOnUdpCommunication(new UpdateHandlers().HandleImageAsync);
@@ -222,7 +215,7 @@ namespace WelraNia.View.ContentPages
             {
                 return;
             }
-            await UpdateProgressAsync(progress.Status.ToString(), false, progress.Version);
+            await ApplySettingsAsync(progress.Status.ToString(), false, progress.Version);
             switch (progress.Status)
             {
                 case global::FirmwareUpdateStep.Done:

@@ -7,7 +7,7 @@ namespace WelraNia.View.ContentPages;
 
 public partial class FirmwareUpdate : Page, ITabContent, INotifyPropertyChanged
 {
-    private async Task ApplySettingsAsync(string payload, bool isEnabled, float level)
+    internal async Task ApplySettingsAsync(string payload, bool isEnabled, float level)
     {
         Tags.Holder22.Member18.Invoke(this, payload);
         Flags.Group69.Item29.Invoke(this, isEnabled);
