@@ -105,8 +105,10 @@ namespace WelraNia.StandInBridge
                 {
                     lock (_lock)
                     {
-                        Send(ToGui_Ping, new byte[0]);
                         Refresh();
+                        // ping=0 in the data file makes the bridge fall silent, as a hung one.
+                        if (Value("ping", "1") != "0")
+                            Send(ToGui_Ping, new byte[0]);
                     }
                     Thread.Sleep(1000);
                 }
@@ -317,7 +319,8 @@ namespace WelraNia.StandInBridge
 
         /// <summary>
         /// Lines are name=value; '#' starts a comment. Names: simconnect, p3dv4, xplane, msfs (1/0),
-        /// platform, aircraft, configurator (result flags), arch (x86/x64), and the repeatable
+        /// platform, aircraft, configurator (result flags), arch (x86/x64), ping (0 = no pings), and
+        /// the repeatable
         /// device=type,subType,dfuType,firmwareVersion,serial
         /// dfu=name,dfuType,rawSerial(12 hex digits),usbPath
         /// input=serial,kind,index,value (kind 1 button 0/1, 2 encoder steps, 3 switch status, 4-6 position)
