@@ -215,7 +215,8 @@ namespace WelraNia.View.ContentPages
             {
                 return;
             }
-            await ApplySettingsAsync(progress.Status.ToString(), false, progress.Version);
+            // The bridge reports the progress of a step as a fraction (0 to 1); the bar shows percent.
+            await ApplySettingsAsync(progress.Status.ToString(), false, progress.Version * 100f);
             switch (progress.Status)
             {
                 case global::FirmwareUpdateStep.Done:
