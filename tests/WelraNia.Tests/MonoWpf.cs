@@ -27,7 +27,7 @@ namespace WelraNia.Tests
             {
                 "PresentationFramework", new[]
                 {
-                    "class System.Windows.Application",
+                    "class System.Windows.Application : ResourceAssembly",
                     "class System.Windows.Window",
                     "class System.Windows.Controls.Page",
                     "enum System.Windows.MessageBoxResult : int = None,OK,Cancel,_3,_4,_5,Yes,No",
@@ -66,6 +66,20 @@ namespace WelraNia.Tests
             }
         }
 
+        /// <summary>
+        /// Static Application.ResourceAssembly (the installer reads it): the assembly of the code that
+        /// asks, which in a real run is the app's own.
+        /// </summary>
+        private static void DefineResourceAssembly(TypeBuilder type)
+        {
+            MethodBuilder get = type.DefineMethod("get_ResourceAssembly", MethodAttributes.Public | MethodAttributes.Static | MethodAttributes.SpecialName | MethodAttributes.HideBySig, typeof(System.Reflection.Assembly), Type.EmptyTypes);
+            get.SetImplementationFlags(MethodImplAttributes.NoInlining);
+            ILGenerator il = get.GetILGenerator();
+            il.Emit(OpCodes.Call, typeof(System.Reflection.Assembly).GetMethod(nameof(System.Reflection.Assembly.GetCallingAssembly)));
+            il.Emit(OpCodes.Ret);
+            type.DefineProperty("ResourceAssembly", PropertyAttributes.None, typeof(System.Reflection.Assembly), Type.EmptyTypes).SetGetMethod(get);
+        }
+
         private static System.Reflection.Assembly Build(string name, string[] types)
         {
             AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(name), AssemblyBuilderAccess.Run);
@@ -77,6 +91,8 @@ namespace WelraNia.Tests
                 {
                     TypeBuilder builder = module.DefineType(parts[1], TypeAttributes.Public | TypeAttributes.Class);
                     builder.DefineDefaultConstructor(MethodAttributes.Public);
+                    if (parts.Length > 3 && parts[3] == "ResourceAssembly")
+                        DefineResourceAssembly(builder);
                     builder.CreateType();
                     continue;
                 }
