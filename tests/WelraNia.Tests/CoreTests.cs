@@ -45,7 +45,7 @@ namespace WelraNia.Tests
         private void Start()
         {
             m_Dir = Path.Combine(Path.GetTempPath(), "welrania-core-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
+            System.IO.Directory.CreateDirectory(m_Dir);
             m_DataFile = Path.Combine(m_Dir, "bridge-data.txt");
             File.WriteAllText(m_DataFile, Data);
             Modules.Constants.Diectories.RootDirectory = m_Dir;
@@ -82,7 +82,7 @@ namespace WelraNia.Tests
             m_Comm.Stop(true).Wait();
             m_Bridge.Wait(3000);
             m_Comm.Dispose().Wait();
-            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+            try { System.IO.Directory.Delete(m_Dir, true); } catch (IOException) { }
         }
 
         [Fact]
