@@ -1,13 +1,13 @@
 using System.Runtime.CompilerServices;
 using ProSimSDK;
 
-internal class BoolBinding : DataRefBinding
+internal class BoolValueBinding : DataRefBinding
 {
 	private bool boolValue;
 
 	internal override int Size => 1;
 
-	internal bool BoolValue
+	internal bool Value
 	{
 		get
 		{

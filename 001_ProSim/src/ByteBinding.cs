@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using ProSimSDK;
 
-internal class ByteBinding : DataRefBinding
+internal class ByteValueBinding : DataRefBinding
 {
 	private byte byteValue;
 
@@ -10,7 +10,7 @@ internal class ByteBinding : DataRefBinding
 	/// </summary>
 	internal override int Size => 1;
 
-	internal byte ByteValue
+	internal byte Value
 	{
 		get
 		{

@@ -1,3 +1,6 @@
+using DataRefAttribute = ValueBindingAttribute;
+using NullableIntDataField = NullableIntValueBinding;
+
 /// <summary>
 /// Holds one field per cockpit control and fills them from a binary input frame. Each property
 /// carries the simulator data reference its field is tied to. The fields are read in ParseFrame's

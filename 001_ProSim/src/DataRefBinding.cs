@@ -47,6 +47,27 @@ internal abstract class DataRefBinding
 	internal abstract void Bind(DataRefDescription description, ProSimConnect connection);
 
 	/// <summary>
+	/// False for a binding whose attribute marks it optional; set with Name by ComputeTotalSize.
+	/// </summary>
+	internal bool IsRequired { get; private set; }
+
+	private DataRefDescription description;
+
+	/// <summary>
+	/// The description the binding was attached with; null while no server data ref matched it.
+	/// </summary>
+	internal DataRefDescription GetDescription()
+	{
+		return this.description;
+	}
+
+	internal void Attach(DataRefDescription description, ProSimConnect connection)
+	{
+		this.description = description;
+		this.Bind(description, connection);
+	}
+
+	/// <summary>
 	/// Fills Name with b only while it is still empty, so a name already set by ComputeTotalSize is
 	/// kept.
 	/// </summary>
@@ -77,9 +98,10 @@ internal abstract class DataRefBinding
 			{
 				// A binding property without BindingAttribute makes attribute null and this
 				// throws.
-				BindingAttribute attribute = property.GetCustomAttribute<BindingAttribute>();
+				ValueBindingAttribute attribute = property.GetCustomAttribute<ValueBindingAttribute>();
 				string text = attribute.Name;
 				binding.Name = text;
+				binding.IsRequired = !attribute.IsOptional;
 				if (attribute.HasLength)
 				{
 					int num2 = attribute.Length;
@@ -113,7 +135,7 @@ internal abstract class DataRefBinding
 			DataRefBinding value = property.GetValue(instance) as DataRefBinding;
 			if (value != null)
 			{
-				string key = property.GetCustomAttribute<BindingAttribute>().Name;
+				string key = property.GetCustomAttribute<ValueBindingAttribute>().Name;
 				dictionary.Add(key, value);
 			}
 			index++;

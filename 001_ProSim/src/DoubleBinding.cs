@@ -1,13 +1,13 @@
 using System.Runtime.CompilerServices;
 using ProSimSDK;
 
-internal class DoubleBinding : DataRefBinding
+internal class DoubleValueBinding : DataRefBinding
 {
 	private double doubleValue;
 
 	internal override int Size => 8;
 
-	internal double DoubleValue
+	internal double Value
 	{
 		get
 		{

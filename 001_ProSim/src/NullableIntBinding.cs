@@ -1,13 +1,13 @@
 using System.Runtime.CompilerServices;
 using ProSimSDK;
 
-internal class NullableIntBinding : DataRefBinding
+internal class NullableIntValueBinding : DataRefBinding
 {
 	private int? intValue;
 
 	internal override int Size => 4;
 
-	internal int IntValue
+	internal int Value
 	{
 		get
 		{

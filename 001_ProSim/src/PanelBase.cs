@@ -1,15 +1,15 @@
 internal abstract class PanelBase {
 /// <summary>
-/// Both bounds are set only by subclasses in this assembly.
+/// Both bounds are set by the subclass constructor, through SwitchBank.
 /// </summary>
-internal int LowerBound { get; private protected set; }
+internal int LowerBound { get; set; }
 
 
 
-internal abstract int Measure(
+internal abstract int ParseFrame(
 byte[] data
 );
 
 
 
-internal int UpperBound { get; private protected set; } }
+internal int UpperBound { get; set; } }

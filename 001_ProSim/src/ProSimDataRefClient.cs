@@ -8,7 +8,7 @@ internal class ProSimDataRefClient : NamedOperationBase
 {
     private readonly ProSimSDK.ProSimConnect _proSimConnect;
     private static AircraftCockpitState _dataRef;
-    private static CockpitPanelState _dataRefObject;
+    private static CockpitPanel _dataRefObject;
     private readonly HashSet < string > _clockOffsetSimVars;
 
     [MethodImpl (MethodImplOptions.NoInlining)]
@@ -25,6 +25,7 @@ internal class ProSimDataRefClient : NamedOperationBase
 
 	internal override void Execute ( ) {
 		_proSimConnect.Close();
+		Task.Run(new Action(ConnectWithRetry));
 	}
 
 	internal override int Process(byte[] buffer, int length)
@@ -33,9 +34,9 @@ internal class ProSimDataRefClient : NamedOperationBase
 		{
 			// Only a packet whose length equals the panel's out size is decoded; any other length,
 			// or no panel state yet, returns 0.
-			if (length == _dataRefObject.GetOutSize())
+			if (length == _dataRefObject.UpperBound)
 			{
-				return _dataRefObject.DataRefOutString(buffer) + _dataRefObject.GetInSize();
+				return _dataRefObject.ParseFrame(buffer) + _dataRefObject.LowerBound;
 			}
 		}
 
@@ -44,7 +45,7 @@ internal class ProSimDataRefClient : NamedOperationBase
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
     private void ConnectWithRetry() {
-        while (IsRunning) {
+        while (IsActive) {
             try {
                 _proSimConnect.Connect(Label, true);
                 return;
@@ -61,9 +62,9 @@ internal class ProSimDataRefClient : NamedOperationBase
         // Both state objects are rebuilt on every connect, so bindings from an earlier session
         // never point at the new connection.
         _dataRef = new AircraftCockpitState();
-        _dataRefObject = new CockpitPanelState();
-        Dictionary<string, DataRefBinding> cockpitBindings = DataRefBinding.CollectBindings(_dataRef.GetType(), _dataRef);
-        Dictionary<string, DataRefBinding> panelBindings = DataRefBinding.CollectBindings(_dataRefObject.GetType(), _dataRefObject);
+        _dataRefObject = new CockpitPanel();
+        Dictionary<string, DataRefBinding> cockpitBindings = DataRefBinding.BuildBindingMap(_dataRef.GetType(), _dataRef);
+        Dictionary<string, DataRefBinding> panelBindings = DataRefBinding.BuildBindingMap(_dataRefObject.GetType(), _dataRefObject);
         foreach (ProSimSDK.DataRefDescription description in _proSimConnect.getDataRefDescriptions())
         {
             string dataRefName = description.Name;
@@ -88,16 +89,16 @@ internal class ProSimDataRefClient : NamedOperationBase
             switch (binding.Key)
             {
                 case "AIRCRAFT_AVIONICS_ARE_CONNECTED":
-                    _dataRef.AvionicsConnectedMissing = true;
+                    _dataRef.StateFlagOne = true;
                     break;
                 case "AIRCRAFT_POWER_EXTERNAL":
-                    _dataRef.ExternalPowerMissing = true;
+                    _dataRef.StateFlagTwo = true;
                     break;
                 case "A32NX_Clock_1_Offset":
-                    _dataRef.ClockOffsetMissing = true;
+                    _dataRef.StateFlagThree = true;
                     break;
                 case "WINDSHEAR_DETECTED":
-                    _dataRef.WindshearMissing = true;
+                    _dataRef.StateFlagFour = true;
                     break;
             }
         }
@@ -124,7 +125,7 @@ internal class ProSimDataRefClient : NamedOperationBase
             // sent; the first missing one aborts this frame and the check runs again on the next
             // frame.
             bool isSet = ( true );
-            foreach ( var pair in DataRefBinding.CollectBindings ( _dataRef.GetType ( ), _dataRef ) ) {
+            foreach ( var pair in DataRefBinding.BuildBindingMap ( _dataRef.GetType ( ), _dataRef ) ) {
                 DataRefBinding binding = pair.Value;
                 if ( !binding.IsRequired ) {
                     continue;
@@ -149,22 +150,22 @@ internal class ProSimDataRefClient : NamedOperationBase
         }
 
         byte[] mainData = new byte[ 1024 ];
-        int mainLength = _dataRef.WriteMainBlock ( mainData );
+        int mainLength = _dataRef.ReadFirstInt ( mainData );
         // The main block is sent only when it was written at its full expected size.
-        if ( mainLength == _dataRef.GetMainBlockSize ( ) ) {
+        if ( mainLength == _dataRef.Length ) {
             ProcessBlock ( mainData, mainLength );
         }
-        if ( !_dataRef.AuxBlockUnchanged ) {
+        if ( !_dataRef.StateFlagSix ) {
             byte[] auxData = new byte[ 1024 ];
-            int auxLength = _dataRef.WriteAuxBlock ( auxData );
+            int auxLength = _dataRef.ReadSecondInt ( auxData );
             // Aux and extra blocks go out only when they have changed and hold more than 5 bytes.
             if ( auxLength > 5 ) {
                 ProcessBlock ( auxData, auxLength );
             }
         }
-        if ( !_dataRef.ExtraBlockUnchanged ) {
+        if ( !_dataRef.StateFlagSeven ) {
             byte[] extraData = new byte[ 1024 ];
-            int extraLength = _dataRef.WriteExtraBlock ( extraData );
+            int extraLength = _dataRef.ReadThirdInt ( extraData );
             if ( extraLength > 5 ) {
                 ProcessBlock ( extraData, extraLength );
             }

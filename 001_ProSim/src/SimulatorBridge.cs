@@ -16,7 +16,7 @@ internal class SimulatorBridge
     /// Zero leaves the outgoing target port as zero unless --RelayPort is given.
     /// </summary>
     private static ushort              srcPort         = 0;
-    private static ChannelBase         channel;
+    private static NamedOperationBase  channel;
     private static Socket              socketClient;
     private static IPEndPoint          localEp;
     private static readonly object     ClientLock      = new object();
@@ -30,8 +30,8 @@ internal class SimulatorBridge
         {
             // The channel invokes SendCommand with inbound data and FillMemoryMap through its
             // second callback.
-            channel = new PipeChannel(relayMemoryName, SendCommand, FillMemoryMap);
-            channel.Open();
+            channel = new ProSimDataRefClient(relayMemoryName, SendCommand, FillMemoryMap);
+            channel.Execute();
             // Runs after Open, so socketClient is still unset until this line.
             MsgReceiversOpen();
         }
@@ -219,7 +219,7 @@ internal class SimulatorBridge
             if (channel != null)
             {
                 // Only the first received bytes are valid; the buffer is reused each pass.
-                channel.Transmit(buffer, received);
+                channel.Process(buffer, received);
             }
         }
     }

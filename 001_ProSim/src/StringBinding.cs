@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using ProSimSDK;
 
-internal class StringBinding : DataRefBinding
+internal class StringValueBinding : DataRefBinding
 {
 	private string stringValue;
 
@@ -13,7 +13,7 @@ internal class StringBinding : DataRefBinding
 	/// <summary>
 	/// Read-only: text is never written back to the simulator.
 	/// </summary>
-	internal string StringValue
+	internal string Value
 	{
 		get
 		{

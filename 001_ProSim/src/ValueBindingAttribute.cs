@@ -16,6 +16,13 @@ internal class ValueBindingAttribute : System.Attribute {
 	internal bool IsOptional => _isOptional;
 
 	/// <summary>
+	/// The interval argument carries the declared wire size; -1 leaves the binding's own size.
+	/// </summary>
+	internal bool HasLength => _interval != -1;
+
+	internal int Length => _interval;
+
+	/// <summary>
 	/// An interval of -1 and isOptional false are the defaults when they are omitted.
 	/// </summary>
 	internal ValueBindingAttribute(string name, int interval = -1, bool isOptional = false) {

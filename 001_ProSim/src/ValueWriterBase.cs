@@ -9,6 +9,12 @@ internal abstract class ValueWriterBase {
     internal int Offset { get => _offset; private protected set => _offset = value; }
     private int _length = 0;
     internal int Length { get => _length; private protected set => _length = value; }
+    private protected void Hydrate(int offset) { Offset = offset; }
+    private protected void Allocate(int length) { Length = length; }
+    /// <summary>
+    /// The header term of the frame length is the first value that the constructor sets (Offset).
+    /// </summary>
+    private protected int GetHeaderSize() { return Offset; }
     internal abstract int ReadFirstInt(byte[] p0);
     internal abstract int ReadSecondInt(byte[] p0);
     internal abstract int ReadThirdInt(byte[] p0);
@@ -48,7 +54,7 @@ internal abstract class ValueWriterBase {
         if (useCurrent) { ByteWriter.Write(current, buffer, ref position); return; }
         ByteWriter.Write(fallback, buffer, ref position);
     }
-    protected void WriteBoolValue(bool useCurrent, bool current, bool fallback, byte[] buffer, ref int position) {
+    protected internal void WriteBoolValue(bool useCurrent, bool current, bool fallback, byte[] buffer, ref int position) {
         if (useCurrent) { BoolWriter.Write(current, buffer, ref position); return; }
         BoolWriter.Write(fallback, buffer, ref position);
     }

@@ -259,6 +259,7 @@ namespace ProSimSDK
 	{
 		Absent = 1,
 		Filled = 2,
-		Registered = Filled
+		Registered = Filled,
+		DoesNotExists = Absent
 	}
 }
