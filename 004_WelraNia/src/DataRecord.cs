@@ -1,8 +1,12 @@
 using System.Text;
 
-internal class DataRecord
+/// <summary>
+/// Test-mode output to a CDUv2 (Airbus and Boeing test pages): caption (the serial), nine lights,
+/// then screen, backlight and annunciator brightness.
+/// </summary>
+internal class Cdu2_OutputToCdu
 {
-    private const PacketType Kind = PacketType.Data;
+    private const MessageId Kind = MessageId.ToBridge_TestMode_Cdu2_OutputToCdu;
     private const int CaptionLength = 32;
     private const int FlagCount = 9;
     /// <summary>
@@ -22,7 +26,7 @@ internal class DataRecord
     internal byte TrailByte { get => _trailByte; set => _trailByte = value; }
     internal byte ModeByte { get => _modeByte; set => _modeByte = value; }
 
-    internal DataRecord(string caption)
+    internal Cdu2_OutputToCdu(string caption)
     {
         _flags = new bool[FlagCount];
         _caption = CommandRouter.Group77.Item35(caption);

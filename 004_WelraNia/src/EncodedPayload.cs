@@ -1,6 +1,11 @@
-internal class EncodedPayload
+/// <summary>
+/// Test-mode output to an EFIS_A320_L/R: serial, integral/indicator/display brightness (the three
+/// codes), 7 indicators (FlagTable), 1 display (ByteTable, 0 off, 1 on, 2 all segments), 2 display
+/// indicators (ExtraFlagTable).
+/// </summary>
+internal class EfisA320_OutputToEfis
 {
-    private const CommandCode DefaultCommand = CommandCode._HuD8D3YG20nCTqJoNaCeuTw2y9BA;
+    private const MessageId DefaultCommand = MessageId.ToBridge_TestMode_EfisA320_OutputToEfis;
 
     private const int HeaderLength = 12;
 
@@ -111,9 +116,61 @@ internal class EncodedPayload
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal EncodedPayload(string source)
+    internal EfisA320_OutputToEfis(string source)
     {
         // Source is set only here and has no setter.
         _source = source;
+    }
+
+    /// <summary>
+    /// Layout after the header, as in the sibling copies: source (12, ASCII), the three codes, the
+    /// seven flags, the data byte, the two extra flags (1 or 0 per flag).
+    /// </summary>
+    internal byte[] Output()
+    {
+        int pos = 0;
+        byte[] bytes = WelraNia.Bridge.UdpCommunication.Packet(DefaultCommand, MessageLength, ref pos);
+        System.Text.Encoding.ASCII.GetBytes(Source).CopyTo(bytes, pos);
+        pos += HeaderLength;
+        bytes[pos++] = PrimaryCode;
+        bytes[pos++] = SecondaryCode;
+        bytes[pos++] = TertiaryCode;
+        for (int i = 0; i < FlagCount; i++)
+        {
+            bytes[pos++] = FlagTable[i] ? (byte)1 : (byte)0;
+        }
+        for (int i = 0; i < ByteCount; i++)
+        {
+            bytes[pos++] = ByteTable[i];
+        }
+        for (int i = 0; i < ExtraFlagCount; i++)
+        {
+            bytes[pos++] = ExtraFlagTable[i] ? (byte)1 : (byte)0;
+        }
+        return bytes;
+    }
+
+    internal void FillFlagTable(bool value)
+    {
+        for (int i = 0; i < FlagTable.Length; i++)
+        {
+            FlagTable[i] = value;
+        }
+    }
+
+    internal void FillByteTable(byte value)
+    {
+        for (int i = 0; i < ByteTable.Length; i++)
+        {
+            ByteTable[i] = value;
+        }
+    }
+
+    internal void FillExtraFlagTable(bool value)
+    {
+        for (int i = 0; i < ExtraFlagTable.Length; i++)
+        {
+            ExtraFlagTable[i] = value;
+        }
     }
 }

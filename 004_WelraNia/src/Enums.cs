@@ -75,5 +75,7 @@ internal enum MessageId
     ToBridge_TestMode_Efis_OutputToEfis = 104,
     ToBridge_TestMode_Mcp_OutputToMcp = 105,
     ToBridge_TestMode_Cdu2_OutputToCdu = 106,
-    ToBridge_TestMode_A320_OutputToPanel = 107,
+    ToBridge_TestMode_Fcu_OutputToFcu = 107,
+    ToBridge_TestMode_EfisA320_OutputToEfis = 108,
+    ToBridge_TestMode_Cdu2Boeing_OutputToCdu = 109,
 }

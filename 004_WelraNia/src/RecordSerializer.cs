@@ -2,12 +2,15 @@ using System;
 using System.Runtime.CompilerServices;
 
 /// <summary>
+/// Test-mode output to an FCU_A320: serial, integral/indicator/display brightness (Mode, Channel,
+/// Level), 6 indicators (Flags), 4 displays (Payload, 0 off, 1 on, 2 all segments), 16 display
+/// indicators (Mask).
 /// Packs panel settings into one fixed record of 41 body bytes: 12 text, mode, channel, level, 6
 /// flags, 4 payload, 16 mask (12+3+6+4+16 = 41).
 /// </summary>
-internal class RecordSerializer {
+internal class Fcu_OutputToFcu {
 
-    private const BlobKind RecordKind = BlobKind.Record;
+    private const MessageId RecordKind = MessageId.ToBridge_TestMode_Fcu_OutputToFcu;
 
     private const int SourceTextLength = 12;
     private const int ByteFieldCount = 0x00000003;
@@ -38,7 +41,7 @@ internal class RecordSerializer {
     internal bool[] Mask { get => this._mask; set => this._mask = value; }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal RecordSerializer(string sourceText) {
+    internal Fcu_OutputToFcu(string sourceText) {
         this._sourceText = sourceText;
     }
 

@@ -1,8 +1,12 @@
 using System.Text;
 
+/// <summary>
+/// Test-mode output to a CDUv2 with the Boeing page: label (the serial), five lights, then screen,
+/// backlight and annunciator brightness.
+/// </summary>
 internal class SignedRecord
 {
-    private const PacketType Kind = PacketType.Signed;
+    private const MessageId Kind = MessageId.ToBridge_TestMode_Cdu2Boeing_OutputToCdu;
     private const int LabelLength = 32;
     private const int FlagCount = 5;
     /// <summary>

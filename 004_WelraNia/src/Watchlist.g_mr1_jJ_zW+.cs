@@ -2,11 +2,7 @@ internal class Mcp_OutputToMcp
 {
     private const MessageId RecordCode = MessageId.ToBridge_TestMode_Mcp_OutputToMcp;
     private const int NameLength = 12;
-    private const int FlagCount = 2;
-    /// <summary>
-    /// Only the first FlagCount bytes of this block are written. The other 15 keep whatever the
-    /// buffer held.
-    /// </summary>
+    private const int FlagCount = 17;
     private const int FlagBlockLength = 17;
     private const int PayloadLength = 6;
     private const int EnabledLength = 1;
@@ -18,7 +14,7 @@ internal class Mcp_OutputToMcp
     private byte _major = (byte)12;
     private byte _minor = (byte)12;
     private bool _isEnabled;
-    private bool[] _flags = new bool[2];
+    private bool[] _flags = new bool[17];
     private byte[] _payload = new byte[6];
 
     internal string Name => _name;
@@ -28,7 +24,7 @@ internal class Mcp_OutputToMcp
     internal byte Minor { get => _minor; set => _minor = value; }
 
     /// <summary>
-    /// The setters accept any array. Output needs at least 2 flags and 6 payload bytes and ignores
+    /// The setters accept any array. Output needs at least 17 flags and 6 payload bytes and ignores
     /// any extras.
     /// </summary>
     internal bool[] Flags { get => _flags; set => _flags = value; }

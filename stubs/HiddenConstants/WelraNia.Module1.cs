@@ -3,6 +3,11 @@
 // it is not recovered here. Each getter called by a built file is declared and returns default(T).
 internal static class Module1
 {
+    internal static T ra<T>(int id) => default(T);
+    internal static T rd<T>(int id) => default(T);
+    internal static T re<T>(int id) => default(T);
+    internal static T rf<T>(int id) => default(T);
+    internal static T rk<T>(int id) => default(T);
     internal static T rl<T>(int id) => default(T);
     internal static T rn<T>(int id) => default(T);
     internal static T rp<T>(int id) => default(T);

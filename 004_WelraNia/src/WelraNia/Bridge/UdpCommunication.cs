@@ -450,10 +450,30 @@ namespace WelraNia.Bridge
                 return;
             }
 
-            await Send(output.Output());
+            await Send(output.ComposeBytes());
         }
 
-        internal async Task TestMode_A320_OutputToPanel(A320_OutputToPanel output)
+        internal async Task TestMode_Cdu2Boeing_OutputToCdu(SignedRecord output)
+        {
+            if (ProgramEnding || IsBridgeDied())
+            {
+                return;
+            }
+
+            await Send(output.BuildPayload());
+        }
+
+        internal async Task TestMode_Fcu_OutputToFcu(Fcu_OutputToFcu output)
+        {
+            if (ProgramEnding || IsBridgeDied())
+            {
+                return;
+            }
+
+            await Send(output.Serialize());
+        }
+
+        internal async Task TestMode_EfisA320_OutputToEfis(EfisA320_OutputToEfis output)
         {
             if (ProgramEnding || IsBridgeDied())
             {

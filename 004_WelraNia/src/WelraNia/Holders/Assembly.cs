@@ -11,3 +11,16 @@ internal static partial class Assembly
     /// </summary>
     internal static global::System.Threading.Tasks.Task Core(global::WelraNia.Bridge.UdpCommunication udp, bool probe) => udp.DfuDeviceProbe(probe);
 }
+
+/// <summary>
+/// Proxy holder member of the FCU_A320 test page (devicetest): shows the page for a panel with live
+/// input; builds the view and resets the page to its start state, as the EFIS_A320_L/R constructors do.
+/// </summary>
+internal static partial class Assembly
+{
+    internal static readonly global::System.Action<object, bool> Grommet = (page, inConstructor) =>
+    {
+        ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitializeComponent();
+        _ = ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ResetState(inConstructor);
+    };
+}

@@ -70,3 +70,34 @@ internal static partial class Codes
         internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, double> Item11 = (page, percent) => page.ProgressPercent = percent;
     }
 }
+
+/// <summary>
+/// Proxy holder members of the FCU_A320 test page (devicetest).
+/// </summary>
+internal static partial class Codes
+{
+    // Page and WPF types are passed as object here, so that loading this shared holder class does not
+    // load the WPF page types.
+    internal static partial class Group07
+    {
+        internal static readonly Action<object, double> Item23 = (page, width) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).DeviceImageWidth = width;
+        internal static readonly Action<object, double> Item24 = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).IntegralBrightness = value;
+        internal static readonly Action<object, double> Item25 = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).IndicatorBrightness = value;
+        internal static readonly Action<object, double> Item26 = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).DisplayBrightness = value;
+    }
+
+    internal static partial class Group09
+    {
+        internal static readonly Func<string, global::Fcu_OutputToFcu> Item19 = serialNumber => new global::Fcu_OutputToFcu(serialNumber);
+    }
+
+    internal static partial class Group10
+    {
+        internal static bool Halted() => global::WelraNia.App.IsShuttingDown;
+    }
+
+    internal static partial class Group43
+    {
+        internal static readonly Func<object, bool> Item46 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ToggleDisplays;
+    }
+}

@@ -14,3 +14,14 @@ internal static partial class Codes2
         internal static readonly Func<DeviceEntryList.DeviceEntry, DeviceType> Member05 = entry => entry.Type;
     }
 }
+
+/// <summary>
+/// Proxy holder member of the FCU_A320 test page (devicetest): the key of a key event.
+/// </summary>
+internal static partial class Codes2
+{
+    internal static partial class Holder58
+    {
+        internal static readonly Func<global::System.Windows.Input.KeyEventArgs, global::System.Windows.Input.Key> Member01 = e => e.Key;
+    }
+}

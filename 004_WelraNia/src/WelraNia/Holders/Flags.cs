@@ -124,3 +124,56 @@ internal static partial class Flags
         internal static int Member12(global::WelraNia.Bridge.DfuDevice.DfuDeviceIdentifier id) => -1;
     }
 }
+
+/// <summary>
+/// Proxy holder members of the FCU_A320 test page (devicetest).
+/// </summary>
+internal static partial class Flags
+{
+    // Page and WPF types are passed as object here, so that loading this shared holder class does not
+    // load the WPF page types.
+    internal static partial class Group66
+    {
+        internal static readonly Action<global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Item64 = encoder => encoder.Reset();
+        // Builds the view of an FCU without live input.
+        internal static readonly Action<object> Item66 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitializeComponent();
+    }
+
+    internal static partial class Group69
+    {
+        internal static readonly Action<object, bool> Item16 = (e, handled) => ((global::System.Windows.RoutedEventArgs)e).Handled = handled;
+        internal static readonly Action<global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent, bool> Item37 = (encoder, pushed) => encoder.SetCwArrowVisible(pushed);
+        internal static readonly Action<global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent, bool> Item38 = (encoder, pulled) => encoder.SetCcwArrowVisible(pulled);
+        internal static readonly Action<global::Fcu_OutputToFcu, bool> Item46 = (output, on) => output.WriteFlags(on);
+        internal static readonly Action<global::Fcu_OutputToFcu, bool> Item47 = (output, on) => output.WriteMask(on);
+        internal static readonly Action<object, bool> Item48 = (page, on) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ToggleDisplays = on;
+        internal static readonly Action<object, bool> Item49 = (page, on) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ToggleIndicators = on;
+        internal static readonly Action<object, bool> Item50 = (page, on) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ToggleDisplayIndicators = on;
+    }
+
+    internal static partial class Group77
+    {
+        internal static readonly Func<global::WelraNia.Bridge.Device.DeviceIdentifier, string> Item19 = id => id.SerialNumberString;
+        internal static readonly Func<global::DeviceInput, string> Item39 = input => input.Name;
+    }
+
+    internal static partial class Holder11
+    {
+        internal static readonly Action<object, object> Member61 = (page, image) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).DeviceImage = (global::System.Windows.Media.Imaging.BitmapImage)image;
+    }
+
+    internal static partial class Holder12
+    {
+        internal static readonly Func<global::DeviceInput, int> Member16 = input => input.Index;
+    }
+
+    internal static partial class Holder13
+    {
+        internal static readonly Func<global::WelraNia.Bridge.UdpCommunication, global::Fcu_OutputToFcu, global::System.Threading.Tasks.Task> Member21 = (link, output) => link.TestMode_Fcu_OutputToFcu(output);
+    }
+
+    internal static partial class Holder15
+    {
+        internal static readonly Func<DateTime> Member02 = () => DateTime.Now;
+    }
+}

@@ -33,3 +33,29 @@ internal static partial class Registry
         internal static global::System.Threading.Tasks.Task Slot096(global::WelraNia.Bridge.UdpCommunication udp) => udp.FirmwareUpdateStart();
     }
 }
+
+/// <summary>
+/// Proxy holder members of the FCU_A320 test page (devicetest).
+/// </summary>
+internal static partial class Registry
+{
+    internal static partial class SlotTable
+    {
+        // Page and WPF types are passed as object here, so that loading this shared holder class does not
+        // load the WPF page types.
+        internal static readonly Func<object, object> Slot081 = element => ((global::System.Windows.FrameworkElement)element).Tag;
+        internal static readonly Func<Uri, object> Slot104 = uri => new global::System.Windows.Media.Imaging.BitmapImage(uri);
+        internal static readonly Func<global::DeviceInput, global::DeviceInput.Int16Section> Slot117 = input => input.Short;
+        internal static readonly Func<global::DeviceInput, global::DeviceInput.ByteCodeSection> Slot122 = input => input.ByteCodes;
+        internal static readonly Func<global::DeviceInput, global::DeviceInput.FlagSection> FlagSlot = input => input.Flag;
+        // Sends the page's panel output.
+        internal static readonly Func<object, global::System.Threading.Tasks.Task> Slot143 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitialiseDevicesAsync();
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Slot144 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).SPEED_PushPullEncoder;
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Slot145 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).HEADING_PushPull_Encoder;
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Slot146 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ALTITUDE_PushPull_Encoder;
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Slot147 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).VERTICALSPEED_PushPull_Encoder;
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.MultiPositionComponent> Slot148 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).A100_1000_Rotary;
+        internal static readonly Func<global::WelraNia.Bridge.Device.DeviceIdentifier, object> Slot149 = id => new global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320(id);
+        internal static readonly Func<object, global::System.Threading.Tasks.Task> Slot150 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitialiseDevicesAsync();
+    }
+}

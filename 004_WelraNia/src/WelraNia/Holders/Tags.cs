@@ -31,3 +31,20 @@ internal static partial class Tags
         internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, string> Member18 = (page, text) => page.StepText = text;
     }
 }
+
+/// <summary>
+/// Proxy holder members of the FCU_A320 test page (devicetest).
+/// </summary>
+internal static partial class Tags
+{
+    internal static partial class Holder22
+    {
+        internal static readonly Action<object, string> Member35 = (page, propertyName) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).OnPropertyChanged(propertyName);
+    }
+
+    internal static partial class Holder33
+    {
+        // The display scale of the main window.
+        internal static readonly Func<double> Member03 = () => global::System.Windows.Media.VisualTreeHelper.GetDpi(global::System.Windows.Application.Current.MainWindow).DpiScaleX;
+    }
+}

@@ -109,12 +109,12 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public double BrightnessBacklight
         {
-            get => _settings.BrightnessBacklight;
+            get => _settings.TrailByte;
             set
             {
                 // The value is rounded and stored as a byte, so it must stay within 0 to 255. Each
                 // change sends the full settings without awaiting and raises no PropertyChanged.
-                _settings.BrightnessBacklight = (byte) Math.Round(value);
+                _settings.TrailByte = (byte) Math.Round(value);
                 _ = LoadData();
             }
         }
@@ -124,10 +124,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public double BrightnessScreen
         {
-            get => _settings.BrightnessScreen;
+            get => _settings.LeadByte;
             set
             {
-                _settings.BrightnessScreen = (byte) Math.Round(value);
+                _settings.LeadByte = (byte) Math.Round(value);
                 _ = LoadData();
             }
         }
@@ -137,10 +137,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public double BrightnessAnnun
         {
-            get => _settings.BrightnessAnnun;
+            get => _settings.ModeByte;
             set
             {
-                _settings.BrightnessAnnun = (byte) Math.Round(value);
+                _settings.ModeByte = (byte) Math.Round(value);
                 _ = LoadData();
             }
         }
@@ -182,8 +182,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public async Task ResetState(bool inConstructor)
         {
-            _settings.BrightnessBacklight = 255;
-            _settings.BrightnessScreen = 255;
+            _settings.TrailByte = 255;
+            _settings.LeadByte = 255;
 
             // In the constructor this runs before DataContext is set and the view is built, so
             // notifying would have no effect.
@@ -347,7 +347,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // toggle switches it off; pressed forces it on.
             var isOn = pressed || LightState[num] == offBrush;
             LightState[num] = isOn ? onBrush : offBrush;
-            _settings.Lights[num] = isOn;
+            _settings.Flags[num] = isOn;
 
             // Light 8 follows light 7 with the same pressed flag. Without pressed it toggles from
             // its own current brush, not from light 7's new state.

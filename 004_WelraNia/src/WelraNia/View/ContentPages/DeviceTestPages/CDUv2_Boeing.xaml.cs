@@ -56,17 +56,17 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
         }
 
-        private readonly Cdu2_OutputToCdu device;
+        private readonly SignedRecord device;
 
         /// <summary>
         /// 가변저항으로 0~100까지 표시 (In Percent)
         /// </summary>
         public double BrightnessBacklight
         {
-            get => device.BrightnessBacklight;
+            get => device.SecondaryCode;
             set {
                 // Math.Round rounds halves to even, so 50.5 stores 50 and 51.5 stores 52.
-                device.BrightnessBacklight = (byte)Math.Round(value);
+                device.SecondaryCode = (byte)Math.Round(value);
                 RefreshLights();
             }
         }
@@ -76,9 +76,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public double BrightnessScreen
         {
-            get => device.BrightnessScreen;
+            get => device.PrimaryCode;
             set {
-                device.BrightnessScreen = (byte)Math.Round(value);
+                device.PrimaryCode = (byte)Math.Round(value);
                 RefreshLights();
             }
         }
@@ -88,9 +88,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public double BrightnessAnnun
         {
-            get => device.BrightnessAnnun;
+            get => device.TertiaryCode;
             set {
-                device.BrightnessAnnun = (byte)Math.Round(value);
+                device.TertiaryCode = (byte)Math.Round(value);
                 RefreshLights();
             }
         }
@@ -131,7 +131,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             DeviceImage = new BitmapImage(new Uri("pack://application:,,,/Resources/io_card/" + deviceImageName));
 
             this.deviceIdentifier = deviceIdentifier;
-            device = new Cdu2_OutputToCdu(deviceIdentifier.SerialNumberString);
+            device = new SignedRecord(deviceIdentifier.SerialNumberString);
 
             // DataContext is set before InitializeComponent so the XAML bindings find this page on
             // first load.
@@ -160,8 +160,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         public async Task ResetState(bool inConstructor)
         {
             if (!inConstructor) {
-                device.BrightnessBacklight = 100;
-                device.BrightnessScreen = 100;
+                device.SecondaryCode = 100;
+                device.PrimaryCode = 100;
                 OnPropertyChanged(nameof(BrightnessBacklight));
                 OnPropertyChanged(nameof(BrightnessScreen));
             }
@@ -181,7 +181,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private async Task UpdateBrightness(UdpCommunication source)
         {
-            await source.TestMode_Cdu2_OutputToCdu(device);
+            await source.TestMode_Cdu2Boeing_OutputToCdu(device);
         }
 
         private async Task ApplyLightState(Cdu_ButtonInput lights)
@@ -214,7 +214,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             var turnOn = isOn || LightState[lightIndex] == offBrush;
 
             LightState[lightIndex] = turnOn ? onBrush : offBrush;
-            device.Lights[lightIndex] = turnOn;
+            device.Flags[lightIndex] = turnOn;
 
             // Only a single toggle pushes to the device at once. ResetState forces each light on
             // without pushing, then refreshes once after the loop.

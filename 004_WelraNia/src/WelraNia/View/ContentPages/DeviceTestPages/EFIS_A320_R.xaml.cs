@@ -39,18 +39,18 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private int _deviceRatio;
 
-        private readonly A320_OutputToPanel packetBuilder_;
+        private readonly EfisA320_OutputToEfis packetBuilder_;
 
         private readonly DeviceIdentifier deviceIdentifier_;
 
         public double IntegralBrightness
         {
-            get => this.packetBuilder_.GetDisplayIntegralBrightness();
+            get => this.packetBuilder_.PrimaryCode;
             set
             {
                 // Math.Round rounds halves to even, so 2.5 becomes 2 and 3.5 becomes 4. The byte
                 // cast does not clamp, so the value must stay within 0 to 255.
-                this.packetBuilder_.SetDisplayIntegralBrightness((byte)Math.Round(value));
+                this.packetBuilder_.PrimaryCode = (byte)Math.Round(value);
                 // Every brightness change is sent at once without awaiting, so rapid slider moves
                 // each produce a packet.
                 _ = this.SendUpdateAsync();
@@ -59,20 +59,20 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         public double IndicatorBrightness
         {
-            get => this.packetBuilder_.GetDisplayIndicatorBrightness();
+            get => this.packetBuilder_.SecondaryCode;
             set
             {
-                this.packetBuilder_.SetDisplayIndicatorBrightness((byte)Math.Round(value));
+                this.packetBuilder_.SecondaryCode = (byte)Math.Round(value);
                 _ = this.SendUpdateAsync();
             }
         }
 
         public double DisplayBrightness
         {
-            get => this.packetBuilder_.GetDisplayDisplayBrightness();
+            get => this.packetBuilder_.TertiaryCode;
             set
             {
-                this.packetBuilder_.SetDisplayDisplayBrightness((byte)Math.Round(value));
+                this.packetBuilder_.TertiaryCode = (byte)Math.Round(value);
                 _ = this.SendUpdateAsync();
             }
         }
@@ -86,7 +86,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.packetBuilder_.SetIndicaterGlobal(value);
+                this.packetBuilder_.FillFlagTable(value);
                 // Only keys already present in IndicatorState are overwritten. The global flag in
                 // the packet builder is what covers every indicator on the device.
                 foreach (int key in this.IndicatorState.Keys)
@@ -118,7 +118,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.packetBuilder_.SetDisplayIndicaterGlobal(value);
+                this.packetBuilder_.FillExtraFlagTable(value);
                 // Only keys already present are overwritten. The packet builder's global flag
                 // covers the rest.
                 foreach (int key in this.DisplayIndicatorState.Keys)
@@ -175,7 +175,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             this.deviceIdentifier_ = deviceIdentifier;
             // The packet builder must be assigned before ResetState, because every toggle and
             // brightness setter writes into it.
-            this.packetBuilder_ = new A320_OutputToPanel(deviceIdentifier.SerialNumberString);
+            this.packetBuilder_ = new EfisA320_OutputToEfis(deviceIdentifier.SerialNumberString);
             // Each setter inside ResetState already sends its own packet, and with inConstructor
             // true the final send is skipped. CreateAsync sends the complete state once after
             // construction.
@@ -231,7 +231,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private async Task WritePacketAsync(UdpCommunication args)
         {
-            await args.TestMode_A320_OutputToPanel(this.packetBuilder_);
+            await args.TestMode_EfisA320_OutputToEfis(this.packetBuilder_);
         }
 
         private async Task UpdateComponentsAsync()
@@ -263,7 +263,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // notification are then skipped, so the caller must send the packet.
             bool b = value || !this.IndicatorState[indicator_index];
             this.IndicatorState[indicator_index] = b;
-            this.packetBuilder_.Indicators[indicator_index] = b;
+            this.packetBuilder_.FlagTable[indicator_index] = b;
             if (value)
             {
                 return;
@@ -281,7 +281,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             this.DisplayState[display_index] = b;
             // The display byte sent is 0 when off, 1 when switched on by a left click or key, and
             // 2 when switched on by a right click.
-            this.packetBuilder_.Displays[display_index] = b ? (doubleClick ? (byte)2 : (byte)1) : (byte)0;
+            this.packetBuilder_.ByteTable[display_index] = b ? (doubleClick ? (byte)2 : (byte)1) : (byte)0;
             if (value)
             {
                 return;
@@ -297,7 +297,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // the stored state flips.
             bool b = value || !this.DisplayIndicatorState[indicator_index];
             this.DisplayIndicatorState[indicator_index] = b;
-            this.packetBuilder_.DisplayIndicators[indicator_index] = b;
+            this.packetBuilder_.ExtraFlagTable[indicator_index] = b;
             if (value)
             {
                 return;
@@ -499,7 +499,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         {
             // Global display byte: 0 turns all displays off, 1 turns them on, and 2 turns them on
             // in the mode the toolbar button uses. The ToggleDisplays setter never sends 2.
-            this.packetBuilder_.SetDisplayGlobal(value ? (allToggles ? (byte)2 : (byte)1) : (byte)0);
+            this.packetBuilder_.FillByteTable(value ? (allToggles ? (byte)2 : (byte)1) : (byte)0);
             // Only displays already present in DisplayState are updated locally. The global byte
             // above is what the hardware applies to every display.
             foreach (int key in this.DisplayState.Keys)

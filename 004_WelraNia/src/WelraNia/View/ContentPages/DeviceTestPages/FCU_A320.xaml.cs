@@ -13,7 +13,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// or reloaded.
         /// </summary>
         private int _lastImageWidth;
-        private readonly WelraNia.Bridge.Messages.TestMode.A320_OutputToPanel _deviceState;
+        private readonly Fcu_OutputToFcu _deviceState;
         private readonly WelraNia.Bridge.Device.DeviceIdentifier _deviceIdentifier;
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -132,7 +132,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             DisplayIndicatorState = new WelraNia.Common.DictionaryEx<int, bool>(false);
 
             _deviceIdentifier = deviceIdentifier;
-            this._deviceState = (WelraNia.Bridge.Messages.TestMode.A320_OutputToPanel)Codes.Group09.Item19.Invoke(Flags.Group77.Item19.Invoke(deviceIdentifier));
+            this._deviceState = (Fcu_OutputToFcu)Codes.Group09.Item19.Invoke(Flags.Group77.Item19.Invoke(deviceIdentifier));
 
             // Only the two A320CL sub-types subscribe to device messages and start the time loop.
             // Any other sub-type takes the default branch and returns without either.
