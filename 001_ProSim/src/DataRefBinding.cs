@@ -80,7 +80,7 @@ internal abstract class DataRefBinding
 	}
 
 	/// <summary>
-	/// Sets each binding's Name from its BindingAttribute and sums sizes; a declared Length is used
+	/// Sets each binding's Name from its ValueBindingAttribute and sums sizes; a declared Length is used
 	/// instead of Size, and a Length of zero or less adds nothing. Example: a ByteBinding plus a
 	/// DoubleBinding with no Length give 1 + 8 = 9.
 	/// </summary>
@@ -96,7 +96,7 @@ internal abstract class DataRefBinding
 			DataRefBinding binding = property.GetValue(instance) as DataRefBinding;
 			if (binding != null)
 			{
-				// A binding property without BindingAttribute makes attribute null and this
+				// A binding property without ValueBindingAttribute makes attribute null and this
 				// throws.
 				ValueBindingAttribute attribute = property.GetCustomAttribute<ValueBindingAttribute>();
 				string text = attribute.Name;
