@@ -81,8 +81,8 @@ internal abstract class DataRefBinding
 
 	/// <summary>
 	/// Sets each binding's Name from its ValueBindingAttribute and sums sizes; a declared Length is used
-	/// instead of Size, and a Length of zero or less adds nothing. Example: a ByteBinding plus a
-	/// DoubleBinding with no Length give 1 + 8 = 9.
+	/// instead of Size, and a Length of zero or less adds nothing. Example: a ByteValueBinding plus a
+	/// DoubleValueBinding with no Length give 1 + 8 = 9.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	internal static int ComputeTotalSize(Type b, object instance)

@@ -32,7 +32,7 @@ internal class SimulatorBridge
             // second callback.
             channel = new ProSimDataRefClient(relayMemoryName, SendCommand, FillMemoryMap);
             channel.Execute();
-            // Runs after Open, so socketClient is still unset until this line.
+            // Runs after Execute, so socketClient is still unset until this line.
             MsgReceiversOpen();
         }
 
