@@ -47,9 +47,9 @@ namespace ProSimSDK
 				throw new IOException("ProSim at " + host + " does not answer (no file in " + FileVariable + ")");
 			}
 			this.connected = true;
+			this.ConnectEvent?.Invoke();
 			this.poller = new Thread(this.Poll) { IsBackground = true, Name = "ProSimSDK poll" };
 			this.poller.Start();
-			this.ConnectEvent?.Invoke();
 		}
 
 		public void Close()
