@@ -117,7 +117,11 @@ namespace WelraNia.Tests
             using Bridge bridge = new Bridge();
             await bridge.Connect();
 
-            // The CDUv2 pages record a key when current and previous state differ.
+            // The CDUv2 pages record a key when current and previous state differ (the link keeps
+            // one parser, so start from a released state).
+            byte[] released = new byte[22];
+            Serial("PANEL1").CopyTo(released, 0);
+            await Next<Cdu_ButtonInput>(bridge, MessageId.ToGui_TestMode_Cdu_ButtonInput, released, i => i.SerialNumber, true);
             byte[] keys = new byte[10];
             keys[1] = 0x04;
             byte[] body = new byte[22];
@@ -125,7 +129,7 @@ namespace WelraNia.Tests
             keys.CopyTo(body, 12);
             Cdu_ButtonInput down = await Next<Cdu_ButtonInput>(bridge, MessageId.ToGui_TestMode_Cdu_ButtonInput, body, i => i.SerialNumber, true);
             Assert.True(down.ButtonsCurrent[10] && !down.ButtonsPrevious[10]);
-            Cdu_ButtonInput up = await Next<Cdu_ButtonInput>(bridge, MessageId.ToGui_TestMode_Cdu_ButtonInput, new byte[22].Also(b => Serial("PANEL1").CopyTo(b, 0)), i => i.SerialNumber, true);
+            Cdu_ButtonInput up = await Next<Cdu_ButtonInput>(bridge, MessageId.ToGui_TestMode_Cdu_ButtonInput, released, i => i.SerialNumber, true);
             Assert.True(!up.ButtonsCurrent[10] && up.ButtonsPrevious[10]);
 
             // CDUv2_Airbus: light 7 drives light 8 too; screen, backlight, annunciator brightness.
@@ -250,12 +254,6 @@ namespace WelraNia.Tests
             byte[] part = new byte[length];
             Array.Copy(bytes, start, part, 0, length);
             return part;
-        }
-
-        internal static byte[] Also(this byte[] bytes, Action<byte[]> fill)
-        {
-            fill(bytes);
-            return bytes;
         }
     }
 }
