@@ -179,7 +179,7 @@ namespace WelraNia.Tests
             DeviceList.List.Clear();
             var older = (DeviceType.DEVICE_SW_B744_OVERHEADAFT, 1u, (ushort)1, "1.2.21", "AFT-01");
             var latest = (DeviceType.DEVICE_SW_B744, (uint)DeviceType.DEVICE_SW_B744, (ushort)1, "1.2.31", "OVH-02");
-            var unnamed = (DeviceType.CDUv1, 1u, (ushort)1, "1.0.0", "CDU-03");
+            var unnamed = (DeviceType.Cockpit, 1u, (ushort)1, "1.0.01", "CPT-03");
 
             try
             {

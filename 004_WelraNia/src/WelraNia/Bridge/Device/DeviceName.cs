@@ -51,6 +51,64 @@ namespace WelraNia.Bridge.Device
         /// </summary>
         internal static readonly Dictionary<DeviceType, Dictionary<uint, DeviceName>> DeviceNames = new Dictionary<DeviceType, Dictionary<uint, DeviceName>>
         {
+            // The test-panel types, keyed by their sub-type bits (DeviceSubTypes.cs).
+            { DeviceType.CDUv1, new Dictionary<uint, DeviceName>
+                {
+                    { (uint)CDUv1_SubType.CDUv1_737NG_STM_Left, new DeviceName("CDU", "737NG STM", "LEFT") },
+                    { (uint)CDUv1_SubType.CDUv1_737NG_STM_Right, new DeviceName("CDU", "737NG STM", "RIGHT") },
+                    { (uint)CDUv1_SubType.CDUv1_737NG_AW_Left, new DeviceName("CDU", "737NG AW", "LEFT") },
+                    { (uint)CDUv1_SubType.CDUv1_737NG_AW_Right, new DeviceName("CDU", "737NG AW", "RIGHT") },
+                    { (uint)CDUv1_SubType.CDUv1_A320_L, new DeviceName("CDU", "A320", "LEFT") },
+                    { (uint)CDUv1_SubType.CDUv1_A320_R, new DeviceName("CDU", "A320", "RIGHT") },
+                    { (uint)CDUv1_SubType.CDUv1_777_Left, new DeviceName("CDU", "777", "LEFT") },
+                    { (uint)CDUv1_SubType.CDUv1_777_Right, new DeviceName("CDU", "777", "RIGHT") },
+                    { (uint)CDUv1_SubType.CDUv1_787_Left, new DeviceName("CDU", "787", "LEFT") },
+                    { (uint)CDUv1_SubType.CDUv1_787_Right, new DeviceName("CDU", "787", "RIGHT") }
+                }
+            },
+            { DeviceType.CDUv2, new Dictionary<uint, DeviceName>
+                {
+                    { (uint)CDUv2_SubType.CDUv2_737NG_Left, new DeviceName("CDU", "737NG", "LEFT") },
+                    { (uint)CDUv2_SubType.CDUv2_737NG_Right, new DeviceName("CDU", "737NG", "RIGHT") },
+                    { (uint)CDUv2_SubType.CDUv2_737MAX_Left, new DeviceName("CDU", "737MAX", "LEFT") },
+                    { (uint)CDUv2_SubType.CDUv2_737MAX_Right, new DeviceName("CDU", "737MAX", "RIGHT") },
+                    { (uint)CDUv2_SubType.Airbus_A320, new DeviceName("CDU", "A320", "") },
+                    { (uint)CDUv2_SubType.Airbus_A321, new DeviceName("CDU", "A321", "") }
+                }
+            },
+            { DeviceType.EFIS_737NG, new Dictionary<uint, DeviceName>
+                {
+                    { (uint)EfisSubType.Efis_737NG_v1_Left, new DeviceName("EFIS", "737NG V1", "LEFT") },
+                    { (uint)EfisSubType.Efis_737NG_v1_Right, new DeviceName("EFIS", "737NG V1", "RIGHT") },
+                    { (uint)EfisSubType.Efis_737NG_v2_Left, new DeviceName("EFIS", "737NG V2", "LEFT") },
+                    { (uint)EfisSubType.Efis_737NG_v2_Right, new DeviceName("EFIS", "737NG V2", "RIGHT") }
+                }
+            },
+            { DeviceType.MCP_737NG, new Dictionary<uint, DeviceName>
+                {
+                    { (uint)MCP_737NG_SubType.MCP_737NG_CA, new DeviceName("MCP", "737NG", "CA") },
+                    { (uint)MCP_737NG_SubType.MCP_737NG_B, new DeviceName("MCP", "737NG", "B") },
+                    { (uint)MCP_737NG_SubType.MCP_737NG_CM, new DeviceName("MCP", "737NG", "CM") }
+                }
+            },
+            { DeviceType.EFIS_A320_L, new Dictionary<uint, DeviceName>
+                {
+                    { (uint)EFIS_A320_L_SubType.EFIS_BandC1, new DeviceName("EFIS", "A320 LEFT", "BANDC1") },
+                    { (uint)EFIS_A320_L_SubType.EFIS_BandC2, new DeviceName("EFIS", "A320 LEFT", "BANDC2") }
+                }
+            },
+            { DeviceType.EFIS_A320_R, new Dictionary<uint, DeviceName>
+                {
+                    { (uint)EFIS_A320_R_SubType.EFIS_A320_R_Left, new DeviceName("EFIS", "A320 RIGHT", "LEFT") },
+                    { (uint)EFIS_A320_R_SubType.EFIS_A320_R_Right, new DeviceName("EFIS", "A320 RIGHT", "RIGHT") }
+                }
+            },
+            { DeviceType.FCU_A320, new Dictionary<uint, DeviceName>
+                {
+                    { (uint)FCU_A320_SubType.Integrated_A320CL, new DeviceName("FCU", "A320", "INTEGRATED") },
+                    { (uint)FCU_A320_SubType.Standard_A320CL, new DeviceName("FCU", "A320", "STANDARD") }
+                }
+            },
             { DeviceType.DEVICE_SW_B744, new Dictionary<uint, DeviceName> { { (uint)DeviceType.DEVICE_SW_B744, new DeviceName("OVERHEAD1", string.Empty, string.Empty) } } },
             { DeviceType.DEVICE_SW_B744_OVERHEADAFT, new Dictionary<uint, DeviceName>
                 {
