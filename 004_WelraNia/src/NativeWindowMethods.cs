@@ -9,8 +9,8 @@ internal class NativeWindowMethods
     internal const int WmSysCommand = 0x112;
     internal const int WmNcLButtonDblClk = 0xA3;
 
-    internal const int MenuFlagSeparator = 0x800;
-    internal const int MenuFlagReserved = 0x400;
+    internal const int MF_SEPARATOR = 0x800;
+    internal const int MF_STRING = 0x400;
     internal const uint MsgFilterAllow = 1;
 
     [DllImport("user32.dll")]

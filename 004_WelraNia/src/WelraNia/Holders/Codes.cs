@@ -101,3 +101,43 @@ internal static partial class Codes
         internal static readonly Func<object, bool> Item46 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ToggleDisplays;
     }
 }
+
+// Main window (core).
+internal static partial class Codes
+{
+    internal static partial class Group10
+    {
+        /// <summary>
+        /// Busy: a firmware update is running, so the window may not close or hide.
+        /// </summary>
+        internal static bool Item04() => global::WelraNia.Bridge.UdpCommunication.FirmwareUpdating;
+
+        internal static bool Item05() => global::WelraNia.Bridge.BridgeProcess.IsBridgeRestarted;
+    }
+
+    internal static partial class Group43
+    {
+        internal static bool Item25(global::WelraNia.Common.Configuration config) => config.General_StartMinimized;
+
+        internal static bool Item26(global::WelraNia.View.IMenuPage menu) => menu.NoMenu();
+    }
+}
+
+// About window (core): which simulators the report has a section for.
+internal static partial class Codes
+{
+    internal static partial class Group43
+    {
+        internal static bool Item13(ConfigLoader.InstallState s) => s.Msfs2020Installed;
+        internal static bool Item14(ConfigLoader.InstallState s) => s.Msfs2024Installed;
+        internal static bool Item15(ConfigLoader.InstallState s) => s.FsxInstalled;
+        internal static bool Item16(ConfigLoader.InstallState s) => s.FsxSteamInstalled;
+        internal static bool Item17(ConfigLoader.InstallState s) => s.P3Dv1Installed;
+        internal static bool Item18(ConfigLoader.InstallState s) => s.P3Dv2Installed;
+        internal static bool Item19(ConfigLoader.InstallState s) => s.P3Dv3Installed;
+        internal static bool Item20(ConfigLoader.InstallState s) => s.P3Dv4Installed;
+        internal static bool Item21(ConfigLoader.InstallState s) => s.P3Dv5Installed;
+        internal static bool Item22(ConfigLoader.InstallState s) => s.XPlane11Installed;
+        internal static bool Item23(ConfigLoader.InstallState s) => s.XPlane12Installed;
+    }
+}

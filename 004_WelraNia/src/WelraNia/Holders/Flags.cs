@@ -177,3 +177,116 @@ internal static partial class Flags
         internal static readonly Func<DateTime> Member02 = () => DateTime.Now;
     }
 }
+
+// Main window and About window (core).
+internal static partial class Flags
+{
+    internal static partial class Holder13
+    {
+        /// <summary>
+        /// Each tab's page pair: the menu page keeps its content page.
+        /// </summary>
+        internal static global::WelraNia.View.IMenuPage Member11(global::WelraNia.View.IMenuPage menu, global::WelraNia.View.ITabContent content) => menu.SetContentPage(content);
+
+        internal static global::WelraNia.View.IMenuPage Member12(global::WelraNia.View.IMenuPage menu, global::WelraNia.View.ITabContent content) => menu.SetContentPage(content);
+
+        internal static global::WelraNia.View.IMenuPage Member13(global::WelraNia.View.IMenuPage menu, global::WelraNia.View.ITabContent content) => menu.SetContentPage(content);
+
+        internal static global::WelraNia.View.IMenuPage Member14(global::WelraNia.View.IMenuPage menu, global::WelraNia.View.ITabContent content) => menu.SetContentPage(content);
+    }
+
+    internal static partial class Holder01
+    {
+        internal static global::System.IO.MemoryMappedFiles.MemoryMappedFile Member05() => Cable.SharedMemory;
+
+        internal static global::WelraNia.Common.Configuration Member35() => global::WelraNia.Common.Configuration.Config;
+
+        internal static global::WelraNia.View.IMenuPage Member38() => new global::WelraNia.View.MenuPages.Status();
+
+        internal static global::WelraNia.View.ITabContent Member39() => new global::WelraNia.View.ContentPages.Status();
+
+        internal static global::WelraNia.View.IMenuPage Member40() => new global::WelraNia.View.MenuPages.DeviceTest();
+
+        internal static global::WelraNia.View.ITabContent Member41() => new global::WelraNia.View.ContentPages.DeviceTest();
+
+        internal static global::WelraNia.View.IMenuPage Member42() => new global::WelraNia.View.MenuPages.FirmwareUpdate();
+
+        internal static global::WelraNia.View.ITabContent Member43() => new global::WelraNia.View.ContentPages.FirmwareUpdate();
+
+        internal static global::WelraNia.View.IMenuPage Member44() => new global::WelraNia.View.MenuPages.Config();
+
+        internal static global::WelraNia.View.ITabContent Member45() => new global::WelraNia.View.ContentPages.Config();
+
+        internal static object Member46() => new global::WelraNia.View.AboutWindow();
+
+        /// <summary>
+        /// The licence/expiry job that raises Rail.Track is outside code that is not rebuilt: with
+        /// no licence service here it has nothing to report.
+        /// </summary>
+        internal static global::System.Threading.Tasks.Task Member48() => global::System.Threading.Tasks.Task.CompletedTask;
+
+        internal static global::System.Windows.Application Current() => global::System.Windows.Application.Current;
+    }
+
+    internal static partial class Holder07
+    {
+        /// <summary>
+        /// Traces the exit command with the window it came from.
+        /// </summary>
+        internal static void Member01(object window, string command) => global::System.Diagnostics.Trace.WriteLine(window, command);
+    }
+
+    internal static partial class Holder08
+    {
+        /// <summary>
+        /// The update prompt was answered No. What the hidden call did with the code is not known;
+        /// it is traced, and the program goes on.
+        /// </summary>
+        internal static void Member03(int code) => global::System.Diagnostics.Trace.WriteLine(code);
+    }
+
+    internal static partial class Group77
+    {
+        internal static object Item02(global::System.Windows.Application app) => app?.MainWindow;
+    }
+
+    internal static partial class Group70
+    {
+        internal static void Item04(bool value) => global::WelraNia.App.IsShuttingDown = value;
+
+        internal static void Item05(bool value) => global::WelraNia.Bridge.BridgeProcess.ProgramEnding = value;
+    }
+
+    internal static partial class Group78
+    {
+        internal static string Item02() => global::WelraNia.Updater.LatestVersion;
+    }
+}
+
+// About window (core).
+internal static partial class Flags
+{
+    internal static partial class Holder11
+    {
+        internal static void Member18(global::WelraNia.View.AboutWindow window, object logo) => window.LogoImage = logo as global::System.Windows.Media.Imaging.BitmapImage;
+    }
+
+    internal static partial class Holder01
+    {
+        /// <summary>
+        /// The program's logo: the main window's icon.
+        /// </summary>
+        internal static object Member30() => global::System.Windows.Application.Current?.MainWindow?.Icon;
+
+        internal static ConfigLoader.InstallState Member31() => Reports.State;
+
+        internal static ConfigLoader.DirectoryPaths Member32() => Reports.Directories;
+
+        internal static ConfigLoader.DirectoryPaths Member128() => Reports.Directories;
+    }
+
+    internal static partial class Group78
+    {
+        internal static string Item04() => global::System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
+    }
+}

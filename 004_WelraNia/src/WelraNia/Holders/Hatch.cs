@@ -19,3 +19,9 @@ internal static partial class Hatch
     internal static readonly global::System.Func<global::System.Action, global::System.Threading.Tasks.Task> Hinge = global::WelraNia.Common.Helpers.DispatcherInvoke;
     internal static readonly global::System.Func<global::System.Action, global::System.Threading.Tasks.Task> Seal = global::WelraNia.Common.Helpers.DispatcherInvoke;
 }
+
+// Main window (core).
+internal static partial class Hatch
+{
+    internal static readonly Func<Action, Task> Run = Helpers.DispatcherInvoke;
+}

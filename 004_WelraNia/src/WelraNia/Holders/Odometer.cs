@@ -18,3 +18,9 @@ internal static partial class Odometer
 {
     internal static readonly global::System.Func<string, string, MessageBoxButton, Task<MessageBoxResult>> Mileage = Helpers.ShowMessage;
 }
+
+// Main window (core).
+internal static partial class Odometer
+{
+    internal static readonly global::System.Func<string, string, MessageBoxButton, Task<MessageBoxResult>> ShowAsync = Helpers.ShowMessage;
+}

@@ -59,3 +59,16 @@ internal static partial class Registry
         internal static readonly Func<object, global::System.Threading.Tasks.Task> Slot150 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitialiseDevicesAsync();
     }
 }
+
+// Main window (core).
+internal static partial class Registry
+{
+    internal static partial class SlotTable
+    {
+        internal static global::System.Threading.Tasks.Task Slot068(global::WelraNia.Bridge.UdpCommunication udp) => udp.Init();
+
+        internal static object Slot070(global::System.Windows.RoutedEventArgs args) => args.Source;
+
+        internal static object Slot072(global::WelraNia.View.IMenuPage menu) => menu.GetContentPage();
+    }
+}

@@ -12,3 +12,9 @@ internal static partial class Sensor
     /// </summary>
     internal static readonly Func<Func<UdpCommunication, Task>, Task> Primary = BridgeProcess.RunOnUdpCommunication;
 }
+
+// Main window (core).
+internal static partial class Sensor
+{
+    internal static readonly Func<Func<UdpCommunication, Task>, Task> Watch = BridgeProcess.RunOnUdpCommunication;
+}

@@ -2,9 +2,11 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows;
 using System.Windows.Media.Imaging;
-using Codes;
-using Flags;
-using Reports;
+using static Codes;
+using static Flags;
+using static Reports;
+using AircraftFlags = ConfigLoader.AircraftFlags;
+using InstallState = ConfigLoader.InstallState;
 
 namespace WelraNia.View
 {

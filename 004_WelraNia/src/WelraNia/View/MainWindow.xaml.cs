@@ -46,7 +46,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                 (IMenuPage)Flags.Holder13.Member12(Flags.Holder01.Member40(), Flags.Holder01.Member41())
             },
             {
-                PageKind.Monitor2,
+                PageKind.FirmwareUpdate2,
                 (IMenuPage)Flags.Holder13.Member13(Flags.Holder01.Member42(), Flags.Holder01.Member43())
             },
             {
@@ -205,7 +205,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
             if (entry.Key != v)
             {
                 if (content != null)
-                    await content.ViewModelCleanupAsync();
+                    await content.OnHidden();
                 continue;
             }
 
@@ -231,7 +231,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
             CurrentPage = content as Page;
             OnPropertyChanged(Strings.IsActive);
-            await content.ViewModelInitAsync();
+            await content.OnShown();
         }
 
         // This is set only after every await finishes, so a second selection made during them is
