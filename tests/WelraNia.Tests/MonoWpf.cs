@@ -29,6 +29,8 @@ namespace WelraNia.Tests
                 {
                     "class System.Windows.Application : ResourceAssembly",
                     "class System.Windows.Window",
+                    "class System.Windows.StartupEventArgs",
+                    "class System.Windows.ExitEventArgs",
                     "class System.Windows.Controls.Page",
                     "enum System.Windows.MessageBoxResult : int = None,OK,Cancel,_3,_4,_5,Yes,No",
                     "enum System.Windows.MessageBoxButton : int = OK,OKCancel,_2,YesNoCancel,YesNo",
