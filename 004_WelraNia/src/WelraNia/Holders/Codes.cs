@@ -67,7 +67,7 @@ internal static partial class Codes
 {
     internal static partial class Group07
     {
-        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, double> Item11 = (page, percent) => page.ProgressPercent = percent;
+        internal static readonly global::System.Action<object, double> Item11 = (page, percent) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).ProgressPercent = percent;
     }
 }
 

@@ -76,7 +76,7 @@ internal static partial class Flags
         /// <summary>
         /// Clears the page's texts and progress.
         /// </summary>
-        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate> Item57 = page => page.ResetLabels();
+        internal static readonly global::System.Action<object> Item57 = page => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).ResetLabels();
     }
 
     internal static partial class Holder06
@@ -86,14 +86,14 @@ internal static partial class Flags
 
     internal static partial class Group69
     {
-        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, bool> Item29 = (page, value) => page.ProgressIndeterminate = value;
+        internal static readonly global::System.Action<object, bool> Item29 = (page, value) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).ProgressIndeterminate = value;
 
-        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, bool> Item30 = (page, value) => page.StartFlashEnabled = value;
+        internal static readonly global::System.Action<object, bool> Item30 = (page, value) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).StartFlashEnabled = value;
     }
 
     internal static partial class Group77
     {
-        internal static readonly global::System.Func<global::WelraNia.View.ContentPages.FirmwareUpdate, string> Item27 = page => page.FirmwareDisplayName;
+        internal static readonly global::System.Func<object, string> Item27 = page => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).FirmwareDisplayName;
 
         /// <summary>
         /// Download address, or the path of a local image.

@@ -19,7 +19,7 @@ internal static partial class Tags
 {
     internal static partial class Holder22
     {
-        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, string> Member19 = (page, propertyName) => page.OnPropertyChanged(propertyName);
+        internal static readonly global::System.Action<object, string> Member19 = (page, propertyName) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).OnPropertyChanged(propertyName);
     }
 }
 
@@ -28,7 +28,7 @@ internal static partial class Tags
 {
     internal static partial class Holder22
     {
-        internal static readonly global::System.Action<global::WelraNia.View.ContentPages.FirmwareUpdate, string> Member18 = (page, text) => page.StepText = text;
+        internal static readonly global::System.Action<object, string> Member18 = (page, text) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).StepText = text;
     }
 }
 
