@@ -74,11 +74,13 @@ namespace WelraNia.Tests
         {
             UdpCommunication.OnFirstPing = null;
             UdpCommunication.OnStatusUpdate = null;
+            UdpCommunication.OnArchChangeRequired = null;
             UdpCommunication.OnTestDeviceInput = null;
             UdpCommunication.OnTestCduButtonChanged = null;
             UdpCommunication.OnFirmwareUpdateInitResult = null;
             UdpCommunication.OnFirmwareUpdateProgressUpdate = null;
             DeviceList.StartupFunc = null;
+            DeviceList.List.Clear();
             m_Comm.Stop(true).Wait();
             m_Bridge.Wait(3000);
             m_Comm.Dispose().Wait();
@@ -109,6 +111,21 @@ namespace WelraNia.Tests
 
             await m_Comm.Stop(true);
             Assert.Equal(0, await Within(m_Bridge));
+        }
+
+        [Fact]
+        public async Task BridgeAsksForTheOtherBuild_ArchChangeReachesItsCallback()
+        {
+            File.AppendAllText(m_DataFile, "arch=x86\n");
+            var arch = new TaskCompletionSource<ArchChangeTo>();
+            UdpCommunication.OnFirstPing = () => m_Comm.Init();
+            UdpCommunication.OnArchChangeRequired = change =>
+            {
+                arch.TrySetResult(change.ChangeTo);
+                return Task.CompletedTask;
+            };
+            RunBridge();
+            Assert.Equal(ArchChangeTo.X86, await Within(arch.Task));
         }
 
         [Fact]
