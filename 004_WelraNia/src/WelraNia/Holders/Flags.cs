@@ -220,10 +220,13 @@ internal static partial class Flags
         internal static object Member46() => new global::WelraNia.View.AboutWindow();
 
         /// <summary>
-        /// The licence/expiry job that raises Rail.Track is outside code that is not rebuilt: with
-        /// no licence service here it has nothing to report.
+        /// The licence/expiry job that raises Rail.Track: the licence service is outside code that is
+        /// not rebuilt, and its stand-in always refuses, so the expiry notice is raised (its name,
+        /// date and details are not known here).
         /// </summary>
-        internal static global::System.Threading.Tasks.Task Member48() => global::System.Threading.Tasks.Task.CompletedTask;
+        internal static global::System.Threading.Tasks.Task Member48() =>
+            global::Rail.Track?.Invoke(global::System.Reflection.Assembly.GetEntryAssembly()?.GetName().Name, null, string.Empty, string.Empty)
+            ?? global::System.Threading.Tasks.Task.CompletedTask;
 
         internal static global::System.Windows.Application Current() => global::System.Windows.Application.Current;
     }
