@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
+using System.Windows.Navigation;
 using WelraNia.Bridge.Device;
 using WelraNia.Bridge;
 using WelraNia.Bridge.Messages;
@@ -36,6 +37,14 @@ namespace WelraNia.View.ContentPages
 		private string _lastDeviceName;
 		private bool _addonWarningShown;
 		private readonly string _oldestSupportedVersion;
+
+		// This program's bridge status (StatusUpdate) carries no add-on version or aircraft, no
+		// reload request and one MSFS flag (read as MSFS 2020); there is no provider of an oldest
+		// supported add-on version and no setup window. These stay empty/false/null.
+		private static readonly string AddonVersion = string.Empty, AddonAircraft = string.Empty;
+		private static readonly bool IsMsfs2024 = false, ReloadRequired = false;
+		private static readonly Version OldestSupportedVersion = new Version(0, 0, 0);
+		private static readonly Uri SetupPageSource = null;
 
 		/// <summary>
 		/// The private setters raise no PropertyChanged. Every assignment must be followed by an
@@ -224,6 +233,10 @@ namespace WelraNia.View.ContentPages
 			this._unsupportedBrush = (SolidColorBrush)new BrushConverter().ConvertFrom("#F32121");
 			this._lastDeviceName = string.Empty;
 			this.InitializeComponent();
+			Version oldestSupportedVersion = OldestSupportedVersion;
+			// For example, an oldest supported version of 1.2.3 passes 1, 2 and 3 to the format.
+			// Revision is ignored.
+			this._oldestSupportedVersion = string.Format(R.Status_CSAddonVersion_Unsupported, oldestSupportedVersion.Major, oldestSupportedVersion.Minor, oldestSupportedVersion.Build);
 			SimulationPlatform = R.Status_SimulationPlatform_LookingForSimulator;
 			SimulationAircraft = R.Status_SimulationPlatform_LookingForAircraft;
 			SimulationPlatformForeground = GetForeground(SimulationPlatform);
@@ -249,6 +262,8 @@ namespace WelraNia.View.ContentPages
 
 		private async Task RefreshDevicesAsync()
 		{
+			string deviceName = string.Empty;
+			string addonAircraft = string.Empty;
 			ObservableCollectionEx<DeviceItem> items = DeviceList.List;
 			if (items.Count == 0)
 			{
@@ -269,12 +284,46 @@ namespace WelraNia.View.ContentPages
 				OnPropertyChanged("NoConnectedDevicesVisibility");
 				OnPropertyChanged("ConnectedDevicesVisibility");
 			}
+			foreach (DeviceItem item in items)
+			{
+				if (item.Identifier.DevType != DeviceType.Cockpit)
+				{
+					continue;
+				}
+				// Only the first cockpit device passing this test is used, and the three parts are
+				// checked independently: 5.0.4 and 4.1.0 pass, 5.0.3 does not.
+				if (item.FirmwareVersion.Major > 5 || item.FirmwareVersion.Minor > 0 || item.FirmwareVersion.Build > 3)
+				{
+					deviceName = item.Name.SingleLine;
+					addonAircraft = AddonAircraft;
+					break;
+				}
+			}
+			// With no qualifying cockpit device, the warning and navigation below are skipped.
+			if (string.IsNullOrEmpty(deviceName))
+			{
+				return;
+			}
+			// _lastDeviceName is set before the awaits and cleared after the dialog, so a
+			// DevicesChanged raised while the dialog is pending does not open a second one for the
+			// same device.
+			if (deviceName != this._lastDeviceName)
+			{
+				this._lastDeviceName = deviceName;
+				// No call of this program waits for a device: StartupFunc runs once DeviceList holds it.
+				await Task.CompletedTask;
+				await Helpers.ShowMessage("WelraNia: Warning", string.Concat(new string[5] { "The following aircraft was found in the CS addon configuration:\r\n\r\n", addonAircraft, ".\r\n\r\nThe aircraft loaded in the simulator is ", deviceName, "." }), MessageBoxButton.OK);
+				// The main window hosts its pages in bound frames and has no navigation service, so
+				// nothing happens (with a setup page it would navigate there).
+				NavigationService.GetNavigationService(App.MainWindowInstance)?.Navigate(SetupPageSource);
+				this._lastDeviceName = string.Empty;
+			}
 		}
 
 		private async Task OnSimulatorStatusChangedAsync(StatusUpdate status)
 		{
-			// ApplyDeviceDetails runs on a thread-pool thread, so its PropertyChanged events start
-			// off the UI thread.
+			// ApplyDeviceDetails runs on a thread-pool thread, so its PropertyChanged events,
+			// dialog and reload request all start off the UI thread.
 			await Task.Run(delegate
 			{
 				ApplyDeviceDetails(status);
@@ -306,6 +355,86 @@ namespace WelraNia.View.ContentPages
 			OnPropertyChanged("SimulationAircraftHelp");
 			OnPropertyChanged("SimulationAircraftCursor");
 			OnPropertyChanged("SimulationAircraftForeground");
+			CSAddonVersion = AddonVersion;
+			CSAddonAircraft = AddonAircraft;
+			// This is an exact string match against the formatted message built in the
+			// constructor. Only that text gets the orange colour and the outdated suffix.
+			if (AddonVersion == this._oldestSupportedVersion)
+			{
+				CSAddonVersionForeground = Brushes.Orange;
+				CSAddonVersion = CSAddonVersion + R.Status_CSAddonVersion_Outdated;
+			}
+			OnPropertyChanged("CSAddonVersion");
+			OnPropertyChanged("CSAddonVersionForeground");
+			OnPropertyChanged("CSAddonAircraft");
+			// The section title names the connected simulator interface: MSFS, Prepar3D/FSX
+			// (the SimConnect and P3Dv4 interfaces) or X-Plane.
+			bool isPrepar3D = status.SimConnectConnected || status.P3Dv4Connected;
+			// A null or empty add-on version is treated as no add-on installed.
+			if (string.IsNullOrEmpty(AddonVersion))
+			{
+				CSAddonVisibility = Visibility.Collapsed;
+				CSAddonNotFoundVisibility = Visibility.Visible;
+				string platformName = string.Empty;
+				// The platform flags are checked in this order. If none is set, the section title
+				// and the platform name in the message are empty.
+				if (status.MsfsConnected)
+				{
+					platformName = R.Status_CSAddonNotFound_Msfs2020;
+				}
+				else if (IsMsfs2024)
+				{
+					platformName = R.Status_CSAddonNotFound_Msfs2024;
+				}
+				else if (isPrepar3D)
+				{
+					platformName = R.Status_CSAddonNotFound_Prepar3D;
+				}
+				else if (status.XPlaneConnected)
+				{
+					platformName = R.Status_CSAddonNotFound_XPlane;
+				}
+				CSAddonSectionTitle = platformName.ToUpper();
+				// The flag is never reset, so this page warns about a missing add-on once at most.
+				if (!this._addonWarningShown)
+				{
+					string message = string.Concat(R.Status_CSAddonNotFound_MessageStart, platformName, R.Status_CSAddonNotFound_MessageEnd);
+					_ = Helpers.ShowMessage(R.Status_CSAddonNotFound_Title, message, MessageBoxButton.OK);
+					this._addonWarningShown = true;
+				}
+			}
+			else
+			{
+				CSAddonVisibility = Visibility.Visible;
+				CSAddonNotFoundVisibility = Visibility.Collapsed;
+				string addonName = string.Empty;
+				if (status.MsfsConnected)
+				{
+					addonName = R.Status_CSAddon_Msfs2020;
+				}
+				else if (IsMsfs2024)
+				{
+					addonName = R.Status_CSAddon_Msfs2024;
+				}
+				else if (isPrepar3D)
+				{
+					addonName = R.Status_CSAddon_Prepar3D;
+				}
+				else if (status.XPlaneConnected)
+				{
+					addonName = R.Status_CSAddon_XPlane;
+				}
+				CSAddonSectionTitle = addonName.ToUpper();
+			}
+			OnPropertyChanged("CSAddonVisibility");
+			OnPropertyChanged("CSAddonNotFoundVisibility");
+			OnPropertyChanged("CSAddonSectionTitle");
+			// The reload is requested last, after every property has been updated and notified.
+			// The main window has no reload; this program's reload is the bridge restart.
+			if (ReloadRequired)
+			{
+				UdpCommunication.OnRestartRequired?.Invoke();
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
