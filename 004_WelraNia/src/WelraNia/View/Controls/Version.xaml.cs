@@ -54,7 +54,7 @@ namespace WelraNia.View.Controls
 		{
 			string text = "";
 			text = "Version ";
-			System.Version version = Assembly.GetExecutingAssembly().GetName().Version;
+			System.Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 			text = string.Concat(text, string.Format("{0}.{1}.{2}", version.Major, version.Minor, version.Build));
 			return text;
 		}
