@@ -5,6 +5,7 @@ using System.IO.MemoryMappedFiles;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using WelraNia.Relay.ProSim;
 
@@ -28,12 +29,12 @@ internal class SimulatorBridge
         ParseCommandLine(args);
         if (aircraftT == ProSimAircraftType.A322)
         {
+            // Opens the socket first: the channel may call back as soon as Execute connects.
+            MsgReceiversOpen();
             // The channel invokes SendCommand with inbound data and FillMemoryMap through its
             // second callback.
             channel = new ProSimDataRefClient(relayMemoryName, SendCommand, FillMemoryMap);
             channel.Execute();
-            // Runs after Execute, so socketClient is still unset until this line.
-            MsgReceiversOpen();
         }
 
         // Runs for every aircraft type, so the process always stays tied to the host.
@@ -113,7 +114,7 @@ internal class SimulatorBridge
             return;
         }
 
-        // Busy-waits with no sleep until the host exits.
+        // Checks every 100 ms until the host exits.
         while (processExists)
         {
             if (welraNiaProcess == null || welraNiaProcess.HasExited)
@@ -121,6 +122,8 @@ internal class SimulatorBridge
                 // Exits while the receive task may still be running.
                 Environment.Exit(0);
             }
+
+            Thread.Sleep(100);
         }
     }
 

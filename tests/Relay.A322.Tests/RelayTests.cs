@@ -97,6 +97,13 @@ public class RelayTests
 		return frame.ToArray();
 	}
 
+	/// <summary>User plus system CPU time of a process, in clock ticks (1/100 s), from /proc (Mono reports none for other processes).</summary>
+	static long CpuTicks(int pid)
+	{
+		string[] fields = File.ReadAllText("/proc/" + pid + "/stat").Split(')')[1].Split(' ');
+		return long.Parse(fields[12]) + long.Parse(fields[13]);
+	}
+
 	[Fact]
 	public void Job1_FlagsSetPidHostPortAndType_BadValuesAndUnknownFlagsAreIgnored()
 	{
@@ -203,18 +210,31 @@ public class RelayTests
 	}
 
 	[Fact]
-	public void Job5_TheRelayEndsWhenItsParentProcessEnds()
+	public void Job5_TheRelayStartedWithProSimUpSendsFrames_IdlesQuietly_AndEndsWhenItsParentProcessEnds()
 	{
+		string path = RefFile(Sample);
+		using (var peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
 		using (var parent = Process.Start(new ProcessStartInfo("sleep", "30") { UseShellExecute = false }))
 		{
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelraNia.Relay.ProSim.A322.exe");
-			using (var relay = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --WelraNiaPID " + parent.Id) { UseShellExecute = false }))
+			var info = new ProcessStartInfo("mono", "\"" + exe + "\" --WelraNiaPID " + parent.Id + " --RelayPipeName localhost --RelayPort "
+				+ ((IPEndPoint)peer.Client.LocalEndPoint).Port + " --AircraftType A322") { UseShellExecute = false, RedirectStandardOutput = true };
+			using (var relay = Process.Start(info))
 			{
-				Assert.False(relay.WaitForExit(1500));
+				relay.OutputDataReceived += (s, e) => { };
+				relay.BeginOutputReadLine();
+				peer.Client.ReceiveTimeout = 6000;
+				IPEndPoint from = null;
+				Assert.Equal(160, peer.Receive(ref from).Length);  // the first frame pass finds the socket open
+				long cpu = CpuTicks(relay.Id);
+				Thread.Sleep(2000);
+				Assert.True(CpuTicks(relay.Id) - cpu < 60);  // the parent watch pauses
+				Assert.False(relay.HasExited);
 				parent.Kill();
 				Assert.True(relay.WaitForExit(5000));
 				Assert.Equal(0, relay.ExitCode);
 			}
 		}
+		File.Delete(path);
 	}
 }
