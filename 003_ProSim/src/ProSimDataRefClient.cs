@@ -94,12 +94,13 @@ class ProSimDataRefClient : CallbackStreamBase
             {
                 Connector.aah(_proSimConnect, label, true);
                 // The loop ends on the first connect call that does not throw. Each failure is
-                // logged and retried right away with no delay.
+                // logged and retried after a second.
                 return;
             }
             catch
             {
                 Logger.þj51þ("Error in BP_PMDG_737::ReconnectLoop()");
+                Thread.Sleep(1000);
             }
 
         }
@@ -128,12 +129,13 @@ class ProSimDataRefClient : CallbackStreamBase
         {
             // get dref name for later checks
             String drefName = DataRefInfo.zy(dref);
-            // Check if the dref name is in one of the struct dictionaries and bind it there. If there are objects
-            // with the same drefname in both dictionaries only the first one is bound.
+            // Check if the dref name is in the struct dictionaries and bind it there. If there are objects
+            // with the same drefname in both dictionaries both are bound.
             if (dictionaryOne.TryGetValue(drefName, out var valueOne))
             {
                 DataRefWriter.ôÂdbÃ(valueOne, dref, _proSimConnect);
-            } else if (dictionaryTwo.TryGetValue(drefName, out var valueTwo))
+            }
+            if (dictionaryTwo.TryGetValue(drefName, out var valueTwo))
             {
                 DataRefWriter.ôÂdbÃ(valueTwo, dref, _proSimConnect);
             }    

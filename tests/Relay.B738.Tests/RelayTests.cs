@@ -26,6 +26,21 @@ public class RelayTests
 
     private static object Field(Type type, string name, object target = null) => type.GetField(name, Private).GetValue(target);
 
+    /// <summary>Starts the client's first connect (on a task) and waits until OnConnected has bound the models.</summary>
+    private static void Connect(ProSimDataRefClient client)
+    {
+        client.Initialize();
+        var watch = Stopwatch.StartNew();
+        while (!(bool)Field(typeof(CallbackStreamBase), "isEnabled", client) && watch.ElapsedMilliseconds < 5000) Thread.Sleep(20);
+    }
+
+    /// <summary>User plus system CPU time of a process, in clock ticks (1/100 s), from /proc (Mono reports none for other processes).</summary>
+    private static long CpuTicks(int pid)
+    {
+        string[] fields = File.ReadAllText("/proc/" + pid + "/stat").Split(')')[1].Split(' ');
+        return long.Parse(fields[12]) + long.Parse(fields[13]);
+    }
+
     [Fact]
     public void CommandLine_EachOptionTakesTheNextArgument()
     {
@@ -47,7 +62,7 @@ public class RelayTests
 
         Call(typeof(ProSimDataRefClient), "OnData", client);      // before the connection: ignored
         Assert.Empty(frames);
-        client.Initialize();
+        Connect(client);
         Call(typeof(ProSimDataRefClient), "OnData", client);
         var panel = (CockpitPanelState)Field(typeof(ProSimDataRefClient), "_cockpitPanel");
         panel.StatusFlagC = panel.StatusFlagE = true;
@@ -68,8 +83,12 @@ public class RelayTests
     public void PanelFrame_OfTheRecordLength_IsWrittenToItsDataRefs()
     {
         var client = new ProSimDataRefClient("127.0.0.1", (b, n) => { }, () => { });
-        client.Initialize();
+        Connect(client);
         var frame = new byte[881];
+        BitConverter.GetBytes(265).CopyTo(frame, 0);                 // V_MCP_SPEED, flag 1
+        BitConverter.GetBytes(1).CopyTo(frame, 4);
+        BitConverter.GetBytes(-1200).CopyTo(frame, 8);               // V_MCP_VS, flag 1
+        BitConverter.GetBytes(1).CopyTo(frame, 12);
         BitConverter.GetBytes(1).CopyTo(frame, 8 + 50 * 4);          // S_MCP_N1 (value 50, after the two analog flags)
         BitConverter.GetBytes(-2).CopyTo(frame, 8 + 44 * 4);         // E_MCP_COURSE1
         var console = Console.Out;
@@ -89,7 +108,9 @@ public class RelayTests
         Assert.Equal(0, shortFrame);
         Assert.Equal(881, fullFrame);
         var lines = written.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-        Assert.Equal(216, lines.Length);                             // the two analogs belong to the output panel
+        Assert.Equal(218, lines.Length);                             // the analogs are bound in both models
+        Assert.Contains("system.analog.V_MCP_SPEED=265", lines);
+        Assert.Contains("system.analog.V_MCP_VS=-1200", lines);
         Assert.Contains("system.switches.S_MCP_N1=1", lines);
         Assert.Contains("system.encoders.E_MCP_COURSE1=-2", lines);
         Assert.Contains("system.switches.S_CDU2_KEY_Z=0", lines);
@@ -130,7 +151,10 @@ public class RelayTests
                 IPEndPoint from = null;
                 Assert.Equal(119, peer.Receive(ref from).Length);
                 File.Move(file, file + ".away");
-                Thread.Sleep(2500);
+                Thread.Sleep(1000);
+                long cpu = CpuTicks(relay.Id);
+                Thread.Sleep(2000);
+                Assert.True(CpuTicks(relay.Id) - cpu < 60);  // the retries pause
                 while (peer.Available > 0) peer.Receive(ref from);
                 File.Move(file + ".away", file);
                 Assert.Equal(119, peer.Receive(ref from).Length);  // frames again after the reconnect
@@ -140,5 +164,23 @@ public class RelayTests
             }
         }
         File.Delete(file);
+    }
+
+    [Fact]
+    public void Relay_StartedBeforeProSim_StillEndsWithItsParent()
+    {
+        using (var parent = Process.Start(new ProcessStartInfo("sleep", "60") { UseShellExecute = false }))
+        {
+            var info = new ProcessStartInfo("mono", $"\"{Path.Combine(Bin, "WelraNia.Relay.ProSim.B738.exe")}\" -channel 127.0.0.1 -port 9 -aircraft B738 -pid {parent.Id}")
+            { UseShellExecute = false };
+            info.EnvironmentVariables["PROSIM_DATAREFS"] = Path.Combine(Bin, "no-such-datarefs.txt");
+            using (var relay = Process.Start(info))
+            {
+                Assert.False(relay.WaitForExit(2000));
+                parent.Kill();
+                Assert.True(relay.WaitForExit(5000));
+                Assert.Equal(0, relay.ExitCode);
+            }
+        }
     }
 }
