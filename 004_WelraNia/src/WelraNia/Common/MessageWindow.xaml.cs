@@ -124,11 +124,12 @@ namespace WelraNia.Common
             if (Buttons == MessageBoxButton.YesNo)
             {
                 DetailsGrid.Visibility = Visibility.Collapsed;
+                YesButton.Visibility = Visibility.Visible;
             }
         }
 
         /// <summary>
-        /// Shared by all three buttons; Cancel sets no result here before Close.
+        /// Shared by all four buttons; Yes answers as OK does; Cancel sets no result here before Close.
         /// </summary>
         private void OkButton_Click(object sender, RoutedEventArgs e)
         {
@@ -138,7 +139,7 @@ namespace WelraNia.Common
                 DialogResult = false;
             }
 
-            if (button == OkButton)
+            if (button == OkButton || button == YesButton)
             {
                 DialogResult = true;
             }

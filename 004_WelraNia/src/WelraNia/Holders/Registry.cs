@@ -67,7 +67,7 @@ internal static partial class Registry
     {
         internal static global::System.Threading.Tasks.Task Slot068(global::WelraNia.Bridge.UdpCommunication udp) => udp.Init();
 
-        internal static object Slot070(global::System.Windows.RoutedEventArgs args) => args.Source;
+        internal static object Slot070(global::System.Windows.RoutedEventArgs args) => args.OriginalSource;
 
         internal static object Slot072(global::WelraNia.View.IMenuPage menu) => menu.GetContentPage();
     }

@@ -171,6 +171,8 @@ namespace WelraNia.View.ContentPages
             {
                 // The setter raises no change event, so each path notifies CurrentPage itself.
                 this.CurrentPage = null;
+                // Forgotten, so choosing the same device again sets its page up anew.
+                this._currentDeviceId = null;
 
                 // Clear
                 await BridgeProcess.RunOnUdpCommunication(async workflow =>

@@ -213,7 +213,7 @@ namespace WelraNia.View.Controls
 		{
 			Tabs.SelectTab(tab);
 			// The highlight is updated before the event is raised. The tab's TabId is passed as
-			// the event source.
+			// the event's original source (RaiseEvent sets Source to this control).
 			RaiseEvent(new RoutedEventArgs(TabChangedRoutedEvent, tab.TabId));
 		}
 

@@ -89,7 +89,7 @@ public partial class ConfigSectionTab : UserControl, INotifyPropertyChanged
 		if (!IsSelected)
 		{
 			SetAllSelected(true);
-			// The event's source is the section name, not this control.
+			// The event's original source is the section name; RaiseEvent sets Source to this control.
 			RoutedEventArgs args = new RoutedEventArgs(SelectionChangedRoutedEvent, ConfigSectionName);
 			RaiseEvent(args);
 		}

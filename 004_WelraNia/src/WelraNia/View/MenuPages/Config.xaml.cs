@@ -90,8 +90,9 @@ namespace WelraNia.View.MenuPages
 
         private async void Page_Click(object sender, RoutedEventArgs e)
         {
-            // Only a string source replaces the name. Any other source keeps the previous one.
-            string? tag = e.Source as string;
+            // Only a string original source (the section name that ConfigSectionTab passes; RaiseEvent
+            // sets Source to the tab itself) replaces the name. Any other source keeps the previous one.
+            string? tag = e.OriginalSource as string;
             if (tag != null)
             {
                 // The clicked name is kept, so later calls to OnShown select and forward this name

@@ -466,7 +466,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 }
                 this.toggleIndicators = value;
                 DependencyBridge.SlotTable.Slot123(this);
-                this.OnPropertyChanged("ToggleIndicator");
+                this.OnPropertyChanged("ToggleIndicators");
                 this.OnPropertyChanged("ToggleIndicatorButton");
             }
         }
@@ -496,7 +496,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 }
                 this.toggleDisplayIndicators = value;
                 DependencyBridge.SlotTable.Slot123(this);
-                this.OnPropertyChanged("ToggleDisplay");
+                this.OnPropertyChanged("ToggleDisplayIndicators");
                 this.OnPropertyChanged("ToggleDisplayButton");
             }
         }

@@ -342,7 +342,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             set
             {
                 _maxWidth = value;
-                OnPropertyChanged("StatusLightWidth");
+                OnPropertyChanged("RightMaxWidth");
             }
         }
 
