@@ -68,6 +68,8 @@ internal abstract class DataField
         {
             PropertyInfo property = properties[i];
             DataRefBindingAttribute binding = property.GetCustomAttribute<DataRefBindingAttribute>();
+            if (binding == null)
+                continue;
             string name = binding.Name;
             // Properties that are unset or of another type still pass the size step below but add
             // no value size.
