@@ -22,8 +22,8 @@ internal partial class AircraftCockpitState
     internal override int ReadFirstInt
     (byte[] buffer)
     {
-        // Offset starts at 0 on every call, so the buffer is always rewritten from its start.
-        int offset = 0;
+        // Offset starts just past the header on every call, so the body is always rewritten from there.
+        int offset = GetHeaderSize();
         // The timer is read as a double but sent as an unsigned 64-bit integer, so the cast drops
         // any fractional part: 12.9 goes out as 12.
         UInt64Writer
@@ -475,10 +475,9 @@ internal partial class AircraftCockpitState
             ref offset);
         #endregion
 
-        // The header size is added after the body is written, so the returned length covers
+        // The body starts after the header, so the returned length covers
         // header, body and the trailing byte. This is the same sum the constructor allocates:
         // measured fields + header + 1.
-        offset += GetHeaderSize();
         // Trailing marker byte 1 ends the state message. The display messages end with 4 and 5
         // instead.
         ByteWriter
