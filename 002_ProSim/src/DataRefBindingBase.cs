@@ -48,7 +48,7 @@ internal abstract class DataRefBindingBase
 
 	internal void ApplyName(string activationDataRef)
 	{
-		if (DataRefName != string.Empty)
+		if (DataRefName == string.Empty)
 		{
 			DataRefName = activationDataRef;
 		}
