@@ -102,6 +102,11 @@ internal class ProSimRelay
                 // A timeout or socket error leaves received at 0, so nothing is forwarded.
                 received = socket.Receive(buffer);
             }
+            catch (SocketException ex) when (ex.SocketErrorCode == SocketError.MessageSize)
+            {
+                // The buffer holds the first bytes of the longer datagram.
+                received = buffer.Length;
+            }
             catch
             {
             }
