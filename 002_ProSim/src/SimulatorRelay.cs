@@ -129,7 +129,7 @@ internal class SimulatorRelay
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static void PublishRelayPort()
     {
-        System.Net.IPEndPoint endPoint = RemoteEndPointGetter.ma.Invoke(socket) as System.Net.IPEndPoint;
+        System.Net.IPEndPoint endPoint = socket.LocalEndPoint as System.Net.IPEndPoint;
         if (endPoint == null)
         {
             return;
