@@ -65,7 +65,7 @@ internal abstract class DataPoint {
                 valueTotal += dataPoint.ValueTypeCode;
                 // A DataPoint property without DataRefAttribute makes this line throw a
                 // NullReferenceException. This assignment also overwrites any label set earlier.
-                dataPoint.Label = CustomAttributeExtensions.GetCustomAttribute<DataRefAttribute> (propertyInfo).reference;
+                dataPoint.Label = CustomAttributeExtensions.GetCustomAttribute<DataRefAttribute> (propertyInfo).Name;
                 continue;
             }
 
@@ -75,7 +75,7 @@ internal abstract class DataPoint {
                 continue;
             }
 
-            int numBytes = dataRefAttribute.numBytes;
+            int numBytes = dataRefAttribute.Precision;
 
             if (numBytes > 0) {
                 valueTotal += numBytes;
@@ -98,7 +98,7 @@ internal abstract class DataPoint {
             if (dataPoint != null) {
                 // A missing DataRefAttribute throws here, and two properties naming the same
                 // reference make Add throw ArgumentException.
-                string reference = CustomAttributeExtensions.GetCustomAttribute<DataRefAttribute> (propertyInfo).reference;
+                string reference = CustomAttributeExtensions.GetCustomAttribute<DataRefAttribute> (propertyInfo).Name;
                 dataPoints.Add (reference, dataPoint);
             }
 

@@ -31,13 +31,6 @@ internal class DataRefAttribute : Attribute
 		}
 	}
 
-	/// <summary>
-	/// The spellings that DataPoint reads: the data ref name and the byte count (the precision).
-	/// </summary>
-	internal string reference => name;
-
-	internal int numBytes => precision;
-
 	internal DataRefAttribute(string name, int precision = -1, bool isReadOnly = false)
 	{
 		this.name = name;
