@@ -144,9 +144,9 @@ class ProSimDataRefClient : CallbackStreamBase
         // Find outbound struct data and turn on transfer flag
         foreach (var kvp in dictionaryOne)
         {
-            // Entries that already have an inbound dataref bound are skipped. Only unbound entries
+            // Entries that have no inbound dataref bound are skipped. Only bound entries
             // switch on data transfer and the flags chosen by key below.
-            if (DataRefAccessor.ob(kvp.Value) != null) continue;
+            if (DataRefAccessor.ob(kvp.Value) == null) continue;
 
             // Turn on data transfer
             FlagSetter.aal(_cockpitPanel, true);
@@ -212,9 +212,9 @@ class ProSimDataRefClient : CallbackStreamBase
                 if (_excludedDataRefs.Contains(DataRefInfo.zz(binding))) continue;
                 if (Predicates.yr(binding)) continue;
                 if (DataRefAccessor.ob(binding) == null) continue;
-                // A single binding whose state is not Absent ends the scan. This call then returns
+                // A single binding whose state is Absent ends the scan. This call then returns
                 // without sending, and the check repeats on the next data event.
-                if (StateReader.aau(DataRefAccessor.ob(binding)) != ProSimSDK.DataRefStateEnum.Absent)
+                if (StateReader.aau(DataRefAccessor.ob(binding)) == ProSimSDK.DataRefStateEnum.Absent)
                 {
                     names = false;
                     break;
