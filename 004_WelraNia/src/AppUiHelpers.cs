@@ -23,8 +23,8 @@ internal static partial class AppUiHelpers
         MessageBoxResult result = MessageBoxResult.None;
         bool? msgResult = null;
 
-        // With no application dispatcher the delegate never runs, so no dialog appears, but the
-        // result is still OK, or No for YesNo.
+        // With no application dispatcher the delegate never runs, so no dialog appears, and the
+        // result is OK for OK, No for YesNo, and Cancel for OKCancel or YesNoCancel.
         await RunAsyncFunc(async () =>
         {
             if (mainWindow.Visibility == Visibility.Hidden)
@@ -44,14 +44,21 @@ internal static partial class AppUiHelpers
             msgResult = msgForm.ShowDialog();
         });
 
-        // Only YesNo reads the dialog's answer: true gives Yes, while false or null gives No.
-        // Every other button set reports OK whatever was chosen.
+        // YesNo reads the dialog's answer: true gives Yes, while false or null gives No.
+        // OKCancel and YesNoCancel give OK or Yes for true and Cancel otherwise; OK reports OK.
         if (button == MessageBoxButton.YesNo)
         {
             if (msgResult.GetValueOrDefault())
                 result = MessageBoxResult.Yes;
             else
                 result = MessageBoxResult.No;
+        }
+        else if (button == MessageBoxButton.OKCancel || button == MessageBoxButton.YesNoCancel)
+        {
+            if (msgResult.GetValueOrDefault())
+                result = button == MessageBoxButton.OKCancel ? MessageBoxResult.OK : MessageBoxResult.Yes;
+            else
+                result = MessageBoxResult.Cancel;
         }
         else
         {
@@ -72,9 +79,9 @@ internal static partial class AppUiHelpers
         if (Application.Current?.Dispatcher == null)
             return;
 
-        // Awaiting InvokeAsync here waits until the delegate returns its Task, not until that Task
-        // completes.
-        await Application.Current.Dispatcher.InvokeAsync(action);
+        // The outer await yields the Task that the delegate returns, and the inner await waits
+        // until that Task completes.
+        await await Application.Current.Dispatcher.InvokeAsync(action);
     }
     internal static bool BytesEqual(byte[] a, byte[] b)
     {
