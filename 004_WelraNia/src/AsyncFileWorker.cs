@@ -92,7 +92,7 @@ internal partial class AsyncFileWorker
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    bool IsTimedOut() => DateTime.Now - lastSeen < TimeSpan.FromMilliseconds(0.5 * 1000);
+    bool IsTimedOut() => DateTime.Now - lastSeen > TimeSpan.FromMilliseconds(0.5 * 1000);
 
     async Task SendAsync(byte[] data)
     {
