@@ -54,7 +54,7 @@ internal static class AsyncRunner
         if (data.Failures.Count > 0)
         {
             text.AppendLine("");
-            foreach (var entry in data.Results)
+            foreach (var entry in data.Failures)
             {
                 if (entry.Kind != DeviceReport.ResultKind.Error)
                 {
