@@ -21,8 +21,8 @@ internal class ConfigPacket {
     { 
         // The first four bytes are skipped, so the label starts at offset 4.
         int offset = FieldSize; 
-        // data must hold at least 68 bytes here. Only trailing NULs are trimmed.
-        this.Label = System.Text.Encoding.ASCII.GetString(data, offset, LabelBufferSize).TrimEnd(new char[] { '\0' }); 
+        // data must hold at least 44 bytes here. Only trailing NULs are trimmed.
+        this.Label = System.Text.Encoding.ASCII.GetString(data, offset, 32).TrimEnd(new char[] { '\0' }); 
         offset += 32;
         // Kind is read at offset 36 and Scale at offset 40, both in machine byte order. The enum
         // cast keeps undefined values.
