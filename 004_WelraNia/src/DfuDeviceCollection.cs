@@ -79,7 +79,7 @@ internal class DfuDeviceProbeResultUpdate
             Buffer.BlockCopy(data, offset, _serialNumberRaw, 0, SerialNumberSize);
             _serialNumber = BitConverter.ToString(_serialNumberRaw);
             offset += SerialNumberSize;
-            _usbPath = Encoding.Unicode.GetString(data, offset, UsbPathSize).Split(new char[1])[0];
+            _usbPath = Encoding.ASCII.GetString(data, offset, UsbPathSize).Split(new char[1])[0];
             offset += UsbPathSize;
         }
     }

@@ -414,7 +414,7 @@ namespace WelraNia.StandInBridge
 
         /// <summary>
         /// Each DFU device: name length in bytes and name (UTF-16), DFU type, the 6 raw serial
-        /// bytes, then the USB path (UTF-16) in 9 bytes.
+        /// bytes, then the USB path (ASCII) in 9 bytes.
         /// </summary>
         void SendDfuList()
         {
@@ -427,7 +427,7 @@ namespace WelraNia.StandInBridge
                 body.AddRange(BitConverter.GetBytes((ushort)UInt(Field(d, 1))));
                 body.AddRange(SerialBytes(Field(d, 2)));
                 var path = new byte[9];
-                byte[] usb = Encoding.Unicode.GetBytes(Field(d, 3));
+                byte[] usb = Encoding.ASCII.GetBytes(Field(d, 3));
                 Array.Copy(usb, path, Math.Min(9, usb.Length));
                 body.AddRange(path);
             }
