@@ -106,6 +106,8 @@ internal class FileDownloader : IDisposable
                 OnProgressChanged(totalBytesRead);
             }
             while (isMoreToRead && !_cancellationTokenSource.IsCancellationRequested);
+            if (isMoreToRead)
+                throw new OperationCanceledException(_cancellationTokenSource.Token);
         }
     }
 
@@ -129,6 +131,8 @@ internal class FileDownloader : IDisposable
                 await tempStream.WriteAsync(buffer, 0, bytesRead);
             }
             while (isMoreToRead && !_cancellationTokenSource.IsCancellationRequested);
+            if (isMoreToRead)
+                throw new OperationCanceledException(_cancellationTokenSource.Token);
             content = tempStream.ToArray();
         }
         // The bytes are decoded only after the whole body is collected, so a multi-byte UTF-8
