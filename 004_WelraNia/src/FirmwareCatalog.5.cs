@@ -51,7 +51,7 @@ internal class FirmwareCatalog
             try
             {
                 // Blank lines are dropped, so row positions below count only non-empty lines.
-                items = (await downloader.DownloadStringAsync()).Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                items = (await downloader.DownloadStringAsync()).Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
             catch
             {
