@@ -111,7 +111,7 @@ internal static class FirmwareCatalog2
                     var model = (FirmwareUpdateEntry)Models.Deserialize(lines, start, end);
                     if (model.IsValid)
                     {
-                        _hardwareModels.Add(model.DeviceType, model);
+                        _hardwareModels[model.DeviceType] = model;
                     }
 
                     start = -1;
