@@ -92,6 +92,7 @@ internal class RecordParser {
             _deviceType = (DeviceType)BitConverter.ToUInt32(b, indx);
             indx += 4;
             _id = BitConverter.ToUInt32(b, indx);
+            indx += 4;
             Connected = (b[indx] != 0);
             indx += 2;
             _productName = Encoding.Unicode.GetString(b, indx, 10).Trim(new char[1]);
