@@ -51,7 +51,7 @@ internal static class ReportDialog
         if (snapshot.Alerts.Count > 0)
         {
             sb.AppendLine(Module1.rb<string>(-830282077));
-            foreach (StatusReport.MessageEntry entry in snapshot.Messages)
+            foreach (StatusReport.MessageEntry entry in snapshot.Alerts)
             {
                 if (entry.State == StatusReport.EntryState.Error)
                 {
