@@ -26,7 +26,7 @@ internal static class ResourceHelpers
 		{
 			count = bytes.Length;
 		}
-		int end = lz.dgc.Invoke(offset + count, bytes.Length - 1);
+		int end = lz.dgc.Invoke(offset + count, bytes.Length);
 		System.Text.StringBuilder builder = (System.Text.StringBuilder)ho.cum.Invoke(count * 2);
 		for (int i = offset; i < end; i++)
 		{
@@ -44,9 +44,9 @@ internal static class ResourceHelpers
 	{
 		if (Hooks.Access.awv.Invoke() != null && r.al.apm.Invoke(Hooks.Access.awv.Invoke()) != null)
 		{
-			// Awaiting this waits only until work has returned its Task on the dispatcher, not
-			// until that Task itself finishes.
-			await ((System.Windows.Threading.Dispatcher)r.al.apm.Invoke(Hooks.Access.awv.Invoke())).InvokeAsync<System.Threading.Tasks.Task>(work);
+			// The outer await yields the Task that work returned on the dispatcher, and the inner
+			// await waits until that Task itself finishes.
+			await await ((System.Windows.Threading.Dispatcher)r.al.apm.Invoke(Hooks.Access.awv.Invoke())).InvokeAsync<System.Threading.Tasks.Task>(work);
 		}
 	}
 
