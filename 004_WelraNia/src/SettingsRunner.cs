@@ -19,9 +19,17 @@ internal static class SettingsRunner
 	internal static async Task RunAsync(RunRequest request)
 	{
 		// Subscribe before starting the worker so completion is not missed. ReportAsync
-		// unsubscribes itself only at its very end, and each call here adds one more subscription.
+		// unsubscribes itself when it starts, and a failed worker call removes it here.
 		SettingsSerializer.Completed += ReportAsync;
-		await AsyncFileWorker.RunAsync(worker => worker.ProcessAsync(request));
+		try
+		{
+			await AsyncFileWorker.RunAsync(worker => worker.ProcessAsync(request));
+		}
+		catch
+		{
+			SettingsSerializer.Completed -= ReportAsync;
+			throw;
+		}
 	}
 
 	/// <summary>
@@ -29,6 +37,8 @@ internal static class SettingsRunner
 	/// </summary>
 	private static async Task ReportAsync(SettingsSerializer serializer)
 	{
+		// This is the only unsubscribe, done first so nothing below can skip it.
+		SettingsSerializer.Completed -= ReportAsync;
 		SettingsSerializer.LoadReport report = serializer.Report;
 		// Stored before the first await, so both values are already set while the dialog is open.
 		Installation = report.InstallState;
@@ -234,11 +244,8 @@ internal static class SettingsRunner
 		// The dialog appears only if some line added text.
 		if (builder.Length > 0)
 		{
-			// Awaited, so the handler is removed only after the dialog closes.
+			// Awaited, so the handler completes only after the dialog closes.
 			await Dialogs.ShowAsync(Module1.sh<string>(-1867581391), builder.ToString(), MessageBoxButton.OK);
 		}
-
-		// This is the only unsubscribe, so it is skipped if anything above throws.
-		SettingsSerializer.Completed -= ReportAsync;
 	}
 }
