@@ -26,7 +26,7 @@ internal static class SharedHelpers
             count = bytes.Length;
         }
         var builder = new StringBuilder(count * 2);
-        int end = Math.Min(offset + count, bytes.Length - 1);
+        int end = Math.Min(offset + count, bytes.Length);
         for (int i = offset; i < end; i++)
         {
             builder.AppendFormat(Module1.qe<string>(388317893), bytes[i]);
@@ -38,7 +38,7 @@ internal static class SharedHelpers
         // With no main window or dispatcher the callback is dropped and the task still completes.
         if (MainWindow.Instance != null && MainWindow.Instance.Dispatcher != null)
         {
-            await MainWindow.Instance.Dispatcher.InvokeAsync(callback);
+            await await MainWindow.Instance.Dispatcher.InvokeAsync(callback);
         }
     }
     internal static async Task InvokeActionAsync(Action callback)
@@ -84,8 +84,8 @@ internal static class SharedHelpers
     internal static async Task<MessageBoxResult> ShowMessageAsync(string message, string caption, MessageBoxButton button = MessageBoxButton.OK)
     {
         bool? dialogResult = null;
-        // Awaiting completes when the callback returns its task, not when that task finishes; this
-        // lambda never awaits, so ShowDialog has returned before dialogResult is read.
+        // Awaiting completes when the callback's task finishes, so ShowDialog has returned before
+        // dialogResult is read.
         await InvokeOnDispatcherAsync(async () =>
         {
             if (MainWindow.Instance.Visibility == Visibility.Hidden)
