@@ -18,7 +18,7 @@ internal static partial class ShellUtilities
         if (count == -1) count = bytes.Length;
 
         var builder = new StringBuilder(count * 2);
-        var end = Math.Min(offset + count, bytes.Length - 1);
+        var end = Math.Min(offset + count, bytes.Length);
         for (int i = offset; i < end; i++)
         {
             builder.AppendFormat("", bytes[i]);
@@ -32,7 +32,7 @@ internal static partial class ShellUtilities
         // With no application or dispatcher, the callback is skipped silently.
         if (Application.Current == null || Application.Current.Dispatcher == null) return;
 
-        await Application.Current.Dispatcher.InvokeAsync(callback);
+        await await Application.Current.Dispatcher.InvokeAsync(callback);
     }
 
     internal static async Task RunActionOnUiThreadAsync(Action callback)
