@@ -146,6 +146,10 @@ internal class UdpBridgeClient
 
     private async Task HandleFrameAsync(byte[] frame)
     {
+        if (frame.Length < IntByteCount)
+        {
+            return;
+        }
         PacketKind kind = (PacketKind)BitConverter.ToInt32(frame, 0);
         switch (kind)
         {
@@ -271,7 +275,10 @@ internal class UdpBridgeClient
         }
         int offset = 0;
         byte[] packet = EncodeHeader(PacketKind.Configuration, FlagByteCount, ref offset);
-        this.WriteFlags(packet, ref offset);
+        packet[offset] = config.InputEnabled ? (byte)1 : (byte)0;
+        packet[offset + 1] = config.OutputEnabled ? (byte)1 : (byte)0;
+        packet[offset + 2] = config.LightsEnabled ? (byte)1 : (byte)0;
+        offset += FlagByteCount;
         await this.SendPacketAsync(packet);
     }
 
