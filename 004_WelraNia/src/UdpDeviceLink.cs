@@ -493,7 +493,13 @@ internal class UdpDeviceLink
 			if (IsLinkEnabled && bytes.Length >= LengthPrefixSize)
 			{
 				// This is awaited inline, so datagrams are handled one at a time in arrival order.
-				await this.PROCESSOR(bytes);
+				try
+				{
+					await this.PROCESSOR(bytes);
+				}
+				catch
+				{
+				}
 			}
 		}
 	}
