@@ -27,7 +27,7 @@ internal static class UiHelpers
         if (length == -1) length = value.Length;
 
         var sb = new StringBuilder(length * 2);
-        for (int i = startIndex, count = Math.Min(startIndex + length, value.Length - 1); i < count; i++)
+        for (int i = startIndex, count = Math.Min(startIndex + length, value.Length); i < count; i++)
         {
             // Each byte becomes two lowercase hex digits, so 10 gives "0a".
             sb.AppendFormat(String.Intern("{0:x2}"), value[i]);
