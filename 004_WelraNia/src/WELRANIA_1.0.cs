@@ -241,7 +241,7 @@ internal class StatusBlock
         _identifier = b;
     }
     /// <summary>
-    /// From the offset GetBytesValue returns, the fields take 12 + 2 + 7 + 6 = 27 bytes; Markers
+    /// From the offset GetBytesValue returns, the fields take 12 + 2 + 7 + 6 + 1 = 28 bytes; Markers
     /// needs at least 7 entries and Bytes at least 6.
     /// </summary>
     internal byte[] Serialize()
@@ -264,7 +264,8 @@ internal class StatusBlock
             d[b + @do] = Bytes[@do];
         }
         b += BytesLength;
-        b++;
+        d[b] = (byte)(IsReady == true ? 0x01 : 0x00);
+        b += TrailerLength;
         return d;
     }
     internal void FillMarkers(bool b)
@@ -373,7 +374,7 @@ internal class DescriptorTable
             // bytes make 17 characters.
             _path = BitConverter.ToString(_payload);
             d += PayloadLength;
-            _code = Encoding.ASCII.GetString(b, d, 0x0A).TrimEnd(new char[1]).Trim();
+            _code = Encoding.ASCII.GetString(b, d, CodeAdvance).TrimEnd(new char[1]).Trim();
             d += CodeAdvance;
         }
     }
