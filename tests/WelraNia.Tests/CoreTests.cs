@@ -111,6 +111,11 @@ namespace WelraNia.Tests
 
             await m_Comm.Stop(true);
             Assert.Equal(0, await Within(m_Bridge));
+
+            // The probe that the app's start uses to choose these ports finds a free one.
+            int port = (int)typeof(BridgeProcess).GetMethod("TestPort", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { new Random(), new HashSet<int>() });
+            Assert.InRange(port, 10000, 59999);
         }
 
         [Fact]

@@ -279,7 +279,7 @@ namespace WelraNia.Bridge
                         socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                         // With ReuseAddress off, the bind fails when another socket already holds
                         // the port.
-                        socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.ReuseAddress, false);
+                        socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
                         socket.Bind(new IPEndPoint(IPAddress.Loopback, port)); // Binds udp port
                         return port;
                     }
