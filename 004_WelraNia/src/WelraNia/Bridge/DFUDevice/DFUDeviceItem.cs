@@ -62,12 +62,12 @@ namespace WelraNia.Bridge.DFUDevice
         /// <summary>
         /// DFUIdentifier must be set, so call this only after IsRecognized returns true.
         /// </summary>
-        internal bool MatchesDescriptor(HidDeviceLoader.DeviceInfo DFUDevice) => DFUIdentifier.Equals(DFUDevice);
+        internal bool MatchesDescriptor(HidDeviceLoader.DeviceInfo DFUDevice) => DFUIdentifier.Equals(new DFUDeviceItem(DFUDevice).DFUIdentifier);
 
         /// <summary>
         /// Same precondition as MatchesDescriptor.
         /// </summary>
-        internal bool MatchesRecord(DfuDeviceListLoader.DeviceRecord DFUDevice) => DFUIdentifier.Equals(DFUDevice);
+        internal bool MatchesRecord(DfuDeviceListLoader.DeviceRecord DFUDevice) => DFUIdentifier.Equals(new DFUDeviceItem(DFUDevice).DFUIdentifier);
 
         /// <summary>
         /// 确定指定的DFU设备结构对象是否等于当前对象
