@@ -98,7 +98,7 @@ namespace WelraNia.Bridge.Device
 
                 // Startup runs if auto start found an enabled device, or if at least one removal
                 // or add was queued.
-                if (changed || (cleanupActions.Count > 0 && StartupFunc != null))
+                if ((changed || cleanupActions.Count > 0) && StartupFunc != null)
                     await StartupFunc();
             });
         }
