@@ -72,7 +72,7 @@ namespace WelraNia.Tests
             FirmwareInfo info = FirmwareFetcher.GetFirmwareByDfuType((DfuDeviceType)1);
             Assert.NotNull(info);
             Assert.Equal(server.Root + "fw1.bin", info.Url);
-            Assert.Equal(new[] { 1, 2, 3 }, new[] { info.Version.Major, info.Version.Minor, info.Version.Build });
+            Assert.Equal(new[] { 1, 2, 31 }, new[] { info.Version.Major, info.Version.Minor, info.Version.Build });
             Assert.Equal("2026-01-02", info.ReleaseDate);
             Assert.Equal(5, info.Size);
             Assert.Equal("first note\r\nsecond note", info.Notes);

@@ -44,7 +44,7 @@ namespace WelraNia.Bridge {
             }
 
             char type = b.Last();
-            if (type >= '0' && type <= ('0' + 9))
+            if (!(type >= '0' && type <= ('0' + 9)))
             {
                 Type = type;
                 b = b.Substring(0, b.Length - 1);
