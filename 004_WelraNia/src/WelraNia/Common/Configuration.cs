@@ -230,7 +230,7 @@ namespace WelraNia.Common
             _Sections[SectionName_MSFS2020]["AutoStartBridge"] = val.ToString();
             _MSFS2020_AutoStartBridge = val;
             SaveConfig();
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(MSFS2020_AutoStartBridge));
             // val and runConfigurator are captured by the lambda, so the work uses the values from
             // this call.
             Sensor.Primary(async context =>
@@ -269,7 +269,7 @@ namespace WelraNia.Common
             _Sections[SectionName_MSFS2024]["AutoStartBridge"] = val.ToString();
             _MSFS2024_AutoStartBridge = val;
             SaveConfig();
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(MSFS2024_AutoStartBridge));
             Sensor.Primary(async context =>
             {
                 await Flags.Holder13.Member24(context, this);
