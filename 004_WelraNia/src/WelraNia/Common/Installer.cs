@@ -407,7 +407,7 @@ namespace WelraNia.Common
 
                 // Get times
                 lastWriteTime1 = fileInfo1.LastWriteTime;
-                lastLoadTime2 = fileInfo2.LastAccessTime;
+                lastLoadTime2 = fileInfo2.LastWriteTime;
             }
             catch
             {
