@@ -57,7 +57,9 @@ namespace WelraNia.Tests
         public async Task FirmwareList_KeepsValidBlock_DropsTooShortBlock()
         {
             using Server server = new Server();
+            // Two valid blocks for type 1: the later one is kept.
             string list = string.Join("\r\n",
+                "FIRMWARE_RELEASE_INFORMATION_BEGIN", "1", server.Root + "fw0.bin", "1.0.0", "2025-01-02", "3", "old note", "FIRMWARE_RELEASE_INFORMATION_END",
                 "FIRMWARE_RELEASE_INFORMATION_BEGIN", "1", server.Root + "fw1.bin", "1.2.31", "2026-01-02", "5", "first note", "second note", "FIRMWARE_RELEASE_INFORMATION_END",
                 "FIRMWARE_RELEASE_INFORMATION_BEGIN", "2", server.Root + "fw2.bin", "1.0.0", "FIRMWARE_RELEASE_INFORMATION_END");
             server.Files["/list.txt"] = Encoding.UTF8.GetBytes(list);

@@ -62,7 +62,7 @@ namespace WelraNia.Network
                         FirmwareInfo info = new FirmwareInfo(lines, beginIdx, endIdx);
                         if (info.Valid())
                         {
-                            FirmwareFetcher.m_FirmwareByDfuType.Add(info.DfuType, info);
+                            FirmwareFetcher.m_FirmwareByDfuType[info.DfuType] = info;
                         }
                     }
                     beginIdx = -1;
