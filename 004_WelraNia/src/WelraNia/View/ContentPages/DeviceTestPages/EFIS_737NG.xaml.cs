@@ -97,7 +97,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 return;
             }
 
-            DeviceImageWidth = senderAsFrameworkElement.RenderSize.Width * SystemParameters.VerticalScrollBarWidth;
+            DeviceImageWidth = senderAsFrameworkElement.RenderSize.Width - SystemParameters.VerticalScrollBarWidth;
             OnPropertyChanged(nameof(DeviceImageWidth));
 
             // _deviceImageVariant starts at 0, so the bitmap is created on the first qualifying
