@@ -376,6 +376,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 // the image size.
                 var currentTotalWidth = relativeMasureBitMapSize.Width * VisualTreeHelper.GetDpi(this).DpiScaleX;
                 DeviceImageWidth = currentTotalWidth;
+                OnPropertyChanged(nameof(DeviceImageWidth));
 
                 int imageSize;
                 // The threshold is inclusive. A scaled width of 1000 picks the 1024 image, and
