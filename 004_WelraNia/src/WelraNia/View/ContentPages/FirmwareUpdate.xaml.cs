@@ -68,8 +68,10 @@ public partial class FirmwareUpdate : Page, ITabContent, INotifyPropertyChanged
                 {
                     DFUDevice.FlashDevice(this, deviceIdentifier);
                 }
-
-                DFUDevice.FlashFile(this, new DFUFirmwareImage(deviceIdentifier.Device, dlg.FileName));
+                else
+                {
+                    DFUDevice.FlashFile(this, new DFUFirmwareImage(deviceIdentifier.Device, dlg.FileName));
+                }
             }
         }
     }
