@@ -124,8 +124,8 @@ namespace WelraNia.View.Controls
             nameof(UnknownDevice), typeof(bool), typeof(DeviceCard), new PropertyMetadata(OnUnknownDeviceChanged));
 
         /// <summary>
-        /// CardOpacity and MouseOverToolTip both depend on UnknownDevice, so each change raises
-        /// them too.
+        /// CardOpacity, MouseOverToolTip and the three firmware visibilities depend on UnknownDevice,
+        /// so each change raises them too.
         /// </summary>
         private static void OnUnknownDeviceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -134,6 +134,9 @@ namespace WelraNia.View.Controls
                 obj.OnPropertyChanged(nameof(UnknownDevice));
                 obj.OnPropertyChanged(nameof(CardOpacity));
                 obj.OnPropertyChanged(nameof(MouseOverToolTip));
+                obj.OnPropertyChanged(nameof(FirmwareVisibility));
+                obj.OnPropertyChanged(nameof(NewFirmwareAvailableVisibility));
+                obj.OnPropertyChanged(nameof(LatestFirmwareVisibility));
             }
         }
 
