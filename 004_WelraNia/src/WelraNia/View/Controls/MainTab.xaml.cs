@@ -15,8 +15,10 @@ namespace WelraNia.View.Controls
 		/// </summary>
 		public class TabState
 		{
-			public class Tab
+			public class Tab : INotifyPropertyChanged
 			{
+				public event PropertyChangedEventHandler PropertyChanged;
+
 				private SolidColorBrush _labelForeground;
 
 				private Visibility _rectVisibility;
@@ -61,6 +63,12 @@ namespace WelraNia.View.Controls
 				{
 					LabelForeground = new SolidColorBrush(active ? _activeColor : _inactiveColor);
 					RectVisibility = active ? Visibility.Visible : Visibility.Hidden;
+					PropertyChangedEventHandler handler = PropertyChanged;
+					if (handler != null)
+					{
+						handler(this, new PropertyChangedEventArgs("LabelForeground"));
+						handler(this, new PropertyChangedEventArgs("RectVisibility"));
+					}
 				}
 			}
 
