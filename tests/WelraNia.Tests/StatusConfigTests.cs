@@ -294,6 +294,11 @@ namespace WelraNia.Tests
                 Assert.Equal("99.0.0", Updater.LatestVersion);
                 Assert.Equal("https://www.welrania.example/download", Updater.DownloadUrl);
                 Assert.Equal("<text>first note</text><text>second note</text>", Updater.Notes);
+
+                server.Body = Text("99.1.0").Replace("\n", "\r\n");
+                await Updater.RunAsync(true);
+                Assert.Equal(2, prompts);
+                Assert.Equal("99.1.0", Updater.LatestVersion);
             }
             finally
             {

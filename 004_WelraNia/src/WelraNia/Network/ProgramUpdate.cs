@@ -26,7 +26,7 @@ namespace WelraNia.Network
                 try
                 {
                     string content = await downloader.StartGet();
-                    lines = content.Split(new char[] { '\n' }, RemoveEmptyEntries);
+                    lines = content.Split(new char[] { '\r', '\n' }, RemoveEmptyEntries);
                 }
                 catch
                 {
