@@ -23,7 +23,7 @@ namespace WelraNia.Common
         internal static async Task DispatcherInvoke(Func<Task> act)
         {
             if (Application.Current is not null && Application.Current.Dispatcher is not null)
-                await Application.Current.Dispatcher.InvokeAsync(act);
+                await await Application.Current.Dispatcher.InvokeAsync(act);
         }
         internal static async Task DispatcherInvoke(Action act)
         {
