@@ -103,6 +103,9 @@ namespace WelraNia.Tests
                 devices.TrySetResult(DeviceList.List.Count);
                 return Task.CompletedTask;
             };
+            // A stray two-byte datagram first: the link must go on receiving after it.
+            using (UdpClient stray = new UdpClient())
+                stray.Send(new byte[2], 2, new IPEndPoint(IPAddress.Loopback, m_GuiPort));
             RunBridge();
 
             Assert.Equal("True False MSFS 2020 / PMDG 737-800", await Within(status.Task));

@@ -99,9 +99,10 @@ namespace WelraNia.Bridge
             m_BridgeEndPoint = new IPEndPoint(IPAddress.Loopback, bridgePort);
             m_Udp = new UdpClient(m_GuiEndPoint);
 
-            // A failed receive is swallowed and retried, so only ProgramEnding or m_Stop end the
-            // loop. Handlers are awaited one at a time, so a slow handler delays the packets
-            // behind it. The token only stops the task if it is cancelled before the task starts.
+            // A failed receive is swallowed and retried, and a datagram whose handling throws is
+            // dropped, so only ProgramEnding or m_Stop end the loop. Handlers are awaited one at a
+            // time, so a slow handler delays the packets behind it. The token only stops the task if
+            // it is cancelled before the task starts.
             Task.Run(async () =>
             {
                 while (!ProgramEnding && !m_Stop)
@@ -120,7 +121,13 @@ namespace WelraNia.Bridge
                     {
                         if (!ProgramEnding && !m_Stop)
                         {
-                            await Received(bytes);
+                            try
+                            {
+                                await Received(bytes);
+                            }
+                            catch
+                            {
+                            }
                         }
                     }
                 }
