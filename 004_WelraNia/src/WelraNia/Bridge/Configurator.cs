@@ -25,6 +25,9 @@ namespace WelraNia.Bridge
 
         private async Task OnRunConfiguratorResult(RunConfiguratorResult result)
         {
+            // The handler removes itself first, so each Run reports exactly one result and nothing
+            // below can skip the removal.
+            UdpCommunication.OnRunConfiguratorResult -= OnRunConfiguratorResult;
             StringBuilder sb = new StringBuilder();
             RunConfiguratorResult.ResultCode code = result.Code;
             // ResultCode is tested as a flag set, each flag on its own, so one result can produce
@@ -141,10 +144,6 @@ namespace WelraNia.Bridge
             {
                 await Helpers.ShowMessage("Auto Configurator", sb.ToString());
             }
-
-            // The handler removes itself after the first result, so each Run reports exactly one
-            // result.
-            UdpCommunication.OnRunConfiguratorResult -= OnRunConfiguratorResult;
         }
     }
 }
