@@ -85,7 +85,7 @@ internal static class FirmwareCatalog
                 DfuCommandOptions options = new DfuCommandOptions(lines, start, end);
                 if (options.IsValid)
                 {
-                    _catalog.Add(options.DeviceType, options);
+                    _catalog[options.DeviceType] = options;
                 }
                 start = -1;
                 end = -1;
