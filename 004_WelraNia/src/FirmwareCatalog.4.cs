@@ -77,7 +77,7 @@ internal static class FirmwareCatalog
 					DfuDeviceInfo info = new DfuDeviceInfo(lines, start, end);
 					if (info.IsValid)
 					{
-						_devices.Add(info.DeviceType, info);
+						_devices[info.DeviceType] = info;
 					}
 				}
 				start = -1;
