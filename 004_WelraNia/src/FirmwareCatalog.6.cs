@@ -104,7 +104,7 @@ internal static class FirmwareCatalog
 					DfuCommandOptions firmware = new DfuCommandOptions(lines, start, end);
 					if (firmware.IsValid)
 					{
-						firmwares.Add(firmware.DeviceType, firmware);
+						firmwares[firmware.DeviceType] = firmware;
 					}
 					start = -1;
 					end = -1;
