@@ -66,7 +66,7 @@ internal static class FirmwareCatalog
 				FirmwareDevice firmware = new FirmwareDevice(lines, start, end);
 				if (firmware.IsValid)
 				{
-					Firmwares.Add(firmware.DeviceType, firmware);
+					Firmwares[firmware.DeviceType] = firmware;
 				}
 				start = -1;
 				end = -1;
