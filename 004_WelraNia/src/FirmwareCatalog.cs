@@ -68,7 +68,7 @@ internal static class FirmwareCatalog
 				DfuCommandArguments firmware = new DfuCommandArguments(lines, start, end);
 				if (firmware.IsValid)
 				{
-					FirmwareCatalog.Firmwares.Add(firmware.DeviceType, firmware);
+					FirmwareCatalog.Firmwares[firmware.DeviceType] = firmware;
 				}
 				start = -1;
 				end = -1;
