@@ -66,7 +66,7 @@ internal static class FirmwareUpdater
                     FirmwareInfo newFirmware = FirmwareInfo.CreateFromLines(firmwareLines, startIndex, endIndex);
                     if (newFirmware.IsValid)
                     {
-                        Firmwares.Add(newFirmware.DeviceType, newFirmware);
+                        Firmwares[newFirmware.DeviceType] = newFirmware;
                     }
                 }
                 startIndex = -1;
