@@ -89,7 +89,7 @@ internal static class FirmwareUpdater
                 var request = new DfuUpdateRequest(entries, blockStart, blockEnd);
                 if (request.IsValid)
                 {
-                    UpdateRequestPerDfuDevice.Add(request.DeviceType, request);
+                    UpdateRequestPerDfuDevice[request.DeviceType] = request;
                 }
 
                 blockStart = -1;
