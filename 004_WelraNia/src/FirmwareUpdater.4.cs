@@ -73,7 +73,7 @@ internal static class FirmwareUpdater
 
             var entry = new FirmwareEntry(lines, start, end);
             if (entry.IsValid)
-                FirmwareEntries.Add(entry.DeviceType, entry);
+                FirmwareEntries[entry.DeviceType] = entry;
 
             start = -1;
             end = -1;
