@@ -65,7 +65,7 @@ internal static class FirmwareLoader
                     FirmwareRecord record = new FirmwareRecord(lines, firstLine, lastLine);
 
                     if (record.IsValid)
-                        CachedDevices.Add(record.DeviceType, record);
+                        CachedDevices[record.DeviceType] = record;
 
                     firstLine = -1;
                     lastLine = -1;
