@@ -24,7 +24,7 @@ internal class FirmwareListLoader
             {
                 string content = await downloader.DownloadStringAsync();
                 // Blank lines are dropped, so they don't shift the fixed positions read below.
-                lines = content.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                lines = content.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
             catch
             {
