@@ -31,7 +31,7 @@ internal class FirmwareCatalogLoader
             {
                 // Lines keep any trailing carriage return, and the marker checks below compare
                 // them untrimmed.
-                lines = (await downloader.DownloadStringAsync()).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                lines = (await downloader.DownloadStringAsync()).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
             catch
             {
