@@ -33,7 +33,7 @@ internal class FirmwareDownloader
 			{
 				// Blank lines are dropped, so they cannot shift field positions. Any download
 				// failure ends the check silently.
-				lines = (await client.DownloadStringAsync()).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+				lines = (await client.DownloadStringAsync()).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 			}
 			catch
 			{
