@@ -19,7 +19,7 @@ internal static class AppHelpers
         if (count == -1)
             count = data.Length;
         // With offset 2 and count 3 on a 10-byte array, end is 5, so bytes 2 to 4 are formatted.
-        int end = Math.Min(offset + count, data.Length - 1);
+        int end = Math.Min(offset + count, data.Length);
         StringBuilder builder = new StringBuilder(count * 2);
         for (int i = offset; i < end; i++)
             builder.AppendFormat(Module1.rc<string>(567881050), (object)data[i]);
@@ -88,9 +88,9 @@ internal static class AppHelpers
     {
         if (Application.Current == null || Application.Current.Dispatcher == null)
             return;
-        // This yields the Task returned by work without awaiting it, so work must finish
-        // synchronously for callers to rely on completion.
-        await Application.Current.Dispatcher.InvokeAsync<Task>(work);
+        // The outer await yields the Task returned by work, and the inner await waits until it
+        // finishes.
+        await await Application.Current.Dispatcher.InvokeAsync<Task>(work);
     }
 
     internal static async Task InvokeOnDispatcherAsync(Action work)
