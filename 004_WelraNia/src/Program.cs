@@ -224,7 +224,7 @@ AppEvents.ClientStarted += () => Task.Run(async () =>
                 socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 // Reuse is turned off so the bind fails when another socket already holds the
                 // port, which makes a successful bind a real test that the port is free.
-                socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.ReuseAddress, false);
+                socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
                 // The socket only probes the port and is closed in the finally block, so the port
                 // is known free only at this moment, not reserved for the client.
                 socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
