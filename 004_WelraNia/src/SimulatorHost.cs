@@ -221,7 +221,7 @@ internal static class SimulatorHost
                     SocketType.Dgram,
                     ProtocolType.Udp);
                 socket.SetSocketOption(
-                    SocketOptionLevel.IP,
+                    SocketOptionLevel.Socket,
                     SocketOptionName.ReuseAddress,
                     false);
                 socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
