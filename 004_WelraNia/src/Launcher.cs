@@ -185,7 +185,7 @@ internal static class Launcher
             {
                 socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram,
                     (ProtocolType)Module1.qg<int>(-1766732739));
-                socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.ReuseAddress, false);
+                socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
                 socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
                 return port;
             }
