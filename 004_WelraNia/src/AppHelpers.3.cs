@@ -61,7 +61,7 @@ internal static class AppHelpers
         // once.
         if (Application.Current != null && Application.Current.Dispatcher != null)
         {
-            await Application.Current.Dispatcher.InvokeAsync<Task>(callback);
+            await await Application.Current.Dispatcher.InvokeAsync<Task>(callback);
         }
     }
 
