@@ -38,7 +38,7 @@ internal static class AppHelpers
     internal static async Task RunOnDispatcherAsync(Func<Task> callback)
     {
         if (Application.Current != null && Application.Current.Dispatcher != null)
-            await Application.Current.Dispatcher.InvokeAsync(callback);
+            await await Application.Current.Dispatcher.InvokeAsync(callback);
     }
 
     internal static async Task RunAsync(Action callback)
