@@ -32,7 +32,7 @@ internal static class AppHelpers
     {
         // With no Application or dispatcher, the work is skipped without notice.
         if (Application.Current != null && Application.Current.Dispatcher != null)
-            await Application.Current.Dispatcher.InvokeAsync(function);
+            await await Application.Current.Dispatcher.InvokeAsync(function);
     }
 
     internal static async Task RunAsync(Action function)
