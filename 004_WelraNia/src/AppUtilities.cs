@@ -34,7 +34,7 @@ internal static class AppUtilities {
 
     internal static async Task RunTaskAsync(Func<Task> work) {
         if (Application.Current != null && Application.Current.Dispatcher != null) {
-            await Application.Current.Dispatcher.InvokeAsync(work);
+            await await Application.Current.Dispatcher.InvokeAsync(work);
         }
     }
 
