@@ -32,7 +32,7 @@ internal static class AsyncHelpers
         while (h.aw.ast.Invoke() == null || p.ai.alv.Invoke(h.aw.ast.Invoke()) == null)
         {
         }
-        await p.ai.alv.Invoke(h.aw.ast.Invoke()).InvokeAsync(work);
+        await await p.ai.alv.Invoke(h.aw.ast.Invoke()).InvokeAsync(work);
     }
     internal static async Task RunActionAsync(Action work)
     {
