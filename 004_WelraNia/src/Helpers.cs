@@ -41,7 +41,7 @@ internal static class Helpers
     {
         // Without an Application or Dispatcher, the work is skipped and the task still completes.
         if (Application.Current != null && Application.Current.Dispatcher != null)
-            await Application.Current.Dispatcher.InvokeAsync(work);
+            await await Application.Current.Dispatcher.InvokeAsync(work);
     }
 
     internal static async Task InvokeActionAsync(Action work)
