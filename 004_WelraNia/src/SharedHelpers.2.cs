@@ -77,7 +77,7 @@ internal static partial class SharedHelpers {
         // Without a running Application the work is skipped and the returned task completes
         // anyway.
         if (Application.Current != null && Application.Current.Dispatcher != null) {
-            await Application.Current.Dispatcher.InvokeAsync(work);
+            await await Application.Current.Dispatcher.InvokeAsync(work);
         }
     }
 
