@@ -39,7 +39,7 @@ internal static class SharedHelpers
     internal static async Task RunTaskAsync(Func<Task> callback)
     {
         if (Application.Current?.Dispatcher == null) return;
-        await Application.Current.Dispatcher.InvokeAsync(callback);
+        await await Application.Current.Dispatcher.InvokeAsync(callback);
     }
 
     internal static async Task RunActionAsync(Action action)
