@@ -43,9 +43,9 @@ internal static class UtilityHelpers
     {
         if (Application.Current != null && Application.Current.Dispatcher != null)
         {
-            // Only the start of the work is awaited: the returned operation finishes once the work
-            // hands back its Task, not when that Task completes.
-            await Application.Current.Dispatcher.InvokeAsync(work);
+            // The outer await yields the Task that the work hands back, and the inner await waits
+            // until that Task completes.
+            await await Application.Current.Dispatcher.InvokeAsync(work);
         }
     }
 
