@@ -395,7 +395,7 @@ namespace WelraNia.Common
             long length1 = -1;
             long length2 = -1;
             DateTime lastWriteTime1 = DateTime.MinValue;
-            DateTime lastLoadTime2 = DateTime.MinValue;
+            DateTime lastWriteTime2 = DateTime.MinValue;
 
             try
             {
@@ -407,7 +407,7 @@ namespace WelraNia.Common
 
                 // Get times
                 lastWriteTime1 = fileInfo1.LastWriteTime;
-                lastLoadTime2 = fileInfo2.LastWriteTime;
+                lastWriteTime2 = fileInfo2.LastWriteTime;
             }
             catch
             {
@@ -432,7 +432,7 @@ namespace WelraNia.Common
                 ExtractZip(overwriteMainProgram: true);
                 return mainProgramFilePath;
             }
-            if (lastLoadTime2 > lastWriteTime1
+            if (lastWriteTime2 > lastWriteTime1
                 && runningProgramVersion.Major == installedFileVersion.FileMajorPart
                 && runningProgramVersion.Minor == installedFileVersion.FileMinorPart
                 && runningProgramVersion.Build == installedFileVersion.FileBuildPart)
