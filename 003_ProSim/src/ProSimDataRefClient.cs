@@ -53,9 +53,9 @@ class ProSimDataRefClient : CallbackStreamBase
                 "737NG.Timer.Mode"                 
            };
 
-        ConnectionEvents.nj(_proSimConnect, OnConnected);
-        ConnectionEvents.nk(_proSimConnect, OnDisconnected);
-        ConnectionEvents.nl(_proSimConnect, OnData);
+        ConnectionEvents.AddOnConnectHandler(_proSimConnect, OnConnected);
+        ConnectionEvents.AddOnDisconnectHandler(_proSimConnect, OnDisconnected);
+        ConnectionEvents.AddOnDataChangedHandler(_proSimConnect, OnData);
     }
 
     #endregion
