@@ -37,7 +37,7 @@ class ProSimDataRefClient : CallbackStreamBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal ProSimDataRefClient(string label, Action<byte[], int> bufferCallback, Action completionCallback) : base(label, bufferCallback, completionCallback)
     {
-        _proSimConnect = (ProSimSDK.ProSimConnect) ConnectionProvider.ze();
+        _proSimConnect = (ProSimSDK.ProSimConnect) ConnectionProvider.CreateConnection();
 
         // HashSet of datarefs that are not waited for before the panel data is sent
         _excludedDataRefs = new HashSet<String>
@@ -116,8 +116,8 @@ class ProSimDataRefClient : CallbackStreamBase
     private void OnConnected() // on connected
     {
         // Create and populate struct dictionaries 
-        _cockpitPanel = (CockpitPanelState) ConnectionProvider.zf();
-        _mcpPanel = (DataRefHandle) ConnectionProvider.zg();
+        _cockpitPanel = (CockpitPanelState) ConnectionProvider.CreateCockpitPanelState();
+        _mcpPanel = (DataRefHandle) ConnectionProvider.CreateDataRefHandle();
 
         var dictionaryOne =
             Reflector.aai((Type) DataRefAccessor.oa(_cockpitPanel), _cockpitPanel);

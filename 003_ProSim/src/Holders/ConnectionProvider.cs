@@ -2,9 +2,9 @@
 // connection and its two models.
 internal static class ConnectionProvider
 {
-    internal static object ze() => new ProSimSDK.ProSimConnect();
+    internal static object CreateConnection() => new ProSimSDK.ProSimConnect();
 
-    internal static object zf() => new CockpitPanelState();
+    internal static object CreateCockpitPanelState() => new CockpitPanelState();
 
-    internal static object zg() => new DataRefHandle();
+    internal static object CreateDataRefHandle() => new DataRefHandle();
 }
