@@ -92,7 +92,7 @@ class ProSimDataRefClient : CallbackStreamBase
         {
             try
             {
-                Connector.aah(_proSimConnect, label, true);
+                Connector.Connect(_proSimConnect, label, true);
                 // The loop ends on the first connect call that does not throw. Each failure is
                 // logged and retried after a second.
                 return;

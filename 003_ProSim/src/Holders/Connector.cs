@@ -3,5 +3,5 @@ using ProSimSDK;
 // Proxy holder (missing class of the project): the connect call of ProSimDataRefClient's loop.
 internal static class Connector
 {
-    internal static void aah(ProSimConnect connection, string host, bool autoReconnect) => connection.Connect(host, autoReconnect);
+    internal static void Connect(ProSimConnect connection, string host, bool autoReconnect) => connection.Connect(host, autoReconnect);
 }
