@@ -120,9 +120,9 @@ class ProSimDataRefClient : CallbackStreamBase
         _mcpPanel = (DataRefHandle) ConnectionProvider.CreateDataRefHandle();
 
         var dictionaryOne =
-            Reflector.aai((Type) DataRefAccessor.oa(_cockpitPanel), _cockpitPanel);
+            Reflector.aai((Type) DataRefAccessor.GetObjectType(_cockpitPanel), _cockpitPanel);
         var dictionaryTwo =
-            Reflector.aai((Type) DataRefAccessor.oa(_mcpPanel), _mcpPanel);
+            Reflector.aai((Type) DataRefAccessor.GetObjectType(_mcpPanel), _mcpPanel);
         // Find structs which need to be serialized
         var drefs = DataRefLister.aaj(_proSimConnect);
         foreach (var dref in drefs)
@@ -146,7 +146,7 @@ class ProSimDataRefClient : CallbackStreamBase
         {
             // Entries that have no inbound dataref bound are skipped. Only bound entries
             // switch on data transfer and the flags chosen by key below.
-            if (DataRefAccessor.ob(kvp.Value) == null) continue;
+            if (DataRefAccessor.GetDataRef(kvp.Value) == null) continue;
 
             // Turn on data transfer
             FlagSetter.aal(_cockpitPanel, true);
@@ -204,17 +204,17 @@ class ProSimDataRefClient : CallbackStreamBase
         if (!isReady)
         {
             var names = true;
-            foreach (var item in Reflector.aai((Type) DataRefAccessor.oa(_cockpitPanel), _cockpitPanel))
+            foreach (var item in Reflector.aai((Type) DataRefAccessor.GetObjectType(_cockpitPanel), _cockpitPanel))
             {
                 var binding = item.Value;
                 // Bindings whose names are in _excludedDataRefs are skipped here, so the CDU and
                 // timer values never hold back the first send.
                 if (_excludedDataRefs.Contains(DataRefInfo.zz(binding))) continue;
                 if (Predicates.yr(binding)) continue;
-                if (DataRefAccessor.ob(binding) == null) continue;
+                if (DataRefAccessor.GetDataRef(binding) == null) continue;
                 // A single binding whose state is Absent ends the scan. This call then returns
                 // without sending, and the check repeats on the next data event.
-                if (StateReader.aau(DataRefAccessor.ob(binding)) == ProSimSDK.DataRefStateEnum.Absent)
+                if (StateReader.aau(DataRefAccessor.GetDataRef(binding)) == ProSimSDK.DataRefStateEnum.Absent)
                 {
                     names = false;
                     break;

@@ -3,7 +3,7 @@ using ProSimSDK;
 // Proxy holder (missing class of the project): a model's type and a data point's data ref.
 internal static class DataRefAccessor
 {
-    internal static object oa(object instance) => instance.GetType();
+    internal static object GetObjectType(object instance) => instance.GetType();
 
-    internal static DataRef ob(DataPoint point) => point.Reference;
+    internal static DataRef GetDataRef(DataPoint point) => point.Reference;
 }
