@@ -128,7 +128,7 @@ class ProSimDataRefClient : CallbackStreamBase
         foreach (var dref in drefs)
         {
             // get dref name for later checks
-            String drefName = DataRefInfo.zy(dref);
+            String drefName = DataRefInfo.GetDescriptionName(dref);
             // Check if the dref name is in the struct dictionaries and bind it there. If there are objects
             // with the same drefname in both dictionaries both are bound.
             if (dictionaryOne.TryGetValue(drefName, out var valueOne))
@@ -209,7 +209,7 @@ class ProSimDataRefClient : CallbackStreamBase
                 var binding = item.Value;
                 // Bindings whose names are in _excludedDataRefs are skipped here, so the CDU and
                 // timer values never hold back the first send.
-                if (_excludedDataRefs.Contains(DataRefInfo.zz(binding))) continue;
+                if (_excludedDataRefs.Contains(DataRefInfo.GetLabel(binding))) continue;
                 if (Predicates.yr(binding)) continue;
                 if (DataRefAccessor.GetDataRef(binding) == null) continue;
                 // A single binding whose state is Absent ends the scan. This call then returns
