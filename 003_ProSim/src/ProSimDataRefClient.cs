@@ -124,7 +124,7 @@ class ProSimDataRefClient : CallbackStreamBase
         var dictionaryTwo =
             Reflector.aai((Type) DataRefAccessor.GetObjectType(_mcpPanel), _mcpPanel);
         // Find structs which need to be serialized
-        var drefs = DataRefLister.aaj(_proSimConnect);
+        var drefs = DataRefLister.GetDataRefDescriptions(_proSimConnect);
         foreach (var dref in drefs)
         {
             // get dref name for later checks
