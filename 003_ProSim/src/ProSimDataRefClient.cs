@@ -64,7 +64,7 @@ class ProSimDataRefClient : CallbackStreamBase
 
     internal override void Initialize()
     {
-        DataRefRefresher.mt(this);
+        DataRefRefresher.StartReconnectLoop(this);
         
     }
 

@@ -9,5 +9,5 @@ internal static class DataRefRefresher
     private static readonly Action<ProSimDataRefClient> reconnectLoop = (Action<ProSimDataRefClient>)Delegate.CreateDelegate(
         typeof(Action<ProSimDataRefClient>), typeof(ProSimDataRefClient).GetMethod("ReconnectLoop", BindingFlags.Instance | BindingFlags.NonPublic));
 
-    internal static void mt(ProSimDataRefClient client) => Scheduler.nt(() => reconnectLoop(client));
+    internal static void StartReconnectLoop(ProSimDataRefClient client) => Scheduler.nt(() => reconnectLoop(client));
 }
