@@ -133,11 +133,11 @@ class ProSimDataRefClient : CallbackStreamBase
             // with the same drefname in both dictionaries both are bound.
             if (dictionaryOne.TryGetValue(drefName, out var valueOne))
             {
-                DataRefWriter.ôÂdbÃ(valueOne, dref, _proSimConnect);
+                DataRefWriter.InitializeDataPoint(valueOne, dref, _proSimConnect);
             }
             if (dictionaryTwo.TryGetValue(drefName, out var valueTwo))
             {
-                DataRefWriter.ôÂdbÃ(valueTwo, dref, _proSimConnect);
+                DataRefWriter.InitializeDataPoint(valueTwo, dref, _proSimConnect);
             }    
         }
         
