@@ -316,11 +316,11 @@ internal class CockpitPanelState : PacketDecoder
         _cdu2Display = (StringDataPoint)SignalFactories.yp();
         // These two calls run last, once every data point field below has been filled. Keep them
         // at the end of the constructor so nothing they reach sees a null field.
-        EventRaiser.mo.Invoke(this, 5);
+        EventRaiser.SetSequenceNumber.Invoke(this, 5);
         // The value passed here is the sum of two computed parts plus one, all taken from this
         // instance after every data point field has been assigned. Moving this call above the
         // assignments, or adding fields after it, changes what those calls see.
-        EventRaiser.mp.Invoke(this, TypeLookup.aaa.Invoke((System.Type)DataRefValues.GetObjectType.Invoke(this), this) + SizeCalculator.ky.Invoke(this) + 1);
+        EventRaiser.SetSampleCount.Invoke(this, TypeLookup.aaa.Invoke((System.Type)DataRefValues.GetObjectType.Invoke(this), this) + SizeCalculator.ky.Invoke(this) + 1);
     }
 
     /// <summary>

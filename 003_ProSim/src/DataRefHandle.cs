@@ -467,14 +467,14 @@ internal class DataRefHandle : ReceiveStateBase
         _cdu2KeyZ = (NullableIntDataPoint)SignalFactories.yn.Invoke();
         // This runs only after all data point fields are assigned. Moving it above the assignments
         // would let it see this instance while some readonly fields are still null.
-        EventRaiser.mq.Invoke(this, 1);
+        EventRaiser.SetRecordCount.Invoke(this, 1);
         // This call runs last, after every data point field is assigned, so whatever it reads from
         // this instance sees the complete set of fields. Its argument adds two constant 4s and a
         // constant 1 to the two call results. For example, if the first call gave 10 and the
         // second gave 3, the value passed would be 10 + 4 + 4 + 3 + 1 = 22. Adding or removing a
         // data point field does not change these constants. Any part of the value that depends on
         // the field set comes only from the two calls.
-        EventRaiser.mr.Invoke(this, TypeLookup.aaa.Invoke((Type)DataRefValues.GetObjectType.Invoke(this), this) + 4 + 4 + SizeCalculator.la.Invoke(this) + 1);
+        EventRaiser.SetRecordSize.Invoke(this, TypeLookup.aaa.Invoke((Type)DataRefValues.GetObjectType.Invoke(this), this) + 4 + 4 + SizeCalculator.la.Invoke(this) + 1);
     }
 
     /// <summary>
