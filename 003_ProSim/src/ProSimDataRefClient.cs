@@ -149,7 +149,7 @@ class ProSimDataRefClient : CallbackStreamBase
             if (DataRefAccessor.GetDataRef(kvp.Value) == null) continue;
 
             // Turn on data transfer
-            FlagSetter.aal(_cockpitPanel, true);
+            FlagSetter.SetDataTransferFlag(_cockpitPanel, true);
 
             var key = kvp.Key;
             switch (key)
@@ -160,16 +160,16 @@ class ProSimDataRefClient : CallbackStreamBase
                 case "737NG.Timer.Mode":
                 case "737NG.Timer.ElapsedTime":
                 case "737NG.Timer.RemainingTime":
-                    FlagSetter.aaq(_cockpitPanel, true);
+                    FlagSetter.SetCduScreenAndTimerFlag(_cockpitPanel, true);
                     break;
                 case "737NG.CDU.Side.R":
-                    FlagSetter.aar(_cockpitPanel, true);
+                    FlagSetter.SetCduRightSideFlag(_cockpitPanel, true);
                     break;
                 case "737NG.CDU.Side.L":
-                    FlagSetter.aan(_cockpitPanel, true);
+                    FlagSetter.SetCduLeftSideFlag(_cockpitPanel, true);
                     break;
                 case "737NG.CDU.Side.C":
-                    FlagSetter.aam(_cockpitPanel, true);
+                    FlagSetter.SetCduCenterSideFlag(_cockpitPanel, true);
                     break;
                 default:
                     break;

@@ -5,8 +5,8 @@ internal static class Predicates
 
     internal static bool yr(DataPoint point) => point.IsInitialized;
 
-    // The CDU1 record follows the flag that the left CDU side sets (FlagSetter.aan), the CDU2 record
-    // the one that the right side sets (FlagSetter.aar).
+    // The CDU1 record follows the flag that the left CDU side sets (FlagSetter.SetCduLeftSideFlag),
+    // the CDU2 record the one that the right side sets (FlagSetter.SetCduRightSideFlag).
     internal static bool yt(CockpitPanelState panel) => panel.StatusFlagC;
 
     internal static bool ys(CockpitPanelState panel) => panel.StatusFlagE;
