@@ -99,7 +99,7 @@ class ProSimDataRefClient : CallbackStreamBase
             }
             catch
             {
-                Logger.þj51þ("Error in BP_PMDG_737::ReconnectLoop()");
+                Logger.Log("Error in BP_PMDG_737::ReconnectLoop()");
                 Thread.Sleep(1000);
             }
 
