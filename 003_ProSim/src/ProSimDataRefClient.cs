@@ -72,9 +72,9 @@ class ProSimDataRefClient : CallbackStreamBase
     {
         // A buffer is unpacked into the MCP panel only when its length matches that record's size
         // exactly. Any other length returns 0.
-        if (_mcpPanel != null && length == ObjectSizer.lg(_mcpPanel))
+        if (_mcpPanel != null && length == ObjectSizer.GetRecordSize(_mcpPanel))
         {
-            return Transport.zq(_mcpPanel, buffer) + ObjectSizer.lh(_mcpPanel);
+            return Transport.zq(_mcpPanel, buffer) + ObjectSizer.GetRecordCount(_mcpPanel);
         }
 
         return 0;
@@ -238,7 +238,7 @@ class ProSimDataRefClient : CallbackStreamBase
 
         // A length that does not match the panel's expected size means the panel was not filled in
         // full. Nothing is sent for this event, and the two extra buffers below are skipped too.
-        if (length != ObjectSizer.lj(_cockpitPanel)) return;
+        if (length != ObjectSizer.GetSampleCount(_cockpitPanel)) return;
     
         bufferCallback(buffer, length);
         

@@ -2,9 +2,9 @@
 // store (EventRaiser).
 internal static class ObjectSizer
 {
-    internal static int lg(DataRefHandle record) => record.RecordSize;
+    internal static int GetRecordSize(DataRefHandle record) => record.RecordSize;
 
-    internal static int lh(DataRefHandle record) => record.RecordCount;
+    internal static int GetRecordCount(DataRefHandle record) => record.RecordCount;
 
-    internal static int lj(CockpitPanelState panel) => panel.SampleCount;
+    internal static int GetSampleCount(CockpitPanelState panel) => panel.SampleCount;
 }
