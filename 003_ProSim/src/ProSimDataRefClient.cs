@@ -88,7 +88,7 @@ class ProSimDataRefClient : CallbackStreamBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void ReconnectLoop()
     {
-        while (Predicates.ÃïÙHO(this))
+        while (Predicates.IsActive(this))
         {
             try
             {
@@ -210,7 +210,7 @@ class ProSimDataRefClient : CallbackStreamBase
                 // Bindings whose names are in _excludedDataRefs are skipped here, so the CDU and
                 // timer values never hold back the first send.
                 if (_excludedDataRefs.Contains(DataRefInfo.GetLabel(binding))) continue;
-                if (Predicates.yr(binding)) continue;
+                if (Predicates.IsInitialized(binding)) continue;
                 if (DataRefAccessor.GetDataRef(binding) == null) continue;
                 // A single binding whose state is Absent ends the scan. This call then returns
                 // without sending, and the check repeats on the next data event.
@@ -242,7 +242,7 @@ class ProSimDataRefClient : CallbackStreamBase
     
         bufferCallback(buffer, length);
         
-        if (Predicates.yt(_cockpitPanel))
+        if (Predicates.IsCduLeftSideFlagSet(_cockpitPanel))
         {
             var stateBuffer = new byte[260];
             var size = Transport.zs(_cockpitPanel, stateBuffer);
@@ -255,7 +255,7 @@ class ProSimDataRefClient : CallbackStreamBase
             }
         }
 
-        if (Predicates.ys(_cockpitPanel))
+        if (Predicates.IsCduRightSideFlagSet(_cockpitPanel))
         {
             var extraBuffer = new byte[1024*12];
             var size = Transport.zt(_cockpitPanel, extraBuffer);
