@@ -120,9 +120,9 @@ class ProSimDataRefClient : CallbackStreamBase
         _mcpPanel = (DataRefHandle) ConnectionProvider.CreateDataRefHandle();
 
         var dictionaryOne =
-            Reflector.aai((Type) DataRefAccessor.GetObjectType(_cockpitPanel), _cockpitPanel);
+            Reflector.MapByAttributeName((Type) DataRefAccessor.GetObjectType(_cockpitPanel), _cockpitPanel);
         var dictionaryTwo =
-            Reflector.aai((Type) DataRefAccessor.GetObjectType(_mcpPanel), _mcpPanel);
+            Reflector.MapByAttributeName((Type) DataRefAccessor.GetObjectType(_mcpPanel), _mcpPanel);
         // Find structs which need to be serialized
         var drefs = DataRefLister.GetDataRefDescriptions(_proSimConnect);
         foreach (var dref in drefs)
@@ -204,7 +204,7 @@ class ProSimDataRefClient : CallbackStreamBase
         if (!isReady)
         {
             var names = true;
-            foreach (var item in Reflector.aai((Type) DataRefAccessor.GetObjectType(_cockpitPanel), _cockpitPanel))
+            foreach (var item in Reflector.MapByAttributeName((Type) DataRefAccessor.GetObjectType(_cockpitPanel), _cockpitPanel))
             {
                 var binding = item.Value;
                 // Bindings whose names are in _excludedDataRefs are skipped here, so the CDU and
