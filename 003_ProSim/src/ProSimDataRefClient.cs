@@ -188,7 +188,7 @@ class ProSimDataRefClient : CallbackStreamBase
         isReady = false;
         // isEnabled and isReady are cleared before scheduling the reconnect. Once reconnected,
         // OnData has to pass the readiness scan again before it sends anything.
-        Scheduler.nt(ReconnectLoop);
+        Scheduler.Run(ReconnectLoop);
 
     }
 
