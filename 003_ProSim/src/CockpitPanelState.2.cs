@@ -255,65 +255,65 @@ internal class CockpitPanelState : PacketDecoder
         // Each factory result is cast straight to the field's type. If a factory returns another
         // type, the cast throws InvalidCastException and no instance is built. When adding a
         // field, pair it with the factory that its neighbours of the same type use.
-        _aircraftSystems = (DoubleDataPoint)SignalFactories.yl();
-        _batteryBus = (BoolDataPoint)SignalFactories.ym();
-        _acPower = (BoolDataPoint)SignalFactories.ym();
-        _dcPower = (BoolDataPoint)SignalFactories.ym();
-        _standbyPower = (BoolDataPoint)SignalFactories.ym();
+        _aircraftSystems = (DoubleDataPoint)SignalFactories.CreateDoubleDataPoint();
+        _batteryBus = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _acPower = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _dcPower = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _standbyPower = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
         // The four panel lighting values and the two MCP voltages use the nullable-int type, so a
         // reading can be absent rather than zero. Code that reads them has to handle the null
         // case.
-        _mipPanel = (NullableIntDataPoint)SignalFactories.yn();
-        _captLightPanel = (NullableIntDataPoint)SignalFactories.yn();
-        _foLightPanel = (NullableIntDataPoint)SignalFactories.yn();
-        _pedLightPanel = (NullableIntDataPoint)SignalFactories.yn();
-        _lightMasterDim = (BoolDataPoint)SignalFactories.ym();
-        _lightTest = (BoolDataPoint)SignalFactories.ym();
-        _mcpSpeedVoltage = (NullableIntDataPoint)SignalFactories.yn();
-        _mcpVsVoltage = (NullableIntDataPoint)SignalFactories.yn();
-        _mcpAtHoldSolenoid = (BoolDataPoint)SignalFactories.ym();
-        _mcpFcca = (ByteDataPoint)SignalFactories.yo();
-        _mcpAt = (ByteDataPoint)SignalFactories.yo();
-        _mcpN1 = (ByteDataPoint)SignalFactories.yo();
-        _mcpSpeed = (ByteDataPoint)SignalFactories.yo();
-        _mcpVnav = (ByteDataPoint)SignalFactories.yo();
-        _mcpLvlChange = (ByteDataPoint)SignalFactories.yo();
-        _mcpHdgSel = (ByteDataPoint)SignalFactories.yo();
-        _mcpLnav = (ByteDataPoint)SignalFactories.yo();
-        _mcpVorLoc = (ByteDataPoint)SignalFactories.yo();
-        _mcpApp = (ByteDataPoint)SignalFactories.yo();
-        _mcpAltHold = (ByteDataPoint)SignalFactories.yo();
-        _mcpVs = (ByteDataPoint)SignalFactories.yo();
-        _mcpCmdA = (ByteDataPoint)SignalFactories.yo();
-        _mcpCwsA = (ByteDataPoint)SignalFactories.yo();
-        _mcpCmdB = (ByteDataPoint)SignalFactories.yo();
-        _mcpCwsB = (ByteDataPoint)SignalFactories.yo();
-        _mcpFccb = (ByteDataPoint)SignalFactories.yo();
-        _mcpCourse1 = (DoubleDataPoint)SignalFactories.yl();
-        _mcpSpeedValue = (DoubleDataPoint)SignalFactories.yl();
-        _mcpSpeedClosed = (BoolDataPoint)SignalFactories.ym();
-        _mcpSpeedFlashingA = (BoolDataPoint)SignalFactories.ym();
-        _mcpSpeedFlashingB = (BoolDataPoint)SignalFactories.ym();
-        _mcpHeading = (DoubleDataPoint)SignalFactories.yl();
-        _mcpAlt = (DoubleDataPoint)SignalFactories.yl();
-        _mcpVsValue = (DoubleDataPoint)SignalFactories.yl();
-        _mcpVsClosed = (BoolDataPoint)SignalFactories.ym();
-        _mcpCourse2 = (DoubleDataPoint)SignalFactories.yl();
-        _cdu1Call = (ByteDataPoint)SignalFactories.yo();
-        _cdu1Exec = (ByteDataPoint)SignalFactories.yo();
-        _cdu1Fail = (ByteDataPoint)SignalFactories.yo();
-        _cdu1Msg = (ByteDataPoint)SignalFactories.yo();
-        _cdu1Offset = (ByteDataPoint)SignalFactories.yo();
-        _cdu2Call = (ByteDataPoint)SignalFactories.yo();
-        _cdu2Exec = (ByteDataPoint)SignalFactories.yo();
-        _cdu2Fail = (ByteDataPoint)SignalFactories.yo();
-        _cdu2Msg = (ByteDataPoint)SignalFactories.yo();
-        _cdu2Offset = (ByteDataPoint)SignalFactories.yo();
+        _mipPanel = (NullableIntDataPoint)SignalFactories.CreateNullableIntDataPoint();
+        _captLightPanel = (NullableIntDataPoint)SignalFactories.CreateNullableIntDataPoint();
+        _foLightPanel = (NullableIntDataPoint)SignalFactories.CreateNullableIntDataPoint();
+        _pedLightPanel = (NullableIntDataPoint)SignalFactories.CreateNullableIntDataPoint();
+        _lightMasterDim = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _lightTest = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _mcpSpeedVoltage = (NullableIntDataPoint)SignalFactories.CreateNullableIntDataPoint();
+        _mcpVsVoltage = (NullableIntDataPoint)SignalFactories.CreateNullableIntDataPoint();
+        _mcpAtHoldSolenoid = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _mcpFcca = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpAt = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpN1 = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpSpeed = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpVnav = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpLvlChange = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpHdgSel = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpLnav = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpVorLoc = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpApp = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpAltHold = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpVs = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpCmdA = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpCwsA = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpCmdB = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpCwsB = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpFccb = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _mcpCourse1 = (DoubleDataPoint)SignalFactories.CreateDoubleDataPoint();
+        _mcpSpeedValue = (DoubleDataPoint)SignalFactories.CreateDoubleDataPoint();
+        _mcpSpeedClosed = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _mcpSpeedFlashingA = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _mcpSpeedFlashingB = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _mcpHeading = (DoubleDataPoint)SignalFactories.CreateDoubleDataPoint();
+        _mcpAlt = (DoubleDataPoint)SignalFactories.CreateDoubleDataPoint();
+        _mcpVsValue = (DoubleDataPoint)SignalFactories.CreateDoubleDataPoint();
+        _mcpVsClosed = (BoolDataPoint)SignalFactories.CreateBoolDataPoint();
+        _mcpCourse2 = (DoubleDataPoint)SignalFactories.CreateDoubleDataPoint();
+        _cdu1Call = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu1Exec = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu1Fail = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu1Msg = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu1Offset = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu2Call = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu2Exec = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu2Fail = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu2Msg = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
+        _cdu2Offset = (ByteDataPoint)SignalFactories.CreateByteDataPoint();
         // Both keypad screens are string data points made by the same factory. They are built
         // after all the byte lamp indicators, but nothing in this constructor depends on that
         // order.
-        _cdu1Display = (StringDataPoint)SignalFactories.yp();
-        _cdu2Display = (StringDataPoint)SignalFactories.yp();
+        _cdu1Display = (StringDataPoint)SignalFactories.CreateStringDataPoint();
+        _cdu2Display = (StringDataPoint)SignalFactories.CreateStringDataPoint();
         // These two calls run last, once every data point field below has been filled. Keep them
         // at the end of the constructor so nothing they reach sees a null field.
         EventRaiser.SetSequenceNumber.Invoke(this, 5);
