@@ -4,7 +4,7 @@ using System;
 // while they compute their length (still 0 then).
 internal static class SizeCalculator
 {
-    internal static readonly Func<PacketDecoder, int> ky = panel => panel.SampleCount;
+    internal static readonly Func<PacketDecoder, int> GetSampleCount = panel => panel.SampleCount;
 
-    internal static readonly Func<ReceiveStateBase, int> la = record => record.RecordSize;
+    internal static readonly Func<ReceiveStateBase, int> GetRecordSize = record => record.RecordSize;
 }
