@@ -214,7 +214,7 @@ class ProSimDataRefClient : CallbackStreamBase
                 if (DataRefAccessor.GetDataRef(binding) == null) continue;
                 // A single binding whose state is Absent ends the scan. This call then returns
                 // without sending, and the check repeats on the next data event.
-                if (StateReader.aau(DataRefAccessor.GetDataRef(binding)) == ProSimSDK.DataRefStateEnum.Absent)
+                if (StateReader.GetState(DataRefAccessor.GetDataRef(binding)) == ProSimSDK.DataRefStateEnum.Absent)
                 {
                     names = false;
                     break;

@@ -3,5 +3,5 @@ using ProSimSDK;
 // Proxy holder (missing class of the project): a data ref's state.
 internal static class StateReader
 {
-    internal static DataRefStateEnum aau(DataRef dataRef) => dataRef.State;
+    internal static DataRefStateEnum GetState(DataRef dataRef) => dataRef.State;
 }
