@@ -74,7 +74,7 @@ class ProSimDataRefClient : CallbackStreamBase
         // exactly. Any other length returns 0.
         if (_mcpPanel != null && length == ObjectSizer.GetRecordSize(_mcpPanel))
         {
-            return Transport.zq(_mcpPanel, buffer) + ObjectSizer.GetRecordCount(_mcpPanel);
+            return Transport.ReadRecord(_mcpPanel, buffer) + ObjectSizer.GetRecordCount(_mcpPanel);
         }
 
         return 0;
@@ -234,7 +234,7 @@ class ProSimDataRefClient : CallbackStreamBase
         var buffer = new byte[26000];
         // The returned length is checked against the panel size below before the buffer is passed
         // on.
-        var length = Transport.zr(_cockpitPanel, buffer);
+        var length = Transport.WriteMainFrame(_cockpitPanel, buffer);
 
         // A length that does not match the panel's expected size means the panel was not filled in
         // full. Nothing is sent for this event, and the two extra buffers below are skipped too.
@@ -245,7 +245,7 @@ class ProSimDataRefClient : CallbackStreamBase
         if (Predicates.IsCduLeftSideFlagSet(_cockpitPanel))
         {
             var stateBuffer = new byte[260];
-            var size = Transport.zs(_cockpitPanel, stateBuffer);
+            var size = Transport.WriteCdu1ScreenRecord(_cockpitPanel, stateBuffer);
 
             // Only sizes greater than 5 are forwarded. Anything smaller is dropped instead of
             // being sent to the client.
@@ -258,7 +258,7 @@ class ProSimDataRefClient : CallbackStreamBase
         if (Predicates.IsCduRightSideFlagSet(_cockpitPanel))
         {
             var extraBuffer = new byte[1024*12];
-            var size = Transport.zt(_cockpitPanel, extraBuffer);
+            var size = Transport.WriteCdu2ScreenRecord(_cockpitPanel, extraBuffer);
 
             if (size > 5)
             {

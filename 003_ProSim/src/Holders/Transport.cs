@@ -2,11 +2,11 @@
 // frame writers of the output panel.
 internal static class Transport
 {
-    internal static int zq(DataRefHandle record, byte[] buffer) => record.ParseRecord(buffer);
+    internal static int ReadRecord(DataRefHandle record, byte[] buffer) => record.ParseRecord(buffer);
 
-    internal static int zr(CockpitPanelState panel, byte[] buffer) => panel.ParseHeader(buffer);
+    internal static int WriteMainFrame(CockpitPanelState panel, byte[] buffer) => panel.ParseHeader(buffer);
 
-    internal static int zs(CockpitPanelState panel, byte[] buffer) => panel.ParsePayload(buffer);
+    internal static int WriteCdu1ScreenRecord(CockpitPanelState panel, byte[] buffer) => panel.ParsePayload(buffer);
 
-    internal static int zt(CockpitPanelState panel, byte[] buffer) => panel.ParseTrailer(buffer);
+    internal static int WriteCdu2ScreenRecord(CockpitPanelState panel, byte[] buffer) => panel.ParseTrailer(buffer);
 }
