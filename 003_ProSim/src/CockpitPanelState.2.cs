@@ -320,7 +320,7 @@ internal class CockpitPanelState : PacketDecoder
         // The value passed here is the sum of two computed parts plus one, all taken from this
         // instance after every data point field has been assigned. Moving this call above the
         // assignments, or adding fields after it, changes what those calls see.
-        EventRaiser.SetSampleCount.Invoke(this, TypeLookup.aaa.Invoke((System.Type)DataRefValues.GetObjectType.Invoke(this), this) + SizeCalculator.GetSampleCount.Invoke(this) + 1);
+        EventRaiser.SetSampleCount.Invoke(this, TypeLookup.GetTotalSize.Invoke((System.Type)DataRefValues.GetObjectType.Invoke(this), this) + SizeCalculator.GetSampleCount.Invoke(this) + 1);
     }
 
     /// <summary>

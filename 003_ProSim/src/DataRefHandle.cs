@@ -474,7 +474,7 @@ internal class DataRefHandle : ReceiveStateBase
         // second gave 3, the value passed would be 10 + 4 + 4 + 3 + 1 = 22. Adding or removing a
         // data point field does not change these constants. Any part of the value that depends on
         // the field set comes only from the two calls.
-        EventRaiser.SetRecordSize.Invoke(this, TypeLookup.aaa.Invoke((Type)DataRefValues.GetObjectType.Invoke(this), this) + 4 + 4 + SizeCalculator.GetRecordSize.Invoke(this) + 1);
+        EventRaiser.SetRecordSize.Invoke(this, TypeLookup.GetTotalSize.Invoke((Type)DataRefValues.GetObjectType.Invoke(this), this) + 4 + 4 + SizeCalculator.GetRecordSize.Invoke(this) + 1);
     }
 
     /// <summary>
