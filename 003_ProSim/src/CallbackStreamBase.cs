@@ -15,7 +15,7 @@ internal abstract class CallbackStreamBase
     internal bool IsActive { get; set; } = true;
 
     internal abstract void Initialize();
-    internal abstract int ProcessBuffer(byte[] buf, int idx);
+    internal abstract int ProcessBuffer(byte[] buffer, int length);
 
     /// <summary>
     /// The callbacks are stored as given, with no null check here.

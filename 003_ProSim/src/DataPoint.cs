@@ -48,17 +48,17 @@ internal abstract class DataPoint {
     }
 
     [MethodImpl (MethodImplOptions.NoInlining)]
-    internal static int GetTotalSize (Type b, object o) {
+    internal static int GetTotalSize (Type type, object instance) {
         int valueTotal = 0;
         // Only instance properties that are not public are scanned, so a public DataPoint property
         // adds nothing to the total and gets no label.
-        PropertyInfo[] array = b.GetProperties (BindingFlags.Instance | BindingFlags.NonPublic);
+        PropertyInfo[] array = type.GetProperties (BindingFlags.Instance | BindingFlags.NonPublic);
 
         for (int i = 0; i < array.Length; i++) {
             PropertyInfo propertyInfo = array[i];
             // A property holding a DataPoint counts its ValueTypeCode as bytes; any other property
             // counts only a positive numBytes from its DataRefAttribute.
-            DataPoint dataPoint = propertyInfo.GetValue (o) as DataPoint;
+            DataPoint dataPoint = propertyInfo.GetValue (instance) as DataPoint;
 
             if (dataPoint != null) {
                 // Example: one byte, one double and one text point give 1 + 8 + 0 = 9.
@@ -87,13 +87,13 @@ internal abstract class DataPoint {
     }
 
     [MethodImpl (MethodImplOptions.NoInlining)]
-    internal static Dictionary<string, DataPoint> MapByAttributeName (Type b, object o) {
+    internal static Dictionary<string, DataPoint> MapByAttributeName (Type type, object instance) {
         Dictionary<string, DataPoint> dataPoints = new Dictionary<string, DataPoint> ();
-        PropertyInfo[] array = b.GetProperties (BindingFlags.Instance | BindingFlags.NonPublic);
+        PropertyInfo[] array = type.GetProperties (BindingFlags.Instance | BindingFlags.NonPublic);
 
         for (int i = 0; i < array.Length; i++) {
             PropertyInfo propertyInfo = array[i];
-            DataPoint dataPoint = propertyInfo.GetValue (o) as DataPoint;
+            DataPoint dataPoint = propertyInfo.GetValue (instance) as DataPoint;
 
             if (dataPoint != null) {
                 // A missing DataRefAttribute throws here, and two properties naming the same

@@ -6,42 +6,42 @@ using System.Text;
 /// </summary>
 internal partial class PrimitiveSerializer
 {
-    internal static void WriteInt64(long e, byte[] buf, ref int idx)
+    internal static void WriteInt64(long value, byte[] buf, ref int idx)
     {
         unsafe
         {
             fixed (byte* p = &buf[idx])
             {
-                *((long*)p) = e;
+                *((long*)p) = value;
             }
         }
         idx += 8;
     }
 
-    internal static void WriteUInt64(ulong e, byte[] buf, ref int idx)
+    internal static void WriteUInt64(ulong value, byte[] buf, ref int idx)
     {
-        WriteInt64((long)e, buf, ref idx);
+        WriteInt64((long)value, buf, ref idx);
     }
 
-    internal static void WriteInt32(int e, byte[] buf, ref int idx)
+    internal static void WriteInt32(int value, byte[] buf, ref int idx)
     {
         unsafe
         {
             fixed (byte* p = &buf[idx])
             {
-                *((int*)p) = e;
+                *((int*)p) = value;
             }
         }
         idx += 4;
     }
 
-    internal static void WriteUInt16(ushort e, byte[] buf, ref int idx)
+    internal static void WriteUInt16(ushort value, byte[] buf, ref int idx)
     {
         unsafe
         {
             fixed (byte* p = &buf[idx])
             {
-                *((ushort*)p) = e;
+                *((ushort*)p) = value;
             }
         }
         idx += 2;
@@ -50,8 +50,8 @@ internal partial class PrimitiveSerializer
     /// <summary>
     /// Writes the text body only, one byte per char (its length goes before it as a ushort).
     /// </summary>
-    internal static void WriteString(string e, byte[] buf, ref int idx)
+    internal static void WriteString(string value, byte[] buf, ref int idx)
     {
-        idx += Encoding.ASCII.GetBytes(e, 0, e.Length, buf, idx);
+        idx += Encoding.ASCII.GetBytes(value, 0, value.Length, buf, idx);
     }
 }

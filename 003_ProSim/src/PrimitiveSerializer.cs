@@ -6,13 +6,13 @@ internal partial class PrimitiveSerializer
     /// Writes the four bytes in host byte order through a pinned pointer; buf must have at least
     /// idx + 4 bytes, since the pointer store does no bounds check past idx.
     /// </summary>
-    internal static void WriteUInt32(uint e, byte[] buf, ref int idx)
+    internal static void WriteUInt32(uint value, byte[] buf, ref int idx)
     {
         unsafe
         {
             fixed (byte* p = &buf[idx])
             {
-                *((uint*)p) = e;
+                *((uint*)p) = value;
             }
         }
         // The index always advances by the written width, so consecutive writes pack fields back
@@ -20,34 +20,34 @@ internal partial class PrimitiveSerializer
         idx += 4;
     }
 
-    internal static void WriteByte(byte e, byte[] buf, ref int idx)
+    internal static void WriteByte(byte value, byte[] buf, ref int idx)
     {
-        buf[idx] = e;
+        buf[idx] = value;
         idx += 1;
     }
 
-    internal static void WriteBoolean(bool e, byte[] buf, ref int idx)
+    internal static void WriteBoolean(bool value, byte[] buf, ref int idx)
     {
-        buf[idx] = (byte)(e ? 1 : 0);
+        buf[idx] = (byte)(value ? 1 : 0);
         idx += 1;
     }
 
-    internal static void WriteDouble(double e, byte[] buf, ref int idx)
+    internal static void WriteDouble(double value, byte[] buf, ref int idx)
     {
         unsafe
         {
             // Reinterprets the IEEE 754 bits unchanged, so NaN payloads and negative zero survive
             // the round trip.
-            long temp = *((long*)&e);
+            long temp = *((long*)&value);
             WriteInt64(temp, buf, ref idx);
         }
     }
 
-    internal static void WriteSingle(float e, byte[] buf, ref int idx)
+    internal static void WriteSingle(float value, byte[] buf, ref int idx)
     {
         unsafe
         {
-            int temp = *((int*)&e);
+            int temp = *((int*)&value);
             WriteInt32(temp, buf, ref idx);
         }
     }
