@@ -16,7 +16,7 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: the pressed flag of a test-mode input.
 /// </summary>
-internal static partial class Aileron
+internal static partial class PressedFlag
 {
-    internal static readonly Func<DeviceInput.FlagSection, DeviceInput.FlagSection.FlagValue> Deflection = flag => flag.Presence;
+    internal static readonly Func<DeviceInput.FlagSection, DeviceInput.FlagSection.FlagValue> Presence = flag => flag.Presence;
 }

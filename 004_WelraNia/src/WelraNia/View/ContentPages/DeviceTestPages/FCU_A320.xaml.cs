@@ -212,7 +212,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 case 1:
                     // lampOn is computed before the switch to the UI call, so the lambda captures
                     // a plain bool rather than reading the message later.
-                    bool lampOn = Aileron.Deflection(Registry.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
+                    bool lampOn = PressedFlag.Presence(Registry.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
                     await Hatch.Hinge(new System.Action(() => UpdateLamp(message, lampOn)));
                     break;
 
