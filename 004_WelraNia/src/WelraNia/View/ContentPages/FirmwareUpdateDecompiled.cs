@@ -17,7 +17,7 @@ namespace WelraNia.View.ContentPages
 
 			internal async Task ReadStatusAsync(UdpCommunication image)
 			{
-				await Assembly.Core(image, true);
+				await PageSteps.SetUpdateDeviceProbe(image, true);
 			}
 		}
 

@@ -144,7 +144,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
                 case WelraNia.Bridge.Device.FCU_A320_SubType.Integrated_A320CL:
                 case WelraNia.Bridge.Device.FCU_A320_SubType.Standard_A320CL:
-                    Assembly.Grommet.Invoke(this, true);
+                    PageSteps.InitializeAndReset.Invoke(this, true);
 
                     // The page's handler is appended to the existing delegate chain. A multicast
                     // Func returns only the last delegate's Task, so awaiting the combined
