@@ -41,7 +41,7 @@ namespace WelraNia.View.ContentPages
 			{
 				// Takes the same Group77.Item24 value and ImagePath as FlashAsync, so the check
 				// runs against the device and image that were flashed.
-				await Bus.Feed(file, Flags.Group77.Item24(DeviceId), Flags.Holder12.Member10(DeviceId), Flags.Holder12.Member11(DeviceId), Flags.Holder12.Member12(DeviceId), ImagePath);
+				await SerialPortFlash.FlashFirmware(file, Flags.Group77.Item24(DeviceId), Flags.Holder12.Member10(DeviceId), Flags.Holder12.Member11(DeviceId), Flags.Holder12.Member12(DeviceId), ImagePath);
 			}
 
 			public FirmwareUpdate Owner;
