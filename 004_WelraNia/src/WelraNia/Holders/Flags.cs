@@ -197,7 +197,7 @@ internal static partial class Flags
 
     internal static partial class Holder01
     {
-        internal static global::System.IO.MemoryMappedFiles.MemoryMappedFile Member05() => Cable.SharedMemory;
+        internal static global::System.IO.MemoryMappedFiles.MemoryMappedFile Member05() => SharedMemoryKeeper.SharedMemory;
 
         internal static global::WelraNia.Common.Configuration Member35() => global::WelraNia.Common.Configuration.Config;
 

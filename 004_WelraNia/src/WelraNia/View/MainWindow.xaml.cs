@@ -103,7 +103,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         {
             // The 8-byte layout is the window handle as a 32-bit value at offset 0 and the
             // registered message id at offset 4.
-            Cable.Wire(MemoryMappedFile.CreateOrOpen(Strings.SharedMmf, 8L, MemoryMappedFileAccess.ReadWrite));
+            SharedMemoryKeeper.Keep(MemoryMappedFile.CreateOrOpen(Strings.SharedMmf, 8L, MemoryMappedFileAccess.ReadWrite));
             if (Flags.Holder01.Member05() != null)
             {
                 using (var accessor = Flags.Holder01.Member05().CreateViewAccessor(0L, 8L))
