@@ -9,9 +9,9 @@ internal static partial class Codes2
 {
     internal static partial class Holder53
     {
-        internal static readonly Func<DeviceUpdate.Device, DeviceType> Member03 = info => info.DevType;
+        internal static readonly Func<DeviceUpdate.Device, DeviceType> DeviceTypeOfRecord = info => info.DevType;
 
-        internal static readonly Func<DeviceEntryList.DeviceEntry, DeviceType> Member05 = entry => entry.Type;
+        internal static readonly Func<DeviceEntryList.DeviceEntry, DeviceType> DeviceTypeOfEntry = entry => entry.Type;
     }
 }
 
@@ -22,6 +22,6 @@ internal static partial class Codes2
 {
     internal static partial class Holder58
     {
-        internal static readonly Func<global::System.Windows.Input.KeyEventArgs, global::System.Windows.Input.Key> Member01 = e => e.Key;
+        internal static readonly Func<global::System.Windows.Input.KeyEventArgs, global::System.Windows.Input.Key> KeyOf = e => e.Key;
     }
 }

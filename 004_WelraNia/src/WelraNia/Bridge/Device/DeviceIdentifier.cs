@@ -47,7 +47,7 @@ namespace WelraNia.Bridge.Device {
       WelraNia.Bridge.Messages.DeviceUpdate.Device info
     ) {
       return
-        Codes2.Holder53.Member03.Invoke(info) == this.DevType &&
+        Codes2.Holder53.DeviceTypeOfRecord.Invoke(info) == this.DevType &&
         SubTypeAccess.OfInfo.Invoke(info) == this.DevSubType &&
         Sequencer.Pulse.Invoke(info) == this.DFUDevType &&
         Flags.Group64.Item01.Invoke(
@@ -60,7 +60,7 @@ namespace WelraNia.Bridge.Device {
       DeviceEntryList.DeviceEntry entry
     ) {
       return
-        Codes2.Holder53.Member05.Invoke(entry) == this.DevType &&
+        Codes2.Holder53.DeviceTypeOfEntry.Invoke(entry) == this.DevType &&
         SubTypeAccess.OfEntry.Invoke(entry) == this.DevSubType &&
         Sequencer.Tempo.Invoke(entry) == this.DFUDevType &&
         Flags.Group64.Item01.Invoke(

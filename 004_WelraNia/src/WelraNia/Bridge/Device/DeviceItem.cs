@@ -103,7 +103,7 @@ namespace WelraNia.Bridge.Device {
       this.firmwareChangelog = string.Empty;
       Dictionary<uint, DeviceName> subTypeNames;
       if (
-        !DeviceName.DeviceNames.TryGetValue(Codes2.Holder53.Member03.Invoke(
+        !DeviceName.DeviceNames.TryGetValue(Codes2.Holder53.DeviceTypeOfRecord.Invoke(
           info
         ), out subTypeNames)
       ) {
@@ -125,7 +125,7 @@ namespace WelraNia.Bridge.Device {
       this.identifier =
       (DeviceIdentifier)
       Index.ToastToken.ToastDefault.Invoke(
-        Codes2.Holder53.Member03.Invoke(info),
+        Codes2.Holder53.DeviceTypeOfRecord.Invoke(info),
         SubTypeAccess.OfInfo.Invoke(info),
         Sequencer.Pulse.Invoke(info),
         Flags.Group77.Item44.Invoke(info)
@@ -143,7 +143,7 @@ namespace WelraNia.Bridge.Device {
       // this point.
       if (
         (int)
-        Codes2.Holder53.Member03.Invoke(info) == Module1.rr<int>(543159450)
+        Codes2.Holder53.DeviceTypeOfRecord.Invoke(info) == Module1.rr<int>(543159450)
       ) {
         this.firmwareVersion =
         (FirmwareVersionInfo)
@@ -170,7 +170,7 @@ namespace WelraNia.Bridge.Device {
       this.firmwareChangelog = string.Empty;
       Dictionary<uint, DeviceName> subTypeNames;
       if (
-        !DeviceName.DeviceNames.TryGetValue(Codes2.Holder53.Member05.Invoke(
+        !DeviceName.DeviceNames.TryGetValue(Codes2.Holder53.DeviceTypeOfEntry.Invoke(
           entry
         ), out subTypeNames)
       ) {
@@ -188,7 +188,7 @@ namespace WelraNia.Bridge.Device {
       this.identifier =
       (DeviceIdentifier)
       Index.ToastToken.ToastDefault.Invoke(
-        Codes2.Holder53.Member05.Invoke(entry),
+        Codes2.Holder53.DeviceTypeOfEntry.Invoke(entry),
         SubTypeAccess.OfEntry.Invoke(entry),
         Sequencer.Tempo.Invoke(entry),
         Flags.Group77.Item46.Invoke(entry)
@@ -207,7 +207,7 @@ namespace WelraNia.Bridge.Device {
       // entry.
       if (
         (int)
-        Codes2.Holder53.Member05.Invoke(entry) ==
+        Codes2.Holder53.DeviceTypeOfEntry.Invoke(entry) ==
         Module1.sd<int>(-1654717908)
       ) {
         this.firmwareVersion =

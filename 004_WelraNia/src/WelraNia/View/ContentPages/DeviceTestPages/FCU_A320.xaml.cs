@@ -409,8 +409,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (Registry.SlotTable.Slot081.Invoke(element) is int index)
             {
                 // Return or one other key code triggers the same action as a click.
-                if (Codes2.Holder58.Member01.Invoke(e) == System.Windows.Input.Key.Return
-                    || (int)Codes2.Holder58.Member01.Invoke(e) == Module1.rt<int>(280348905))
+                if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
+                    || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rt<int>(280348905))
                 {
                     await Trim.Down.Invoke(this, index, false);
                     Flags.Group69.Item16.Invoke(e, true);
@@ -454,8 +454,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             if (Registry.SlotTable.Slot081.Invoke(element) is int index)
             {
-                if (Codes2.Holder58.Member01.Invoke(e) == System.Windows.Input.Key.Return
-                    || (int)Codes2.Holder58.Member01.Invoke(e) == Module1.rl<int>(335449668))
+                if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
+                    || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rl<int>(335449668))
                 {
                     await Strap.Buckle.Invoke(this, index, false, false);
                     Flags.Group69.Item16.Invoke(e, true);
@@ -484,8 +484,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             if (Registry.SlotTable.Slot081.Invoke(element) is int index)
             {
-                if (Codes2.Holder58.Member01.Invoke(e) == System.Windows.Input.Key.Return
-                    || (int)Codes2.Holder58.Member01.Invoke(e) == Module1.rn<int>(-925961822))
+                if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
+                    || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rn<int>(-925961822))
                 {
                     await Trim.Up.Invoke(this, index, false);
                     Flags.Group69.Item16.Invoke(e, true);
