@@ -78,6 +78,6 @@ internal partial class AsyncWorkflow
         if (!Codes.Group43.Item60(this) || !Codes.Group10.Item06())
             return;
 
-        await WriteBufferAsync(Console.Joystick(record));
+        await WriteBufferAsync(OutputBytes.Joystick(record));
     }
 }

@@ -14,11 +14,11 @@ using WelraNia.View.ContentPages.DeviceTestPages;
 using WelraNia.View.ContentPages.DeviceTestPages.Components;
 
 /// <summary>
-/// Proxy holder. Hides System.Console in the global namespace: qualify that one.
+/// Proxy holder: the display bytes of the panel output.
 /// </summary>
-internal static partial class Console
+internal static partial class OutputBytes
 {
     // The display bytes of the panel output.
-    internal static readonly Func<Fcu_OutputToFcu, byte[]> Slider = output => output.Payload;
-    internal static readonly Func<EfisA320_OutputToEfis, byte[]> Toggle = output => output.ByteTable;
+    internal static readonly Func<Fcu_OutputToFcu, byte[]> FcuPayload = output => output.Payload;
+    internal static readonly Func<EfisA320_OutputToEfis, byte[]> EfisByteTable = output => output.ByteTable;
 }

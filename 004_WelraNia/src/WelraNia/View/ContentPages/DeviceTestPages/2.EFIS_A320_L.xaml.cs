@@ -292,7 +292,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             // lit cell turns it off (0) with either button.
             bool isOn = forceOn || !this.DisplayState[cell];
             this.DisplayState[cell] = isOn;
-            global::Console.Toggle(this.packetWriter)[cell] = isOn ? (extended ? (byte)2 : (byte)1) : (byte)0;
+            OutputBytes.EfisByteTable(this.packetWriter)[cell] = isOn ? (extended ? (byte)2 : (byte)1) : (byte)0;
             await DependencyBridge.SlotTable.Slot123(this);
             // Unlike the indicator setters, this notifies only ToggleDisplays.
             this.OnPropertyChanged("ToggleDisplays");

@@ -371,7 +371,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // The display encoding is 0 = off, 1 = on, 2 = on and blinking. Blink has effect only
             // when the new value is on; for example, turning an on display off with blink true
             // still stores 0.
-            Console.Slider.Invoke(_deviceState)[index] = value ? blink ? (byte)2 : (byte)1 : (byte)0;
+            OutputBytes.FcuPayload.Invoke(_deviceState)[index] = value ? blink ? (byte)2 : (byte)1 : (byte)0;
 
             await Registry.SlotTable.Slot143.Invoke(this);
             Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391752));
