@@ -16,7 +16,7 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: turns a push-pull encoder.
 /// </summary>
-internal static partial class Cover
+internal static partial class Encoders
 {
-    internal static readonly Action<AirbusPushPullEncoderComponent, short> Rear = (encoder, steps) => encoder.OnEncoderTurn(steps);
+    internal static readonly Action<AirbusPushPullEncoderComponent, short> Turn = (encoder, steps) => encoder.OnEncoderTurn(steps);
 }

@@ -173,7 +173,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
         private void ApplyEncoder(DeviceInput message) {
             if (CommandRouter.Holder12.Member16(message) == 0) {
-                Cover.Rear(this.BARO_PushPullEncoder, ValueReader.Value(DependencyBridge.SlotTable.Slot117(message)));
+                Encoders.Turn(this.BARO_PushPullEncoder, ValueReader.Value(DependencyBridge.SlotTable.Slot117(message)));
             }
         }
 

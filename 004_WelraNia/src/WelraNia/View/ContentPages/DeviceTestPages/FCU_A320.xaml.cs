@@ -243,16 +243,16 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             switch (Flags.Holder12.Member16.Invoke(message))
             {
                 case 0:
-                    Cover.Rear.Invoke(Registry.SlotTable.Slot146.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.Slot146.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
                     break;
                 case 1:
-                    Cover.Rear.Invoke(Registry.SlotTable.Slot145.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.Slot145.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
                     break;
                 case 2:
-                    Cover.Rear.Invoke(Registry.SlotTable.Slot144.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.Slot144.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
                     break;
                 case 3:
-                    Cover.Rear.Invoke(Registry.SlotTable.Slot147.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.Slot147.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
                     break;
             }
         }
