@@ -23,7 +23,7 @@ namespace WelraNia.View.Controls
         public Logo()
         {
             // Use the splash image
-            LogoImage = Default.SplashImage;
+            LogoImage = AppImages.SplashImage;
 
             // Initialise components
             InitializeComponent();
