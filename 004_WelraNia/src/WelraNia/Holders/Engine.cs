@@ -16,7 +16,7 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: moves a multi-position switch.
 /// </summary>
-internal static partial class Engine
+internal static partial class SwitchPositions
 {
-    internal static readonly Action<MultiPositionComponent, int> Cylinder = (component, position) => component.SetPosition(position);
+    internal static readonly Action<MultiPositionComponent, int> SetPosition = (component, position) => component.SetPosition(position);
 }

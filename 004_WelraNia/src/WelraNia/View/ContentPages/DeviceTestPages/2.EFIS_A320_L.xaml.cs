@@ -183,47 +183,47 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 case 0:
                     // BARO and INHG_HPA are both two-position rotaries, so inputs 0 and 1 move
                     // them together to the same position.
-                    Engine.Cylinder(this.BARO_Rotary, 0);
-                    Engine.Cylinder(this.INHG_HPA_Rotary, 0);
+                    SwitchPositions.SetPosition(this.BARO_Rotary, 0);
+                    SwitchPositions.SetPosition(this.INHG_HPA_Rotary, 0);
                     break;
                 case 1:
-                    Engine.Cylinder(this.BARO_Rotary, 1);
-                    Engine.Cylinder(this.INHG_HPA_Rotary, 1);
+                    SwitchPositions.SetPosition(this.BARO_Rotary, 1);
+                    SwitchPositions.SetPosition(this.INHG_HPA_Rotary, 1);
                     break;
                 case 2:
                     // MODE position is the input minus 2, e.g. input 4 gives position 2.
-                    Engine.Cylinder(this.MODE_Rotary, 0);
+                    SwitchPositions.SetPosition(this.MODE_Rotary, 0);
                     break;
                 case 3:
-                    Engine.Cylinder(this.MODE_Rotary, 1);
+                    SwitchPositions.SetPosition(this.MODE_Rotary, 1);
                     break;
                 case 4:
-                    Engine.Cylinder(this.MODE_Rotary, 2);
+                    SwitchPositions.SetPosition(this.MODE_Rotary, 2);
                     break;
                 case 5:
-                    Engine.Cylinder(this.MODE_Rotary, 3);
+                    SwitchPositions.SetPosition(this.MODE_Rotary, 3);
                     break;
                 case 6:
-                    Engine.Cylinder(this.MODE_Rotary, 4);
+                    SwitchPositions.SetPosition(this.MODE_Rotary, 4);
                     break;
                 case 8:
                     // RANGE position is the input minus 8, e.g. input 11 gives position 3.
-                    Engine.Cylinder(this.RANGE_Rotary, 0);
+                    SwitchPositions.SetPosition(this.RANGE_Rotary, 0);
                     break;
                 case 9:
-                    Engine.Cylinder(this.RANGE_Rotary, 1);
+                    SwitchPositions.SetPosition(this.RANGE_Rotary, 1);
                     break;
                 case 10:
-                    Engine.Cylinder(this.RANGE_Rotary, 2);
+                    SwitchPositions.SetPosition(this.RANGE_Rotary, 2);
                     break;
                 case 11:
-                    Engine.Cylinder(this.RANGE_Rotary, 3);
+                    SwitchPositions.SetPosition(this.RANGE_Rotary, 3);
                     break;
                 case 12:
-                    Engine.Cylinder(this.RANGE_Rotary, 4);
+                    SwitchPositions.SetPosition(this.RANGE_Rotary, 4);
                     break;
                 case 13:
-                    Engine.Cylinder(this.RANGE_Rotary, 5);
+                    SwitchPositions.SetPosition(this.RANGE_Rotary, 5);
                     break;
             }
         }
@@ -233,22 +233,22 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             // minus the input (0 gives 2). For VORADF2 it is 5 minus the input (3 gives 2).
             switch (CommandRouter.Holder12.Member18(DependencyBridge.SlotTable.Slot119(message))) {
                 case 0:
-                    Engine.Cylinder(this.VORADF1_Toggle, 2);
+                    SwitchPositions.SetPosition(this.VORADF1_Toggle, 2);
                     break;
                 case 1:
-                    Engine.Cylinder(this.VORADF1_Toggle, 1);
+                    SwitchPositions.SetPosition(this.VORADF1_Toggle, 1);
                     break;
                 case 2:
-                    Engine.Cylinder(this.VORADF1_Toggle, 0);
+                    SwitchPositions.SetPosition(this.VORADF1_Toggle, 0);
                     break;
                 case 3:
-                    Engine.Cylinder(this.VORADF2_Toggle, 2);
+                    SwitchPositions.SetPosition(this.VORADF2_Toggle, 2);
                     break;
                 case 4:
-                    Engine.Cylinder(this.VORADF2_Toggle, 1);
+                    SwitchPositions.SetPosition(this.VORADF2_Toggle, 1);
                     break;
                 case 5:
-                    Engine.Cylinder(this.VORADF2_Toggle, 0);
+                    SwitchPositions.SetPosition(this.VORADF2_Toggle, 0);
                     break;
             }
         }

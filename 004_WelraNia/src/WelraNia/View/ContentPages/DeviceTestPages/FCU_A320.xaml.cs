@@ -265,11 +265,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             int position = Flags.Holder12.Member16.Invoke(message);
             if (position == 0)
             {
-                Engine.Cylinder.Invoke(Registry.SlotTable.Slot148.Invoke(this), 0);
+                SwitchPositions.SetPosition.Invoke(Registry.SlotTable.Slot148.Invoke(this), 0);
             }
             else if (position == 1)
             {
-                Engine.Cylinder.Invoke(Registry.SlotTable.Slot148.Invoke(this), 1);
+                SwitchPositions.SetPosition.Invoke(Registry.SlotTable.Slot148.Invoke(this), 1);
             }
         }
 
