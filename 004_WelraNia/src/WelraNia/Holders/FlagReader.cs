@@ -18,5 +18,5 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// </summary>
 internal static partial class FlagReader
 {
-    internal static readonly Func<DeviceInput.FlagSection, DeviceInput.FlagSection.FlagValue> Kind = flag => flag.Presence;
+    internal static readonly Func<DeviceInput.FlagSection, DeviceInput.FlagSection.FlagValue> Presence = flag => flag.Presence;
 }

@@ -136,7 +136,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 case 1:
                     // The flag is read before the UI dispatch, so the action captures a plain
                     // bool.
-                    bool pressed = FlagReader.Kind(DependencyBridge.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
+                    bool pressed = FlagReader.Presence(DependencyBridge.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
                     await Hatch.Seal(new Action(() => this.ApplyButton(message, pressed)));
                     break;
                 case 2:
