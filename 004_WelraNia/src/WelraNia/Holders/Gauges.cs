@@ -16,10 +16,10 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: the indicator arrays of the panel output.
 /// </summary>
-internal static partial class Gauges
+internal static partial class IndicatorFlags
 {
-    internal static readonly Func<Fcu_OutputToFcu, bool[]> Volt = output => output.Flags;
-    internal static readonly Func<EfisA320_OutputToEfis, bool[]> Turn = output => output.FlagTable;
-    internal static readonly Func<Fcu_OutputToFcu, bool[]> Temp = output => output.Mask;
-    internal static readonly Func<EfisA320_OutputToEfis, bool[]> Vertical = output => output.ExtraFlagTable;
+    internal static readonly Func<Fcu_OutputToFcu, bool[]> FcuFlags = output => output.Flags;
+    internal static readonly Func<EfisA320_OutputToEfis, bool[]> EfisFlagTable = output => output.FlagTable;
+    internal static readonly Func<Fcu_OutputToFcu, bool[]> FcuMask = output => output.Mask;
+    internal static readonly Func<EfisA320_OutputToEfis, bool[]> EfisExtraFlagTable = output => output.ExtraFlagTable;
 }

@@ -282,7 +282,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             // only path the handlers here use.
             bool isOn = forceOn || !this.IndicatorState[button];
             this.IndicatorState[button] = isOn;
-            Gauges.Turn(this.packetWriter)[button] = isOn;
+            IndicatorFlags.EfisFlagTable(this.packetWriter)[button] = isOn;
             await DependencyBridge.SlotTable.Slot123(this);
             this.OnPropertyChanged("");
         }
@@ -301,7 +301,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         private async Task SetDisplayIndicatorAsync(int button, bool forceOn = false) {
             bool isOn = forceOn || !this.DisplayIndicatorState[button];
             this.DisplayIndicatorState[button] = isOn;
-            Gauges.Vertical(this.packetWriter)[button] = isOn;
+            IndicatorFlags.EfisExtraFlagTable(this.packetWriter)[button] = isOn;
             await DependencyBridge.SlotTable.Slot123(this);
             this.OnPropertyChanged("");
         }

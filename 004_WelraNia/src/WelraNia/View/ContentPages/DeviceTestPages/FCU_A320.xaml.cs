@@ -358,7 +358,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         {
             bool value = forceOn || !Matrix.Lambda.Invoke(this)[index];
             Matrix.Lambda.Invoke(this)[index] = value;
-            Gauges.Volt.Invoke(_deviceState)[index] = value;
+            IndicatorFlags.FcuFlags.Invoke(_deviceState)[index] = value;
 
             await Registry.SlotTable.Slot143.Invoke(this);
             Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391787));
@@ -381,7 +381,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         {
             bool value = forceOn || !Matrix.Mu.Invoke(this)[index];
             Matrix.Mu.Invoke(this)[index] = value;
-            Gauges.Temp.Invoke(_deviceState)[index] = value;
+            IndicatorFlags.FcuMask.Invoke(_deviceState)[index] = value;
 
             await Registry.SlotTable.Slot143.Invoke(this);
             Tags.Holder22.Member35.Invoke(this, Module1.rz<string>(-480335179));
