@@ -154,11 +154,11 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         if (Codes.Group43.Item25(Flags.Holder01.Member35()))
         {
             // The minimize runs after App.StartupDelay on a background thread and is passed
-            // through Hatch.Run rather than run on that thread.
+            // through UiThread.Run rather than run on that thread.
             Thread delayed = new(() =>
             {
                 Thread.Sleep(App.StartupDelay);
-                Hatch.Run(() => Minimize_Click(sender, e));
+                UiThread.Run(() => Minimize_Click(sender, e));
             });
             delayed.IsBackground = true;
             delayed.Start();
@@ -284,7 +284,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
     async Task ShowWindowAsync()
     {
-        await Hatch.Lid(BringToFront);
+        await UiThread.Dispatch(BringToFront);
     }
 
     void BringToFront()

@@ -14,6 +14,6 @@ public partial class FirmwareUpdate : Page, ITabContent, INotifyPropertyChanged
         Codes.Group07.Item11.Invoke(this, level);
         // Awaited, so callers of ApplySettingsAsync resume only after the task this invocation
         // returns completes.
-        await Hatch.Lid.Invoke(new Action(RegisterProgressBindings));
+        await UiThread.Dispatch.Invoke(new Action(RegisterProgressBindings));
     }
 }

@@ -109,7 +109,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 DateTime timestamp = CommandRouter.Holder15.Member02();
                 // The timestamp is read once per pass, outside the UI action, so all seven
                 // components receive the same value.
-                await Hatch.Seal(new Action(() => this.UpdateTimestamps(timestamp)));
+                await UiThread.DispatchEfis(new Action(() => this.UpdateTimestamps(timestamp)));
                 await global::Selector.Position(100);
             }
         }
@@ -137,21 +137,21 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                     // The flag is read before the UI dispatch, so the action captures a plain
                     // bool.
                     bool pressed = FlagReader.Presence(DependencyBridge.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
-                    await Hatch.Seal(new Action(() => this.ApplyButton(message, pressed)));
+                    await UiThread.DispatchEfis(new Action(() => this.ApplyButton(message, pressed)));
                     break;
                 case 2:
                     // A zero value skips the UI dispatch entirely.
                     if (ValueReader.Value(DependencyBridge.SlotTable.Slot117(message)) != 0) {
-                        await Hatch.Lid(new Action(() => this.ApplyEncoder(message)));
+                        await UiThread.Dispatch(new Action(() => this.ApplyEncoder(message)));
                     }
                     break;
                 case 3:
                     if (Spool.Status(DependencyBridge.SlotTable.Slot122(message)) == DeviceInput.ByteCodeSection.ByteCode.Active) {
-                        await Hatch.Lid(new Action(() => this.ApplyRotaries(message)));
+                        await UiThread.Dispatch(new Action(() => this.ApplyRotaries(message)));
                     }
                     break;
                 case 6:
-                    await Hatch.Lid(new Action(() => this.ApplyToggles(message)));
+                    await UiThread.Dispatch(new Action(() => this.ApplyToggles(message)));
                     break;
             }
         }

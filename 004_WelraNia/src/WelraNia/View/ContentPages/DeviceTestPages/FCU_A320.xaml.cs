@@ -213,14 +213,14 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     // lampOn is computed before the switch to the UI call, so the lambda captures
                     // a plain bool rather than reading the message later.
                     bool lampOn = PressedFlag.Presence(Registry.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
-                    await Hatch.Hinge(new System.Action(() => UpdateLamp(message, lampOn)));
+                    await UiThread.DispatchFcu(new System.Action(() => UpdateLamp(message, lampOn)));
                     break;
 
                 case 2:
                     // A zero reading is never forwarded to an encoder.
                     if (Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)) != 0)
                     {
-                        await Hatch.Lid.Invoke(new System.Action(() => RefreshEncoderValue(message)));
+                        await UiThread.Dispatch.Invoke(new System.Action(() => RefreshEncoderValue(message)));
                     }
                     break;
 
@@ -228,7 +228,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     // Position updates are applied only when the status is Active.
                     if (Spool.Core.Invoke(Registry.SlotTable.Slot122.Invoke(message)) == DeviceInput.ByteCodeSection.ByteCode.Active)
                     {
-                        await Hatch.Lid.Invoke(new System.Action(() => RefreshRotaryPosition(message)));
+                        await UiThread.Dispatch.Invoke(new System.Action(() => RefreshRotaryPosition(message)));
                     }
                     break;
             }
@@ -548,7 +548,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 System.DateTime now = Flags.Holder15.Member02.Invoke();
                 // The local now is captured, so all components receive the same value even if the
                 // lambda runs later.
-                await Hatch.Hinge(new System.Action(() => ApplyTime(now)));
+                await UiThread.DispatchFcu(new System.Action(() => ApplyTime(now)));
                 await Selector.Position.Invoke(Module1.rl<int>(-1279503904));
             }
         }
