@@ -9,7 +9,7 @@ using WelraNia.View.ContentPages;
 /// <summary>
 /// Proxy holder: shows a step text and progress on the Firmware Update page.
 /// </summary>
-internal static partial class Heater
+internal static partial class FlashProgress
 {
-    internal static Task Element(FirmwareUpdate page, string payload, bool isEnabled, float level) => page.ApplySettingsAsync(payload, isEnabled, level);
+    internal static Task ShowStep(FirmwareUpdate page, string payload, bool isEnabled, float level) => page.ApplySettingsAsync(payload, isEnabled, level);
 }
