@@ -26,7 +26,7 @@ internal partial class AsyncWorkflow
         byte[] nem;
         int lenInd;
         lenInd = 0;
-        nem = Hose.Coupling(PacketType.Request, 4, ref lenInd);
+        nem = CduPacket.Allocate(PacketType.Request, 4, ref lenInd);
 
         Mixer.Blend(Lathe.Chuck((uint)code), nem, lenInd);
 
@@ -54,7 +54,7 @@ internal partial class AsyncWorkflow
         lenInd = 0;
         // The payload is 41 bytes: 4 for the kind, 4 for the number, 32 for the name field and 1
         // for the flag.
-        nem = Hose.Coupling(PacketType.Node, 4 + 4 + NameFieldLength + 1, ref lenInd);
+        nem = CduPacket.Allocate(PacketType.Node, 4 + 4 + NameFieldLength + 1, ref lenInd);
 
         Mixer.Blend(Lathe.Chuck((uint)deviceType), nem, lenInd);
         lenInd += 4;

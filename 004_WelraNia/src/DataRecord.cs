@@ -35,7 +35,7 @@ internal class Cdu2_OutputToCdu
     internal byte[] ComposeBytes()
     {
         int index = 0;
-        byte[] payload = Hose.Coupling(Kind, PayloadLength, ref index);
+        byte[] payload = CduPacket.Allocate(Kind, PayloadLength, ref index);
 
         Encoding.ASCII.GetBytes(this.Caption).CopyTo(payload, index);
         // The flags always start 32 bytes after the caption start, whatever the caption's length.

@@ -35,7 +35,7 @@ internal class SignedRecord
     internal byte[] BuildPayload()
     {
         int index = 0;
-        byte[] payload = Hose.Coupling(Kind, PayloadLength, ref index);
+        byte[] payload = CduPacket.Allocate(Kind, PayloadLength, ref index);
 
         Encoding.ASCII.GetBytes(this.Label).CopyTo(payload, index);
         // The flags always start 32 bytes after the label start, whatever the label's length.
