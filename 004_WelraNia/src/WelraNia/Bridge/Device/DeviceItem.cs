@@ -124,7 +124,7 @@ namespace WelraNia.Bridge.Device {
       this.name = deviceName;
       this.identifier =
       (DeviceIdentifier)
-      Index.ToastToken.ToastDefault.Invoke(
+      IdentifierFactory.Device.Create.Invoke(
         Codes2.Holder53.DeviceTypeOfRecord.Invoke(info),
         SubTypeAccess.OfInfo.Invoke(info),
         Sequencer.Pulse.Invoke(info),
@@ -187,7 +187,7 @@ namespace WelraNia.Bridge.Device {
       this.name = deviceName;
       this.identifier =
       (DeviceIdentifier)
-      Index.ToastToken.ToastDefault.Invoke(
+      IdentifierFactory.Device.Create.Invoke(
         Codes2.Holder53.DeviceTypeOfEntry.Invoke(entry),
         SubTypeAccess.OfEntry.Invoke(entry),
         Sequencer.Tempo.Invoke(entry),
