@@ -10,7 +10,7 @@ using WelraNia.View.ContentPages;
 /// Proxy holder: how an update device is reached. Every device of the DfuDevice family comes from
 /// the bridge's USB probe (USB path and raw serial), i.e. the HID interface.
 /// </summary>
-internal static partial class Knob
+internal static partial class DfuInterface
 {
-    internal static readonly Func<DfuDeviceIdentifier, WelraNia.Bridge.DFUDevice.DFUInterfaceType> Main = identifier => WelraNia.Bridge.DFUDevice.DFUInterfaceType.HID;
+    internal static readonly Func<DfuDeviceIdentifier, WelraNia.Bridge.DFUDevice.DFUInterfaceType> TypeOf = identifier => WelraNia.Bridge.DFUDevice.DFUInterfaceType.HID;
 }

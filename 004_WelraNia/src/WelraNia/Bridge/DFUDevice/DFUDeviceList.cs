@@ -34,7 +34,7 @@ namespace WelraNia.Bridge.DFUDevice
                 }
                 // Only HID devices are removed here, so serial entries absent from the HID scan
                 // stay in the list.
-                if (Knob.Main.Invoke(Registry.SlotTable.Slot077.Invoke(device)) == DFUInterfaceType.HID)
+                if (DfuInterface.TypeOf.Invoke(Registry.SlotTable.Slot077.Invoke(device)) == DFUInterfaceType.HID)
                 {
                     actions.AddLast(delegate
                     {
@@ -93,7 +93,7 @@ namespace WelraNia.Bridge.DFUDevice
                 }
                 // Only serial devices are removed here, so HID entries absent from the serial scan
                 // stay in the list.
-                if (Knob.Main.Invoke(Registry.SlotTable.Slot077.Invoke(device)) == DFUInterfaceType.Serial)
+                if (DfuInterface.TypeOf.Invoke(Registry.SlotTable.Slot077.Invoke(device)) == DFUInterfaceType.Serial)
                 {
                     actions.AddLast(delegate
                     {

@@ -39,7 +39,7 @@ namespace WelraNia.View.ContentPages
                 return;
             }
 
-            Bridge.DFUDevice.DFUInterfaceType interfaceType = Knob.Main.Invoke(deviceIdentifier);
+            Bridge.DFUDevice.DFUInterfaceType interfaceType = DfuInterface.TypeOf.Invoke(deviceIdentifier);
 
             Flags.Group69.Item29.Invoke(this, true);
 
