@@ -16,7 +16,7 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: the kind of a test-mode input.
 /// </summary>
-internal static partial class Lamp
+internal static partial class InputKind
 {
-    internal static readonly Func<DeviceInput, DeviceInput.FieldTag> Left = input => input.Tag;
+    internal static readonly Func<DeviceInput, DeviceInput.FieldTag> Tag = input => input.Tag;
 }

@@ -130,7 +130,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             if (!CommandRouter.Group64.Item02(CommandRouter.Group77.Item39(message), CommandRouter.Group77.Item19(this.deviceIdentifier))) {
                 return;
             }
-            DeviceInput.FieldTag tag = Lamp.Left(message);
+            DeviceInput.FieldTag tag = InputKind.Tag(message);
             // Tags 1, 2, 3 and 6 are handled here; any other tag is ignored.
             switch ((byte)tag) {
                 case 1:

@@ -207,7 +207,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (!Flags.Group64.Item01.Invoke(Flags.Group77.Item39.Invoke(message), Flags.Group77.Item19.Invoke(_deviceIdentifier)))
                 return;
 
-            switch ((byte)Lamp.Left.Invoke(message))
+            switch ((byte)InputKind.Tag.Invoke(message))
             {
                 case 1:
                     // lampOn is computed before the switch to the UI call, so the lambda captures
