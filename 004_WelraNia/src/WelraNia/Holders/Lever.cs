@@ -16,8 +16,8 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: lets the components of a page hide their input marks once their time is over.
 /// </summary>
-internal static partial class Lever
+internal static partial class InputMarks
 {
-    internal static readonly Action<AirbusPushPullEncoderComponent, DateTime> Spoiler = (encoder, now) => encoder.UpdateArrowVisibility(now);
-    internal static readonly Action<MultiPositionComponent, DateTime> Flap = (component, now) => component.Update(now);
+    internal static readonly Action<AirbusPushPullEncoderComponent, DateTime> UpdateEncoder = (encoder, now) => encoder.UpdateArrowVisibility(now);
+    internal static readonly Action<MultiPositionComponent, DateTime> UpdateSwitch = (component, now) => component.Update(now);
 }

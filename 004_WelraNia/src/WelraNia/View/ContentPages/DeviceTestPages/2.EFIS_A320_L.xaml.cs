@@ -115,13 +115,13 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         }
 
         private void UpdateTimestamps(DateTime timestamp) {
-            Lever.Spoiler(this.BARO_PushPullEncoder, timestamp);
-            Lever.Flap(this.INHG_HPA_Rotary, timestamp);
-            Lever.Flap(this.BARO_Rotary, timestamp);
-            Lever.Flap(this.MODE_Rotary, timestamp);
-            Lever.Flap(this.RANGE_Rotary, timestamp);
-            Lever.Flap(this.VORADF1_Toggle, timestamp);
-            Lever.Flap(this.VORADF2_Toggle, timestamp);
+            InputMarks.UpdateEncoder(this.BARO_PushPullEncoder, timestamp);
+            InputMarks.UpdateSwitch(this.INHG_HPA_Rotary, timestamp);
+            InputMarks.UpdateSwitch(this.BARO_Rotary, timestamp);
+            InputMarks.UpdateSwitch(this.MODE_Rotary, timestamp);
+            InputMarks.UpdateSwitch(this.RANGE_Rotary, timestamp);
+            InputMarks.UpdateSwitch(this.VORADF1_Toggle, timestamp);
+            InputMarks.UpdateSwitch(this.VORADF2_Toggle, timestamp);
         }
 
         private async Task OnMessageReceived(DeviceInput message) {

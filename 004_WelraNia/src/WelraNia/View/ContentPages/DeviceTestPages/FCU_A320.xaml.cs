@@ -558,11 +558,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         private void ApplyTime(System.DateTime time)
         {
-            Lever.Spoiler.Invoke(Registry.SlotTable.Slot144.Invoke(this), time);
-            Lever.Spoiler.Invoke(Registry.SlotTable.Slot145.Invoke(this), time);
-            Lever.Spoiler.Invoke(Registry.SlotTable.Slot146.Invoke(this), time);
-            Lever.Spoiler.Invoke(Registry.SlotTable.Slot147.Invoke(this), time);
-            Lever.Flap.Invoke(Registry.SlotTable.Slot148.Invoke(this), time);
+            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.Slot144.Invoke(this), time);
+            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.Slot145.Invoke(this), time);
+            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.Slot146.Invoke(this), time);
+            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.Slot147.Invoke(this), time);
+            InputMarks.UpdateSwitch.Invoke(Registry.SlotTable.Slot148.Invoke(this), time);
         }
 
         private async System.Threading.Tasks.Task RunDeviceTaskAsync(WelraNia.Bridge.UdpCommunication workflow)
