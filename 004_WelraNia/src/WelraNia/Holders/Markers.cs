@@ -12,6 +12,6 @@ internal static partial class Markers
         /// <summary>
         /// The firmware list's entry for a firmware-update type, or null.
         /// </summary>
-        internal static readonly Func<DfuDeviceType, object> Item01 = dfuType => FirmwareFetcher.GetFirmwareByDfuType(dfuType);
+        internal static readonly Func<DfuDeviceType, object> FirmwareForDfuType = dfuType => FirmwareFetcher.GetFirmwareByDfuType(dfuType);
     }
 }

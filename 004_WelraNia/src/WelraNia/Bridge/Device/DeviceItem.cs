@@ -241,7 +241,7 @@ namespace WelraNia.Bridge.Device {
       }
       WelraNia.Network.FirmwareInfo descriptor =
       (WelraNia.Network.FirmwareInfo)
-      Markers.Group47.Item01.Invoke(
+      Markers.Group47.FirmwareForDfuType.Invoke(
         Sequencer.Hold.Invoke(
           Registry.SlotTable.Slot190.Invoke(this)
         )

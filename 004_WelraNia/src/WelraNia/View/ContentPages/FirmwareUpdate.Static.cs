@@ -405,7 +405,7 @@ namespace WelraNia.View.ContentPages
             }
             // The descriptor is looked up before the check below, so the lookup also runs when
             // that branch returns early.
-            FirmwareDescriptor descriptor = (FirmwareDescriptor)Markers.Group47.Item01.Invoke(Sequencer.Cycle.Invoke(device));
+            FirmwareDescriptor descriptor = (FirmwareDescriptor)Markers.Group47.FirmwareForDfuType.Invoke(Sequencer.Cycle.Invoke(device));
             if (!Codes.Group10.Item02.Invoke())
             {
                 // When the check fails, the descriptor is not shown. The first panel is made
