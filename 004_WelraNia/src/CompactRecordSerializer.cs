@@ -46,7 +46,7 @@ internal class CompactRecordSerializer {
 
         // The label should encode to at most 12 bytes. Extra bytes are overwritten by the
         // following fields or throw at the buffer end.
-        Encodings.Text.GetBytes(this.Label).CopyTo(data, offset);
+        Encodings.Ascii.GetBytes(this.Label).CopyTo(data, offset);
         offset += LabelLength;
         data[offset] = this.Code;
         offset++;

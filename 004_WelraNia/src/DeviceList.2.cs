@@ -56,7 +56,7 @@ internal class DeviceList {
 
             int nameLength = BitConverter.ToUInt16(data, offset);
             offset = offset + NameLengthSize;
-            _name = Strings.Normalize(StringDecoder.Decode(Encodings.Text.GetString(data, offset, nameLength), new char[1]));
+            _name = Strings.Normalize(StringDecoder.Decode(Encodings.Ascii.GetString(data, offset, nameLength), new char[1]));
 
             offset = offset + nameLength;
             _deviceType = (DfuDevice.DfuDeviceType)BitConverter.ToUInt16(data, offset);
@@ -68,7 +68,7 @@ internal class DeviceList {
             _manufacturer = HexFormatter.Format(this._serial, 0, -1);
             offset = offset + SerialLength;
 
-            _productName = Strings.Normalize(StringDecoder.Decode(Encodings.Text.GetString(data, offset, Module1.rk<int>(661840396)), new char[1]));
+            _productName = Strings.Normalize(StringDecoder.Decode(Encodings.Ascii.GetString(data, offset, Module1.rk<int>(661840396)), new char[1]));
             offset = offset + Module1.rm<int>(-465642404);
         }
     }

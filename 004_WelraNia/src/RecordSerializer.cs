@@ -53,7 +53,7 @@ internal class Fcu_OutputToFcu {
         byte[] data = BlobBuffer.Allocate(RecordKind, RecordLength, ref offset);
         // The text should encode to at most 12 bytes. Extra bytes spill into the fields written
         // next, which overwrite them. Past the buffer end CopyTo throws.
-        Encodings.Text.GetBytes(this.SourceText).CopyTo(data, offset);
+        Encodings.Ascii.GetBytes(this.SourceText).CopyTo(data, offset);
         offset += SourceTextLength;
         data[offset] = this.Mode;
         offset++;

@@ -5,5 +5,5 @@ using System.Text;
 /// </summary>
 internal static partial class Encodings
 {
-    internal static readonly Encoding Text = Encoding.ASCII;
+    internal static readonly Encoding Ascii = Encoding.ASCII;
 }
