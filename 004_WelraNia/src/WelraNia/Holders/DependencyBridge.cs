@@ -20,11 +20,11 @@ internal static partial class DependencyBridge
 {
     internal static partial class SlotTable
     {
-        internal static readonly Func<EFIS_A320_L, Task> Slot123 = page => page.InitializeDevicesAsync();
+        internal static readonly Func<EFIS_A320_L, Task> InitializeDevices = page => page.InitializeDevicesAsync();
         internal static readonly Func<DeviceInput, DeviceInput.FlagSection> FlagSlot = input => input.Flag;
-        internal static readonly Func<DeviceInput, DeviceInput.Int16Section> Slot117 = input => input.Short;
-        internal static readonly Func<DeviceInput, DeviceInput.Int32Value> Slot119 = input => input.Marker;
-        internal static readonly Func<DeviceInput, DeviceInput.ByteCodeSection> Slot122 = input => input.ByteCodes;
-        internal static readonly Func<Uri, BitmapImage> Slot104 = uri => new BitmapImage(uri);
+        internal static readonly Func<DeviceInput, DeviceInput.Int16Section> Int16Section = input => input.Short;
+        internal static readonly Func<DeviceInput, DeviceInput.Int32Value> Int32Value = input => input.Marker;
+        internal static readonly Func<DeviceInput, DeviceInput.ByteCodeSection> ByteCodeSection = input => input.ByteCodes;
+        internal static readonly Func<Uri, BitmapImage> NewBitmapImage = uri => new BitmapImage(uri);
     }
 }

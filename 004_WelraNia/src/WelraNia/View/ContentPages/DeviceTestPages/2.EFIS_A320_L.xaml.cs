@@ -84,7 +84,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             CommandRouter.Group66.Item64(this.BARO_PushPullEncoder);
             // Skipped during construction, where the constructor could not wait for it.
             if (!inConstructor) {
-                await DependencyBridge.SlotTable.Slot123(this);
+                await DependencyBridge.SlotTable.InitializeDevices(this);
             }
             this.ToggleDisplayIndicators = true;
             this.IntegralBrightness = 255d;
@@ -141,12 +141,12 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                     break;
                 case 2:
                     // A zero value skips the UI dispatch entirely.
-                    if (ValueReader.Value(DependencyBridge.SlotTable.Slot117(message)) != 0) {
+                    if (ValueReader.Value(DependencyBridge.SlotTable.Int16Section(message)) != 0) {
                         await UiThread.Dispatch(new Action(() => this.ApplyEncoder(message)));
                     }
                     break;
                 case 3:
-                    if (Spool.Status(DependencyBridge.SlotTable.Slot122(message)) == DeviceInput.ByteCodeSection.ByteCode.Active) {
+                    if (Spool.Status(DependencyBridge.SlotTable.ByteCodeSection(message)) == DeviceInput.ByteCodeSection.ByteCode.Active) {
                         await UiThread.Dispatch(new Action(() => this.ApplyRotaries(message)));
                     }
                     break;
@@ -173,7 +173,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
         private void ApplyEncoder(DeviceInput message) {
             if (CommandRouter.Holder12.Member16(message) == 0) {
-                Encoders.Turn(this.BARO_PushPullEncoder, ValueReader.Value(DependencyBridge.SlotTable.Slot117(message)));
+                Encoders.Turn(this.BARO_PushPullEncoder, ValueReader.Value(DependencyBridge.SlotTable.Int16Section(message)));
             }
         }
 
@@ -231,7 +231,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         private void ApplyToggles(DeviceInput message) {
             // Positions are reversed within each group of three. For VORADF1 the position is 2
             // minus the input (0 gives 2). For VORADF2 it is 5 minus the input (3 gives 2).
-            switch (CommandRouter.Holder12.Member18(DependencyBridge.SlotTable.Slot119(message))) {
+            switch (CommandRouter.Holder12.Member18(DependencyBridge.SlotTable.Int32Value(message))) {
                 case 0:
                     SwitchPositions.SetPosition(this.VORADF1_Toggle, 2);
                     break;
@@ -269,7 +269,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 // with a nonzero width.
                 if (this.layoutState == 0) {
                     this.layoutState = 1;
-                    CommandRouter.Holder11.Member58(this, DependencyBridge.SlotTable.Slot104(TooltipToken.TooltipDefault("Resources/EFIS_A320_L.png", false)));
+                    CommandRouter.Holder11.Member58(this, DependencyBridge.SlotTable.NewBitmapImage(TooltipToken.TooltipDefault("Resources/EFIS_A320_L.png", false)));
                     this.OnPropertyChanged("");
                 }
             } else {
@@ -283,7 +283,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             bool isOn = forceOn || !this.IndicatorState[button];
             this.IndicatorState[button] = isOn;
             IndicatorFlags.EfisFlagTable(this.packetWriter)[button] = isOn;
-            await DependencyBridge.SlotTable.Slot123(this);
+            await DependencyBridge.SlotTable.InitializeDevices(this);
             this.OnPropertyChanged("");
         }
 
@@ -293,7 +293,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             bool isOn = forceOn || !this.DisplayState[cell];
             this.DisplayState[cell] = isOn;
             OutputBytes.EfisByteTable(this.packetWriter)[cell] = isOn ? (extended ? (byte)2 : (byte)1) : (byte)0;
-            await DependencyBridge.SlotTable.Slot123(this);
+            await DependencyBridge.SlotTable.InitializeDevices(this);
             // Unlike the indicator setters, this notifies only ToggleDisplays.
             this.OnPropertyChanged("ToggleDisplays");
         }
@@ -302,7 +302,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             bool isOn = forceOn || !this.DisplayIndicatorState[button];
             this.DisplayIndicatorState[button] = isOn;
             IndicatorFlags.EfisExtraFlagTable(this.packetWriter)[button] = isOn;
-            await DependencyBridge.SlotTable.Slot123(this);
+            await DependencyBridge.SlotTable.InitializeDevices(this);
             this.OnPropertyChanged("");
         }
 
@@ -391,7 +391,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             }
             // The field is set directly because the ToggleDisplays setter calls this method.
             this.toggleDisplays = isOn;
-            DependencyBridge.SlotTable.Slot123(this);
+            DependencyBridge.SlotTable.InitializeDevices(this);
             this.OnPropertyChanged("ToggleDisplays");
             this.OnPropertyChanged("ToggleIntegralPot");
         }
@@ -428,7 +428,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
             set {
                 ButtonToken.ButtonEight(this.packetWriter, (byte)Scoop.Lip(value));
-                DependencyBridge.SlotTable.Slot123(this);
+                DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }
 
@@ -439,7 +439,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
             set {
                 ButtonToken.ButtonNine(this.packetWriter, (byte)Scoop.Lip(value));
-                DependencyBridge.SlotTable.Slot123(this);
+                DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }
 
@@ -450,7 +450,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
             set {
                 ButtonToken.ButtonTen(this.packetWriter, (byte)Scoop.Lip(value));
-                DependencyBridge.SlotTable.Slot123(this);
+                DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }
 
@@ -465,7 +465,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                     this.IndicatorState[buttonNumber] = value;
                 }
                 this.toggleIndicators = value;
-                DependencyBridge.SlotTable.Slot123(this);
+                DependencyBridge.SlotTable.InitializeDevices(this);
                 this.OnPropertyChanged("ToggleIndicators");
                 this.OnPropertyChanged("ToggleIndicatorButton");
             }
@@ -495,7 +495,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                     this.DisplayIndicatorState[buttonNumber] = value;
                 }
                 this.toggleDisplayIndicators = value;
-                DependencyBridge.SlotTable.Slot123(this);
+                DependencyBridge.SlotTable.InitializeDevices(this);
                 this.OnPropertyChanged("ToggleDisplayIndicators");
                 this.OnPropertyChanged("ToggleDisplayButton");
             }
