@@ -20,7 +20,7 @@ internal static partial class ConfigStore
 {
     internal static partial class Group09
     {
-        internal static readonly Func<string, EfisA320_OutputToEfis> Item17 = serialNumber => new EfisA320_OutputToEfis(serialNumber);
+        internal static readonly Func<string, EfisA320_OutputToEfis> NewEfisOutput = serialNumber => new EfisA320_OutputToEfis(serialNumber);
     }
 
     internal static partial class Group10

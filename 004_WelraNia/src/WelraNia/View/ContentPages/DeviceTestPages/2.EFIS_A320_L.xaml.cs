@@ -45,7 +45,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             this.DisplayIndicatorState = new DictionaryEx<int, bool>(false);
             this.InitializeComponent();
             this.deviceIdentifier = id;
-            this.packetWriter = (EfisA320_OutputToEfis)ConfigStore.Group09.Item17(CommandRouter.Group77.Item19(id));
+            this.packetWriter = (EfisA320_OutputToEfis)ConfigStore.Group09.NewEfisOutput(CommandRouter.Group77.Item19(id));
             EFIS_A320_L_SubType subType = (EFIS_A320_L_SubType)id.DevSubType;
             if (subType == EFIS_A320_L_SubType.EFIS_BandC1 || subType == EFIS_A320_L_SubType.EFIS_BandC2) {
                 // Only the BandC1 and BandC2 subtypes subscribe to hardware messages and start the
