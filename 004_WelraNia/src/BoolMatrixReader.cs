@@ -15,7 +15,7 @@ internal class BoolMatrixReader
         int index = 4;
 
         /// Description
-        this.Description = CommandRouter.Group77.Item35(CommandRouter.Group77.Item01(Encoding.ASCII.GetString(data, index, LicInformationStringArrayLength).TrimEnd('\0')));
+        this.Description = CommandRouter.Group77.TrimSerial(CommandRouter.Group77.Item01(Encoding.ASCII.GetString(data, index, LicInformationStringArrayLength).TrimEnd('\0')));
         index += LicInformationStringArrayLength;
 
         for (int i = 0; i < DisplayUnitArrayLength; i++)

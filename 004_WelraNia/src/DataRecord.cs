@@ -29,7 +29,7 @@ internal class Cdu2_OutputToCdu
     internal Cdu2_OutputToCdu(string caption)
     {
         _flags = new bool[FlagCount];
-        _caption = CommandRouter.Group77.Item35(caption);
+        _caption = CommandRouter.Group77.TrimSerial(caption);
     }
 
     internal byte[] ComposeBytes()

@@ -29,7 +29,7 @@ internal class SignedRecord
     internal SignedRecord(string label)
     {
         _flags = new bool[FlagCount];
-        _label = CommandRouter.Group77.Item35(label);
+        _label = CommandRouter.Group77.TrimSerial(label);
     }
 
     internal byte[] BuildPayload()

@@ -20,48 +20,48 @@ internal static partial class CommandRouter
 {
     internal static partial class Group77
     {
-        internal static readonly Func<DeviceIdentifier, string> Item19 = id => id.SerialNumberString;
-        internal static readonly Func<DeviceInput, string> Item39 = input => input.Name;
+        internal static readonly Func<DeviceIdentifier, string> SerialNumberString = id => id.SerialNumberString;
+        internal static readonly Func<DeviceInput, string> InputName = input => input.Name;
         // Serial as stored (the Cdu2_OutputToCdu caption), trimmed like DeviceIdentifier's.
-        internal static readonly Func<string, string> Item35 = serial => serial.Trim();
+        internal static readonly Func<string, string> TrimSerial = serial => serial.Trim();
     }
 
     internal static partial class Group66
     {
-        internal static readonly Action<AirbusPushPullEncoderComponent> Item64 = encoder => encoder.Reset();
+        internal static readonly Action<AirbusPushPullEncoderComponent> ResetEncoder = encoder => encoder.Reset();
     }
 
     internal static partial class Group64
     {
-        internal static readonly Func<string, string, bool> Item02 = string.Equals;
+        internal static readonly Func<string, string, bool> SerialsEqual = string.Equals;
     }
 
     internal static partial class Group69
     {
-        internal static readonly Action<EfisA320_OutputToEfis, bool> Item34 = (output, on) => output.FillFlagTable(on);
-        internal static readonly Action<EfisA320_OutputToEfis, bool> Item35 = (output, on) => output.FillExtraFlagTable(on);
-        internal static readonly Action<AirbusPushPullEncoderComponent, bool> Item37 = (encoder, pushed) => encoder.SetCwArrowVisible(pushed);
-        internal static readonly Action<AirbusPushPullEncoderComponent, bool> Item38 = (encoder, pulled) => encoder.SetCcwArrowVisible(pulled);
+        internal static readonly Action<EfisA320_OutputToEfis, bool> FillFlagTable = (output, on) => output.FillFlagTable(on);
+        internal static readonly Action<EfisA320_OutputToEfis, bool> FillExtraFlagTable = (output, on) => output.FillExtraFlagTable(on);
+        internal static readonly Action<AirbusPushPullEncoderComponent, bool> SetCwArrowVisible = (encoder, pushed) => encoder.SetCwArrowVisible(pushed);
+        internal static readonly Action<AirbusPushPullEncoderComponent, bool> SetCcwArrowVisible = (encoder, pulled) => encoder.SetCcwArrowVisible(pulled);
     }
 
     internal static partial class Holder11
     {
-        internal static readonly Action<EFIS_A320_L, BitmapImage> Member58 = (page, image) => page.DeviceImage = image;
+        internal static readonly Action<EFIS_A320_L, BitmapImage> SetDeviceImage = (page, image) => page.DeviceImage = image;
     }
 
     internal static partial class Holder12
     {
-        internal static readonly Func<DeviceInput, int> Member16 = input => input.Index;
-        internal static readonly Func<DeviceInput.Int32Value, int> Member18 = marker => marker.Value;
+        internal static readonly Func<DeviceInput, int> InputIndex = input => input.Index;
+        internal static readonly Func<DeviceInput.Int32Value, int> ValueOf = marker => marker.Value;
     }
 
     internal static partial class Holder13
     {
-        internal static readonly Func<UdpCommunication, EfisA320_OutputToEfis, Task> Member19 = (link, output) => link.TestMode_EfisA320_OutputToEfis(output);
+        internal static readonly Func<UdpCommunication, EfisA320_OutputToEfis, Task> SendEfisOutput = (link, output) => link.TestMode_EfisA320_OutputToEfis(output);
     }
 
     internal static partial class Holder15
     {
-        internal static readonly Func<DateTime> Member02 = () => DateTime.Now;
+        internal static readonly Func<DateTime> Now = () => DateTime.Now;
     }
 }

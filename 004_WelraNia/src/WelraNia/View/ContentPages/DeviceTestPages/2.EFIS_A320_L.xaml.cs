@@ -45,7 +45,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             this.DisplayIndicatorState = new DictionaryEx<int, bool>(false);
             this.InitializeComponent();
             this.deviceIdentifier = id;
-            this.packetWriter = (EfisA320_OutputToEfis)ConfigStore.Group09.NewEfisOutput(CommandRouter.Group77.Item19(id));
+            this.packetWriter = (EfisA320_OutputToEfis)ConfigStore.Group09.NewEfisOutput(CommandRouter.Group77.SerialNumberString(id));
             EFIS_A320_L_SubType subType = (EFIS_A320_L_SubType)id.DevSubType;
             if (subType == EFIS_A320_L_SubType.EFIS_BandC1 || subType == EFIS_A320_L_SubType.EFIS_BandC2) {
                 // Only the BandC1 and BandC2 subtypes subscribe to hardware messages and start the
@@ -81,7 +81,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         public async Task ResetState(bool inConstructor) {
             this.IndicatorBrightness = 255d;
             this.DisplayBrightness = 255d;
-            CommandRouter.Group66.Item64(this.BARO_PushPullEncoder);
+            CommandRouter.Group66.ResetEncoder(this.BARO_PushPullEncoder);
             // Skipped during construction, where the constructor could not wait for it.
             if (!inConstructor) {
                 await DependencyBridge.SlotTable.InitializeDevices(this);
@@ -101,12 +101,12 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         }
 
         private async Task SendPageUpdateAsync(UdpCommunication args) {
-            await CommandRouter.Holder13.Member19(args, this.packetWriter);
+            await CommandRouter.Holder13.SendEfisOutput(args, this.packetWriter);
         }
 
         private async Task RunTimestampLoopAsync() {
             while (ConfigStore.Group10.IsRunning()) {
-                DateTime timestamp = CommandRouter.Holder15.Member02();
+                DateTime timestamp = CommandRouter.Holder15.Now();
                 // The timestamp is read once per pass, outside the UI action, so all seven
                 // components receive the same value.
                 await UiThread.DispatchEfis(new Action(() => this.UpdateTimestamps(timestamp)));
@@ -127,7 +127,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         private async Task OnMessageReceived(DeviceInput message) {
             // Returns early unless the message's identifier passes the check against this device's
             // identifier.
-            if (!CommandRouter.Group64.Item02(CommandRouter.Group77.Item39(message), CommandRouter.Group77.Item19(this.deviceIdentifier))) {
+            if (!CommandRouter.Group64.SerialsEqual(CommandRouter.Group77.InputName(message), CommandRouter.Group77.SerialNumberString(this.deviceIdentifier))) {
                 return;
             }
             DeviceInput.FieldTag tag = InputKind.Tag(message);
@@ -157,14 +157,14 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         }
 
         private void ApplyButton(DeviceInput message, bool pressed) {
-            int button = CommandRouter.Holder12.Member16(message);
+            int button = CommandRouter.Holder12.InputIndex(message);
             // Buttons 0 and 1 are the push and pull of the BARO encoder. Buttons 2 to 8 are stored
             // in ButtonPressed. Negative numbers and numbers above 8 are ignored.
             if (button < 2) {
                 if (button == 0) {
-                    CommandRouter.Group69.Item37(this.BARO_PushPullEncoder, pressed);
+                    CommandRouter.Group69.SetCwArrowVisible(this.BARO_PushPullEncoder, pressed);
                 } else if (button == 1) {
-                    CommandRouter.Group69.Item38(this.BARO_PushPullEncoder, pressed);
+                    CommandRouter.Group69.SetCcwArrowVisible(this.BARO_PushPullEncoder, pressed);
                 }
             } else if (button <= 8) {
                 this.ButtonPressed[button] = pressed;
@@ -172,14 +172,14 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         }
 
         private void ApplyEncoder(DeviceInput message) {
-            if (CommandRouter.Holder12.Member16(message) == 0) {
+            if (CommandRouter.Holder12.InputIndex(message) == 0) {
                 Encoders.Turn(this.BARO_PushPullEncoder, ValueReader.Value(DependencyBridge.SlotTable.Int16Section(message)));
             }
         }
 
         private void ApplyRotaries(DeviceInput message) {
             // Input 7 and anything above 13 leave every rotary unchanged.
-            switch (CommandRouter.Holder12.Member16(message)) {
+            switch (CommandRouter.Holder12.InputIndex(message)) {
                 case 0:
                     // BARO and INHG_HPA are both two-position rotaries, so inputs 0 and 1 move
                     // them together to the same position.
@@ -231,7 +231,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         private void ApplyToggles(DeviceInput message) {
             // Positions are reversed within each group of three. For VORADF1 the position is 2
             // minus the input (0 gives 2). For VORADF2 it is 5 minus the input (3 gives 2).
-            switch (CommandRouter.Holder12.Member18(DependencyBridge.SlotTable.Int32Value(message))) {
+            switch (CommandRouter.Holder12.ValueOf(DependencyBridge.SlotTable.Int32Value(message))) {
                 case 0:
                     SwitchPositions.SetPosition(this.VORADF1_Toggle, 2);
                     break;
@@ -269,7 +269,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 // with a nonzero width.
                 if (this.layoutState == 0) {
                     this.layoutState = 1;
-                    CommandRouter.Holder11.Member58(this, DependencyBridge.SlotTable.NewBitmapImage(TooltipToken.TooltipDefault("Resources/EFIS_A320_L.png", false)));
+                    CommandRouter.Holder11.SetDeviceImage(this, DependencyBridge.SlotTable.NewBitmapImage(TooltipToken.TooltipDefault("Resources/EFIS_A320_L.png", false)));
                     this.OnPropertyChanged("");
                 }
             } else {
@@ -460,7 +460,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 // The writer is updated before the per-button states and the backing field.
-                CommandRouter.Group69.Item34(this.packetWriter, value);
+                CommandRouter.Group69.FillFlagTable(this.packetWriter, value);
                 foreach (int buttonNumber in this.IndicatorState.Keys) {
                     this.IndicatorState[buttonNumber] = value;
                 }
@@ -490,7 +490,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                CommandRouter.Group69.Item35(this.packetWriter, value);
+                CommandRouter.Group69.FillExtraFlagTable(this.packetWriter, value);
                 foreach (int buttonNumber in this.DisplayIndicatorState.Keys) {
                     this.DisplayIndicatorState[buttonNumber] = value;
                 }
