@@ -18,8 +18,8 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// </summary>
 internal static partial class Dispatcher
 {
-    internal static partial class Holder33
+    internal static partial class DisplayScale
     {
-        internal static double Member03() => VisualTreeHelper.GetDpi(Application.Current.MainWindow).DpiScaleX;
+        internal static double DpiScaleX() => VisualTreeHelper.GetDpi(Application.Current.MainWindow).DpiScaleX;
     }
 }

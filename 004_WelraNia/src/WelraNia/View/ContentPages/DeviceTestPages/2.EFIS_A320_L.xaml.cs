@@ -263,7 +263,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             if (this.ActualWidth != 0d) {
                 FrameworkElement element = sender as FrameworkElement;
                 if (element != null) {
-                    this.DeviceImageWidth = element.RenderSize.Width * global::Dispatcher.Holder33.Member03();
+                    this.DeviceImageWidth = element.RenderSize.Width * global::Dispatcher.DisplayScale.DpiScaleX();
                 }
                 // layoutState makes the device image load happen once, on the first size change
                 // with a nonzero width.
