@@ -253,7 +253,7 @@ internal static class ReportExporter
 			}
 			report.Append(Flags.Holder06.Member01(Module1.rp<string>(8524558), line, Module1.rt<string>(-793397156)));
 			// Runs once for each group written to the report, after its line is appended.
-			Directory.LayerToken.LayerSeven(Flags.Holder01.Member35(), false, false);
+			PanelPageCalls.LayerToken.LayerSeven(Flags.Holder01.Member35(), false, false);
 		}
 
 		foreach (SetupCheck.GroupEntry group in Wing.Root(config))
@@ -277,7 +277,7 @@ internal static class ReportExporter
 				line = Flags.Group73.Item02(Module1.rn<string>(-1999708383), Flags.Group77.Item41(group));
 			}
 			report.Append(Flags.Holder06.Member01(Module1.rx<string>(1201523553), line, Module1.rr<string>(-530585731)));
-			Directory.LayerToken.LayerEight(Flags.Holder01.Member35(), false, false);
+			PanelPageCalls.LayerToken.LayerEight(Flags.Holder01.Member35(), false, false);
 		}
 
 		if (Radio.Transmit(config).Count > 0)
@@ -294,7 +294,7 @@ internal static class ReportExporter
 				}
 				else
 				{
-					report.Append(Directory.ScrollToken.ScrollDefault(Module1.rp<string>(8523693), Flags.Holder12.Member29(option), Flags.Group77.Item42(option)));
+					report.Append(PanelPageCalls.ScrollToken.ScrollDefault(Module1.rp<string>(8523693), Flags.Holder12.Member29(option), Flags.Group77.Item42(option)));
 				}
 			}
 		}
@@ -310,7 +310,7 @@ internal static class ReportExporter
 				}
 				else
 				{
-					report.Append(Directory.ScrollToken.ScrollDefault(Module1.sd<string>(1566502071), Flags.Holder12.Member29(option), Flags.Group77.Item42(option)));
+					report.Append(PanelPageCalls.ScrollToken.ScrollDefault(Module1.sd<string>(1566502071), Flags.Holder12.Member29(option), Flags.Group77.Item42(option)));
 				}
 			}
 		}

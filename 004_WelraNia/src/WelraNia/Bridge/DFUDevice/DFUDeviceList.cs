@@ -61,7 +61,7 @@ namespace WelraNia.Bridge.DFUDevice
                 });
             }
             // All queued removals and additions run in order inside this delegate.
-            await Directory.TextToken.TextSecondary.Invoke(async delegate
+            await PanelPageCalls.TextToken.TextSecondary.Invoke(async delegate
             {
                 foreach (Action action in actions)
                 {
@@ -117,7 +117,7 @@ namespace WelraNia.Bridge.DFUDevice
                     Fitting.Collar.Invoke().Add(item);
                 });
             }
-            await Directory.TextToken.TextSecondary.Invoke(async delegate
+            await PanelPageCalls.TextToken.TextSecondary.Invoke(async delegate
             {
                 foreach (Action action in actions)
                 {

@@ -11,7 +11,7 @@ using WelraNia.Bridge.Device;
 using WelraNia.Bridge.Messages.TestMode;
 using WelraNia.Common;
 using WelraNia.View.ContentPages.DeviceTestPages.Components;
-using static Directory;
+using static PanelPageCalls;
 
 namespace WelraNia.View.ContentPages.DeviceTestPages {
 
@@ -52,8 +52,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 // timestamp loop. Other subtypes show the panel but never track the hardware.
                 // Delegate.Combine keeps the existing handler and appends OnMessageReceived. The
                 // combined delegate returns only the last handler's Task.
-                GradientToken.GradientDefault((Func<DeviceInput, Task>)Delegate.Combine(StrokeToken.StrokeDefault(), new Func<DeviceInput, Task>(this.OnMessageReceived)));
-                TextToken.TextPrimary(new Func<Task>(this.RunTimestampLoopAsync));
+                GradientToken.SetTestInputHandler((Func<DeviceInput, Task>)Delegate.Combine(StrokeToken.GetTestInputHandler(), new Func<DeviceInput, Task>(this.OnMessageReceived)));
+                TextToken.RunLoop(new Func<Task>(this.RunTimestampLoopAsync));
             }
             // The constructor cannot await this. With inConstructor true, the only await is
             // skipped, so the whole body runs synchronously before the constructor returns.
@@ -269,7 +269,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 // with a nonzero width.
                 if (this.layoutState == 0) {
                     this.layoutState = 1;
-                    CommandRouter.Holder11.SetDeviceImage(this, DependencyBridge.SlotTable.NewBitmapImage(TooltipToken.TooltipDefault("Resources/EFIS_A320_L.png", false)));
+                    CommandRouter.Holder11.SetDeviceImage(this, DependencyBridge.SlotTable.NewBitmapImage(TooltipToken.NewUri("Resources/EFIS_A320_L.png", false)));
                     this.OnPropertyChanged("");
                 }
             } else {
@@ -384,7 +384,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         }
 
         private void SetDisplaysSwitch(bool isOn, bool isPressed = false) {
-            ButtonToken.DisplaysSwitch(this.packetWriter, isOn ? (isPressed ? (byte)2 : (byte)1) : (byte)0);
+            WriteOutput.DisplaysSwitch(this.packetWriter, isOn ? (isPressed ? (byte)2 : (byte)1) : (byte)0);
             // Only cells already present as keys are updated.
             foreach (int cell in this.DisplayState.Keys) {
                 this.DisplayState[cell] = isOn;
@@ -423,33 +423,33 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             get {
                 // The value is read back from the packet writer, so there is no separate field to
                 // keep in step.
-                return PanelToken.PanelSeven(this.packetWriter);
+                return ReadBrightness.EfisIntegral(this.packetWriter);
             }
 
             set {
-                ButtonToken.ButtonEight(this.packetWriter, (byte)Scoop.Lip(value));
+                WriteOutput.EfisIntegral(this.packetWriter, (byte)Scoop.Lip(value));
                 DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }
 
         public double IndicatorBrightness {
             get {
-                return PanelToken.PanelEight(this.packetWriter);
+                return ReadBrightness.EfisIndicator(this.packetWriter);
             }
 
             set {
-                ButtonToken.ButtonNine(this.packetWriter, (byte)Scoop.Lip(value));
+                WriteOutput.EfisIndicator(this.packetWriter, (byte)Scoop.Lip(value));
                 DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }
 
         public double DisplayBrightness {
             get {
-                return PanelToken.PanelNine(this.packetWriter);
+                return ReadBrightness.EfisDisplay(this.packetWriter);
             }
 
             set {
-                ButtonToken.ButtonTen(this.packetWriter, (byte)Scoop.Lip(value));
+                WriteOutput.EfisDisplay(this.packetWriter, (byte)Scoop.Lip(value));
                 DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }

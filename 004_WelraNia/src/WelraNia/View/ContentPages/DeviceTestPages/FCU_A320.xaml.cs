@@ -24,32 +24,32 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         public double IntegralBrightness
         {
-            get { return Directory.PanelToken.PanelThirteen.Invoke(_deviceState); }
+            get { return PanelPageCalls.ReadBrightness.FcuIntegral.Invoke(_deviceState); }
             set
             {
                 // The result is narrowed to a byte before it is stored, so the device field only
                 // holds 0 to 255.
-                Directory.ButtonToken.ButtonSixteen.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                PanelPageCalls.WriteOutput.FcuIntegral.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
                 Registry.SlotTable.Slot143.Invoke(this);
             }
         }
 
         public double IndicatorBrightness
         {
-            get { return Directory.PanelToken.PanelFourteen.Invoke(_deviceState); }
+            get { return PanelPageCalls.ReadBrightness.FcuIndicator.Invoke(_deviceState); }
             set
             {
-                Directory.ButtonToken.ButtonSeventeen.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                PanelPageCalls.WriteOutput.FcuIndicator.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
                 Registry.SlotTable.Slot143.Invoke(this);
             }
         }
 
         public double DisplayBrightness
         {
-            get { return Directory.PanelToken.PanelFifteen.Invoke(_deviceState); }
+            get { return PanelPageCalls.ReadBrightness.FcuDisplay.Invoke(_deviceState); }
             set
             {
-                Directory.ButtonToken.ButtonEighteen.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                PanelPageCalls.WriteOutput.FcuDisplay.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
                 Registry.SlotTable.Slot143.Invoke(this);
             }
         }
@@ -80,7 +80,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             get { return _toggleDisplays; }
             // Unlike the right-click path on the toggle button, this setter passes false as the
             // last argument.
-            set { Directory.LayerToken.LayerThree.Invoke(this, value, false); }
+            set { PanelPageCalls.LayerToken.SetDisplays.Invoke(this, value, false); }
         }
 
         public bool ToggleDisplayIndicators
@@ -121,11 +121,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         public FCU_A320(WelraNia.Bridge.Device.DeviceIdentifier deviceIdentifier)
         {
-            SPEED_PushPullEncoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)Directory.FillToken.FillSecondary.Invoke(Module1.rn<int>(-925962001), false);
-            HEADING_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)Directory.FillToken.FillSecondary.Invoke(Module1.rp<int>(-1065213377), false);
-            ALTITUDE_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)Directory.FillToken.FillSecondary.Invoke(Module1.rx<int>(1445542814), false);
-            VERTICALSPEED_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)Directory.FillToken.FillSecondary.Invoke(Module1.sb<int>(1073741823), false);
-            A100_1000_Rotary = (WelraNia.View.ContentPages.DeviceTestPages.Components.MultiPositionComponent)Directory.MenuToken.MenuPrimary.Invoke(2, 0);
+            SPEED_PushPullEncoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)PanelPageCalls.FillToken.NewPushPullEncoder.Invoke(Module1.rn<int>(-925962001), false);
+            HEADING_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)PanelPageCalls.FillToken.NewPushPullEncoder.Invoke(Module1.rp<int>(-1065213377), false);
+            ALTITUDE_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)PanelPageCalls.FillToken.NewPushPullEncoder.Invoke(Module1.rx<int>(1445542814), false);
+            VERTICALSPEED_PushPull_Encoder = (WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent)PanelPageCalls.FillToken.NewPushPullEncoder.Invoke(Module1.sb<int>(1073741823), false);
+            A100_1000_Rotary = (WelraNia.View.ContentPages.DeviceTestPages.Components.MultiPositionComponent)PanelPageCalls.MenuToken.NewMultiPositionSwitch.Invoke(2, 0);
             ButtonPressed = new WelraNia.Common.DictionaryEx<int, bool>(false);
             IndicatorState = new WelraNia.Common.DictionaryEx<int, bool>(false);
             DisplayState = new WelraNia.Common.DictionaryEx<int, bool>(false);
@@ -149,8 +149,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     // The page's handler is appended to the existing delegate chain. A multicast
                     // Func returns only the last delegate's Task, so awaiting the combined
                     // delegate awaits this handler's task alone.
-                    Directory.GradientToken.GradientDefault.Invoke((System.Func<DeviceInput, System.Threading.Tasks.Task>)System.Delegate.Combine(Directory.StrokeToken.StrokeDefault.Invoke(), new System.Func<DeviceInput, System.Threading.Tasks.Task>(OnDeviceMessageAsync)));
-                    Directory.TextToken.TextPrimary.Invoke(new System.Func<System.Threading.Tasks.Task>(SyncTimeAsync));
+                    PanelPageCalls.GradientToken.SetTestInputHandler.Invoke((System.Func<DeviceInput, System.Threading.Tasks.Task>)System.Delegate.Combine(PanelPageCalls.StrokeToken.GetTestInputHandler.Invoke(), new System.Func<DeviceInput, System.Threading.Tasks.Task>(OnDeviceMessageAsync)));
+                    PanelPageCalls.TextToken.RunLoop.Invoke(new System.Func<System.Threading.Tasks.Task>(SyncTimeAsync));
                     return;
             }
         }
@@ -331,7 +331,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             var frameworkElement = sender as System.Windows.FrameworkElement;
             if (frameworkElement != null)
             {
-                var size = Directory.OpacityToken.OpacityDefault.Invoke(frameworkElement);
+                var size = PanelPageCalls.OpacityToken.DesiredSize.Invoke(frameworkElement);
                 // The image width is the measured element width scaled by a factor.
                 var imageWidth = size.Width * Tags.Holder33.Member03.Invoke();
 
@@ -344,7 +344,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 Codes.Group07.Item23.Invoke(this, imageWidth);
                 Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505511));
 
-                Flags.Holder11.Member61.Invoke(this, Registry.SlotTable.Slot104.Invoke(Directory.TooltipToken.TooltipDefault.Invoke(Module1.rv<string>(3501), false)));
+                Flags.Holder11.Member61.Invoke(this, Registry.SlotTable.Slot104.Invoke(PanelPageCalls.TooltipToken.NewUri.Invoke(Module1.rv<string>(3501), false)));
                 Tags.Holder22.Member35.Invoke(this, Module1.rr<string>(-530584427));
             }
         }
@@ -499,7 +499,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         internal void SetDisplays(bool on, bool blink = false)
         {
-            Directory.ButtonToken.ButtonTwentySeven(_deviceState, on ? blink ? (byte)2 : (byte)1 : (byte)0);
+            PanelPageCalls.WriteOutput.FcuDisplaysSwitch(_deviceState, on ? blink ? (byte)2 : (byte)1 : (byte)0);
             foreach (int key in Matrix.Nu.Invoke(this).Keys)
             {
                 Matrix.Nu.Invoke(this)[key] = on;
@@ -525,7 +525,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 return;
             }
 
-            Directory.LayerToken.LayerThree.Invoke(this, true, true);
+            PanelPageCalls.LayerToken.SetDisplays.Invoke(this, true, true);
         }
 
         /// <summary>
