@@ -85,7 +85,7 @@ internal class FirmwareDescriptor {
 					_label = text;
 					break;
 				case 2:
-					_firmwareVersion = (WelraNia.Bridge.FirmwareVersionInfo)Codes.Group09.Item10(text);
+					_firmwareVersion = (WelraNia.Bridge.FirmwareVersionInfo)Codes.Group09.NewFirmwareVersion(text);
 					break;
 				case 3:
 					_revision = text;

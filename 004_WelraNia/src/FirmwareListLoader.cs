@@ -86,13 +86,13 @@ internal class FirmwareListLoader {
 		FirmwareVersionInfo latestVersion;
 		FirmwareVersionInfo currentVersion = null;
 		try {
-			latestVersion = (FirmwareVersionInfo)Codes.Group09.Item10(version);
-			currentVersion = (FirmwareVersionInfo)Codes.Group09.Item10(Flags.Group77.Item05(
+			latestVersion = (FirmwareVersionInfo)Codes.Group09.NewFirmwareVersion(version);
+			currentVersion = (FirmwareVersionInfo)Codes.Group09.NewFirmwareVersion(Flags.Group77.Item05(
 				Registry.SlotTable.Slot004(Registry.SlotTable.Slot003(Flags.Holder01.Member02()))));
 		} catch {
 			return;
 		}
-		if (!Codes.Group45.Item03(currentVersion, latestVersion)) {
+		if (!Codes.Group45.IsNewerOffered(currentVersion, latestVersion)) {
 			return;
 		}
 		// If no handler is registered, the result is dropped.

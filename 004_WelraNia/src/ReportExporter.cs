@@ -83,7 +83,7 @@ internal static class ReportExporter
 			case SetupCheck.OperationStatus.Missing:
 				// Missing and Error lines include the entry's name through a format call. Found
 				// and Invalid lines here use fixed text only.
-				report.Append(Codes.Group11.Item01(Module1.sd<string>(1566502705), Flags.Holder12.Member27(plugin)));
+				report.Append(Codes.Group11.Concat(Module1.sd<string>(1566502705), Flags.Holder12.Member27(plugin)));
 				report.Append(Module1.rp<string>(8524294));
 				break;
 			case SetupCheck.OperationStatus.Invalid:
@@ -91,7 +91,7 @@ internal static class ReportExporter
 				report.Append(Module1.sd<string>(1566502735));
 				break;
 			case SetupCheck.OperationStatus.Error:
-				report.Append(Codes.Group11.Item01(Module1.sb<string>(-1934661933), Flags.Holder12.Member27(plugin)));
+				report.Append(Codes.Group11.Concat(Module1.sb<string>(-1934661933), Flags.Holder12.Member27(plugin)));
 				report.Append(Module1.rp<string>(8524294));
 				break;
 			}
@@ -110,7 +110,7 @@ internal static class ReportExporter
 				report.Append(Module1.rz<string>(-480332423));
 				break;
 			case SetupCheck.OperationStatus.Missing:
-				report.Append(Codes.Group11.Item01(Module1.rp<string>(8524217), Flags.Holder12.Member27(plugin)));
+				report.Append(Codes.Group11.Concat(Module1.rp<string>(8524217), Flags.Holder12.Member27(plugin)));
 				report.Append(Module1.rn<string>(-1999707833));
 				break;
 			case SetupCheck.OperationStatus.Invalid:
@@ -118,7 +118,7 @@ internal static class ReportExporter
 				report.Append(Module1.rt<string>(-793396616));
 				break;
 			case SetupCheck.OperationStatus.Error:
-				report.Append(Codes.Group11.Item01(Module1.rn<string>(-1999708027), Flags.Holder12.Member27(plugin)));
+				report.Append(Codes.Group11.Concat(Module1.rn<string>(-1999708027), Flags.Holder12.Member27(plugin)));
 				report.Append(Module1.rv<string>(4248));
 				break;
 			}
@@ -135,7 +135,7 @@ internal static class ReportExporter
 				report.Append(Module1.rz<string>(-480332472));
 				break;
 			case SetupCheck.OperationStatus.Missing:
-				report.Append(Codes.Group11.Item01(Module1.rr<string>(-530585379), Flags.Holder12.Member27(Registry.SlotTable.Slot186(config))));
+				report.Append(Codes.Group11.Concat(Module1.rr<string>(-530585379), Flags.Holder12.Member27(Registry.SlotTable.Slot186(config))));
 				report.Append(Module1.rp<string>(8524106));
 				break;
 			case SetupCheck.OperationStatus.Invalid:
@@ -143,7 +143,7 @@ internal static class ReportExporter
 				report.Append(Module1.rp<string>(8524153));
 				break;
 			case SetupCheck.OperationStatus.Error:
-				report.Append(Codes.Group11.Item01(Module1.sd<string>(1566502471), Flags.Holder12.Member27(Registry.SlotTable.Slot186(config))));
+				report.Append(Codes.Group11.Concat(Module1.sd<string>(1566502471), Flags.Holder12.Member27(Registry.SlotTable.Slot186(config))));
 				report.Append(Module1.sd<string>(1566502470));
 				report.Append(Module1.rv<string>(4342));
 				break;
@@ -158,7 +158,7 @@ internal static class ReportExporter
 				report.Append(Module1.rv<string>(4429));
 				break;
 			case SetupCheck.OperationStatus.Missing:
-				report.Append(Codes.Group11.Item01(Module1.rp<string>(8524036), Flags.Holder12.Member27(Registry.SlotTable.Slot187(config))));
+				report.Append(Codes.Group11.Concat(Module1.rp<string>(8524036), Flags.Holder12.Member27(Registry.SlotTable.Slot187(config))));
 				report.Append(Module1.rn<string>(-1999707686));
 				break;
 			case SetupCheck.OperationStatus.Invalid:
@@ -167,7 +167,7 @@ internal static class ReportExporter
 				report.Append(Module1.rv<string>(4401));
 				break;
 			case SetupCheck.OperationStatus.Error:
-				report.Append(Codes.Group11.Item01(Module1.sb<string>(1873445630), Flags.Holder12.Member27(Registry.SlotTable.Slot187(config))));
+				report.Append(Codes.Group11.Concat(Module1.sb<string>(1873445630), Flags.Holder12.Member27(Registry.SlotTable.Slot187(config))));
 				report.Append(Module1.rt<string>(-793396908));
 				break;
 			}
@@ -186,7 +186,7 @@ internal static class ReportExporter
 				report.Append(Module1.rl<string>(-1766165276));
 				break;
 			case SetupCheck.OperationStatus.Missing:
-				report.Append(Codes.Group11.Item01(Module1.rn<string>(-1999707812), Flags.Holder12.Member27(plugin)));
+				report.Append(Codes.Group11.Concat(Module1.rn<string>(-1999707812), Flags.Holder12.Member27(plugin)));
 				report.Append(Module1.rt<string>(-793396932));
 				break;
 			case SetupCheck.OperationStatus.Invalid:
@@ -194,7 +194,7 @@ internal static class ReportExporter
 				report.Append(Module1.rr<string>(-530585524));
 				break;
 			case SetupCheck.OperationStatus.Error:
-				report.Append(Codes.Group11.Item01(Module1.rp<string>(8523916), Flags.Holder12.Member27(plugin)));
+				report.Append(Codes.Group11.Concat(Module1.rp<string>(8523916), Flags.Holder12.Member27(plugin)));
 				report.Append(Module1.rr<string>(-530585571));
 				break;
 			}
@@ -213,7 +213,7 @@ internal static class ReportExporter
 				report.Append(Module1.rx<string>(1201528172));
 				break;
 			case SetupCheck.OperationStatus.Missing:
-				report.Append(Codes.Group11.Item01(Module1.rv<string>(4589), Flags.Holder12.Member27(plugin)));
+				report.Append(Codes.Group11.Concat(Module1.rv<string>(4589), Flags.Holder12.Member27(plugin)));
 				report.Append(Module1.rt<string>(-793396932));
 				break;
 			case SetupCheck.OperationStatus.Invalid:
@@ -221,7 +221,7 @@ internal static class ReportExporter
 				report.Append(Module1.rp<string>(8523889));
 				break;
 			case SetupCheck.OperationStatus.Error:
-				report.Append(Codes.Group11.Item01(Module1.rl<string>(1602648620), Flags.Holder12.Member27(plugin)));
+				report.Append(Codes.Group11.Concat(Module1.rl<string>(1602648620), Flags.Holder12.Member27(plugin)));
 				report.Append(Module1.rv<string>(4517));
 				break;
 			}

@@ -11,9 +11,9 @@ internal static partial class Codes
 {
     internal static partial class Group09
     {
-        internal static readonly Func<string, object> Item10 = version => new FirmwareVersionInfo(version);
+        internal static readonly Func<string, object> NewFirmwareVersion = version => new FirmwareVersionInfo(version);
 
-        internal static readonly Func<string, object> Item11 = propertyName => new PropertyChangedEventArgs(propertyName);
+        internal static readonly Func<string, object> NewPropertyChangedArgs = propertyName => new PropertyChangedEventArgs(propertyName);
     }
 
     internal static partial class Group11
@@ -21,7 +21,7 @@ internal static partial class Codes
         /// <summary>
         /// The changelog heading: its text followed by the offered version.
         /// </summary>
-        internal static readonly Func<string, object, string> Item01 = (text, version) => string.Concat(text, version);
+        internal static readonly Func<string, object, string> Concat = (text, version) => string.Concat(text, version);
     }
 
     internal static partial class Group43
@@ -29,9 +29,9 @@ internal static partial class Codes
         /// <summary>
         /// Skipped device: the 32-byte record of the bridge's device list carries no skip flag.
         /// </summary>
-        internal static readonly Func<DeviceUpdate.Device, bool> Item61 = info => false;
+        internal static readonly Func<DeviceUpdate.Device, bool> IsRecordSkipped = info => false;
 
-        internal static readonly Func<DeviceEntryList.DeviceEntry, bool> Item62 = entry => !entry.IsEnabled;
+        internal static readonly Func<DeviceEntryList.DeviceEntry, bool> IsEntrySkipped = entry => !entry.IsEnabled;
     }
 
     internal static partial class Group45
@@ -39,14 +39,14 @@ internal static partial class Codes
         /// <summary>
         /// The offered firmware is newer than the installed one.
         /// </summary>
-        internal static readonly Func<FirmwareVersionInfo, FirmwareVersionInfo, bool> Item03 =
+        internal static readonly Func<FirmwareVersionInfo, FirmwareVersionInfo, bool> IsNewerOffered =
             (installed, offered) => offered != null && installed.IsNewVersion(offered);
 
-        internal static readonly Func<DeviceIdentifier, DeviceIdentifier, bool> Item04 = (a, b) => Equals(a, b);
+        internal static readonly Func<DeviceIdentifier, DeviceIdentifier, bool> IdentifiersEqual = (a, b) => Equals(a, b);
 
-        internal static readonly Func<DeviceIdentifier, DeviceUpdate.Device, bool> Item06 = (id, info) => id.MatchesRawInfo(info);
+        internal static readonly Func<DeviceIdentifier, DeviceUpdate.Device, bool> MatchesRecord = (id, info) => id.MatchesRawInfo(info);
 
-        internal static readonly Func<DeviceIdentifier, DeviceEntryList.DeviceEntry, bool> Item07 = (id, entry) => id.MatchesDescriptor(entry);
+        internal static readonly Func<DeviceIdentifier, DeviceEntryList.DeviceEntry, bool> MatchesEntry = (id, entry) => id.MatchesDescriptor(entry);
     }
 }
 
@@ -58,7 +58,7 @@ internal static partial class Codes
         /// <summary>
         /// The firmware comes from the list (download) rather than from a local file.
         /// </summary>
-        internal static readonly global::System.Func<global::WelraNia.Network.FirmwareInfo, bool> Item37 = info => !info.IsLocal;
+        internal static readonly global::System.Func<global::WelraNia.Network.FirmwareInfo, bool> IsDownload = info => !info.IsLocal;
     }
 }
 
@@ -67,7 +67,7 @@ internal static partial class Codes
 {
     internal static partial class Group07
     {
-        internal static readonly global::System.Action<object, double> Item11 = (page, percent) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).ProgressPercent = percent;
+        internal static readonly global::System.Action<object, double> SetProgressPercent = (page, percent) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).ProgressPercent = percent;
     }
 }
 
@@ -80,15 +80,15 @@ internal static partial class Codes
     // load the WPF page types.
     internal static partial class Group07
     {
-        internal static readonly Action<object, double> Item23 = (page, width) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).DeviceImageWidth = width;
-        internal static readonly Action<object, double> Item24 = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).IntegralBrightness = value;
-        internal static readonly Action<object, double> Item25 = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).IndicatorBrightness = value;
-        internal static readonly Action<object, double> Item26 = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).DisplayBrightness = value;
+        internal static readonly Action<object, double> SetDeviceImageWidth = (page, width) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).DeviceImageWidth = width;
+        internal static readonly Action<object, double> SetIntegralBrightness = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).IntegralBrightness = value;
+        internal static readonly Action<object, double> SetIndicatorBrightness = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).IndicatorBrightness = value;
+        internal static readonly Action<object, double> SetDisplayBrightness = (page, value) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).DisplayBrightness = value;
     }
 
     internal static partial class Group09
     {
-        internal static readonly Func<string, global::Fcu_OutputToFcu> Item19 = serialNumber => new global::Fcu_OutputToFcu(serialNumber);
+        internal static readonly Func<string, global::Fcu_OutputToFcu> NewFcuOutput = serialNumber => new global::Fcu_OutputToFcu(serialNumber);
     }
 
     internal static partial class Group10
@@ -98,7 +98,7 @@ internal static partial class Codes
 
     internal static partial class Group43
     {
-        internal static readonly Func<object, bool> Item46 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ToggleDisplays;
+        internal static readonly Func<object, bool> DisplaysToggled = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ToggleDisplays;
     }
 }
 
@@ -110,16 +110,16 @@ internal static partial class Codes
         /// <summary>
         /// Busy: a firmware update is running, so the window may not close or hide.
         /// </summary>
-        internal static bool Item04() => global::WelraNia.Bridge.UdpCommunication.FirmwareUpdating;
+        internal static bool IsFirmwareUpdating() => global::WelraNia.Bridge.UdpCommunication.FirmwareUpdating;
 
-        internal static bool Item05() => global::WelraNia.Bridge.BridgeProcess.IsBridgeRestarted;
+        internal static bool IsBridgeRestarted() => global::WelraNia.Bridge.BridgeProcess.IsBridgeRestarted;
     }
 
     internal static partial class Group43
     {
-        internal static bool Item25(global::WelraNia.Common.Configuration config) => config.General_StartMinimized;
+        internal static bool StartMinimized(global::WelraNia.Common.Configuration config) => config.General_StartMinimized;
 
-        internal static bool Item26(global::WelraNia.View.IMenuPage menu) => menu.NoMenu();
+        internal static bool HasNoMenu(global::WelraNia.View.IMenuPage menu) => menu.NoMenu();
     }
 }
 
@@ -128,16 +128,16 @@ internal static partial class Codes
 {
     internal static partial class Group43
     {
-        internal static bool Item13(ConfigLoader.InstallState s) => s.Msfs2020Installed;
-        internal static bool Item14(ConfigLoader.InstallState s) => s.Msfs2024Installed;
-        internal static bool Item15(ConfigLoader.InstallState s) => s.FsxInstalled;
-        internal static bool Item16(ConfigLoader.InstallState s) => s.FsxSteamInstalled;
-        internal static bool Item17(ConfigLoader.InstallState s) => s.P3Dv1Installed;
-        internal static bool Item18(ConfigLoader.InstallState s) => s.P3Dv2Installed;
-        internal static bool Item19(ConfigLoader.InstallState s) => s.P3Dv3Installed;
-        internal static bool Item20(ConfigLoader.InstallState s) => s.P3Dv4Installed;
-        internal static bool Item21(ConfigLoader.InstallState s) => s.P3Dv5Installed;
-        internal static bool Item22(ConfigLoader.InstallState s) => s.XPlane11Installed;
-        internal static bool Item23(ConfigLoader.InstallState s) => s.XPlane12Installed;
+        internal static bool Msfs2020Installed(ConfigLoader.InstallState s) => s.Msfs2020Installed;
+        internal static bool Msfs2024Installed(ConfigLoader.InstallState s) => s.Msfs2024Installed;
+        internal static bool FsxInstalled(ConfigLoader.InstallState s) => s.FsxInstalled;
+        internal static bool FsxSteamInstalled(ConfigLoader.InstallState s) => s.FsxSteamInstalled;
+        internal static bool P3Dv1Installed(ConfigLoader.InstallState s) => s.P3Dv1Installed;
+        internal static bool P3Dv2Installed(ConfigLoader.InstallState s) => s.P3Dv2Installed;
+        internal static bool P3Dv3Installed(ConfigLoader.InstallState s) => s.P3Dv3Installed;
+        internal static bool P3Dv4Installed(ConfigLoader.InstallState s) => s.P3Dv4Installed;
+        internal static bool P3Dv5Installed(ConfigLoader.InstallState s) => s.P3Dv5Installed;
+        internal static bool XPlane11Installed(ConfigLoader.InstallState s) => s.XPlane11Installed;
+        internal static bool XPlane12Installed(ConfigLoader.InstallState s) => s.XPlane12Installed;
     }
 }

@@ -59,7 +59,7 @@ namespace WelraNia.View
 
             // A section whose check is false leaves nothing in the report, not even its heading.
             // The order of these blocks is the order of the sections in the text.
-            if (Group43.Item13(state))
+            if (Group43.Msfs2020Installed(state))
             {
                 // Each section starts with AppendLine, so every heading begins on a new line after
                 // the text before it.
@@ -67,56 +67,56 @@ namespace WelraNia.View
                 AppendItems(about, SectionLists.List01(Holder01.Member32()), "", "");
                 AppendItems(about, SectionLists.List02(Holder01.Member128()), "", "");
             }
-            if (Group43.Item14(state))
+            if (Group43.Msfs2024Installed(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List03(Holder01.Member32()), "", "");
                 AppendItems(about, SectionLists.List04(Holder01.Member128()), "", "");
             }
-            if (Group43.Item15(state))
+            if (Group43.FsxInstalled(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List05(Holder01.Member32()), "", "");
             }
-            if (Group43.Item16(state))
+            if (Group43.FsxSteamInstalled(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List06(Holder01.Member32()), "", "");
             }
-            if (Group43.Item17(state))
+            if (Group43.P3Dv1Installed(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List07(Holder01.Member32()), "", "");
             }
-            if (Group43.Item18(state))
+            if (Group43.P3Dv2Installed(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List08(Holder01.Member32()), "", "");
             }
-            if (Group43.Item19(state))
+            if (Group43.P3Dv3Installed(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List09(Holder01.Member32()), "", "");
                 AppendItems(about, SectionLists.List10(Holder01.Member128()), "", "");
             }
-            if (Group43.Item20(state))
+            if (Group43.P3Dv4Installed(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List11(Holder01.Member32()), "", "");
                 AppendItems(about, SectionLists.List12(Holder01.Member128()), "", "");
             }
-            if (Group43.Item21(state))
+            if (Group43.P3Dv5Installed(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List13(Holder01.Member32()), "", "");
                 AppendItems(about, SectionLists.List14(Holder01.Member128()), "", "");
             }
-            if (Group43.Item22(state))
+            if (Group43.XPlane11Installed(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List15(Holder01.Member32()), "", "");
             }
-            if (Group43.Item23(state))
+            if (Group43.XPlane12Installed(state))
             {
                 about.AppendLine().Append("");
                 AppendItems(about, SectionLists.List16(Holder01.Member32()), "", "");

@@ -131,7 +131,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
         Tiller.Chain += async () =>
         {
-            if (!Codes.Group10.Item05())
+            if (!Codes.Group10.IsBridgeRestarted())
                 await Timer.Countdown(CountdownMode.Default);
 
             await Sensor.Watch(async workflow => await Registry.SlotTable.Slot068(workflow));
@@ -151,7 +151,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         await Updater.RunAsync(false);
 
         taskbarIcon.Visibility = Visibility.Visible;
-        if (Codes.Group43.Item25(Flags.Holder01.Member35()))
+        if (Codes.Group43.StartMinimized(Flags.Holder01.Member35()))
         {
             // The minimize runs after App.StartupDelay on a background thread and is passed
             // through UiThread.Run rather than run on that thread.
@@ -210,7 +210,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
             }
 
             var page = Registry.SlotTable.Slot072(entry.Value) as Page;
-            if (Codes.Group43.Item26(entry.Value))
+            if (Codes.Group43.HasNoMenu(entry.Value))
             {
                 CurrentPage = null;
                 CurrentPage_NoMenu = null;
@@ -241,7 +241,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
     void Exit_Click(object sender, RoutedEventArgs e)
     {
-        if (Codes.Group10.Item04())
+        if (Codes.Group10.IsFirmwareUpdating())
             return;
 
         Flags.Holder07.Member01(Flags.Group77.Item02(Flags.Holder01.Current()), Strings.ExitCommand);
@@ -250,7 +250,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
     void Minimize_Click(object sender, RoutedEventArgs e)
     {
-        if (Codes.Group10.Item04())
+        if (Codes.Group10.IsFirmwareUpdating())
             return;
 
         if (WindowState != WindowState.Minimized)
@@ -268,7 +268,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
     void Maximize_Click(object sender, RoutedEventArgs e)
     {
-        if (Codes.Group10.Item04())
+        if (Codes.Group10.IsFirmwareUpdating())
             return;
 
         WindowState = WindowState == WindowState.Maximized ? WindowState.Normal : WindowState.Maximized;
@@ -276,7 +276,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
     internal void OnMenuItemClick(object sender, RoutedEventArgs e)
     {
-        if (Codes.Group10.Item04())
+        if (Codes.Group10.IsFirmwareUpdating())
             return;
 
         Close();
@@ -303,7 +303,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
     {
         // Closing is cancelled under the same condition that blocks the exit, minimize and
         // maximize handlers.
-        if (Codes.Group10.Item04())
+        if (Codes.Group10.IsFirmwareUpdating())
         {
             args.Cancel = true;
             return;

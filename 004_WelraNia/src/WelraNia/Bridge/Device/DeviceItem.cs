@@ -131,7 +131,7 @@ namespace WelraNia.Bridge.Device {
         Flags.Group77.Item44.Invoke(info)
       );
       this.skipped =
-      Codes.Group43.Item61.Invoke(
+      Codes.Group43.IsRecordSkipped.Invoke(
         info
       );
       this.serialNumberString =
@@ -156,7 +156,7 @@ namespace WelraNia.Bridge.Device {
       }
       this.firmwareVersion =
       (FirmwareVersionInfo)
-      Codes.Group09.Item10.Invoke(
+      Codes.Group09.NewFirmwareVersion.Invoke(
         Flags.Group77.Item47.Invoke(
           info
         )
@@ -194,7 +194,7 @@ namespace WelraNia.Bridge.Device {
         Flags.Group77.Item46.Invoke(entry)
       );
       this.skipped =
-      Codes.Group43.Item62.Invoke(
+      Codes.Group43.IsEntrySkipped.Invoke(
         entry
       );
       this.serialNumberString =
@@ -221,7 +221,7 @@ namespace WelraNia.Bridge.Device {
       }
       this.firmwareVersion =
       (FirmwareVersionInfo)
-      Codes.Group09.Item10.Invoke(
+      Codes.Group09.NewFirmwareVersion.Invoke(
         Flags.Group77.Item48.Invoke(
           entry
         )
@@ -254,7 +254,7 @@ namespace WelraNia.Bridge.Device {
       }
       Flags.Group69.Item60.Invoke(
         this,
-        Codes.Group45.Item03.Invoke(
+        Codes.Group45.IsNewerOffered.Invoke(
           Registry.SlotTable.Slot189.Invoke(this),
           Registry.SlotTable.Slot091.Invoke(
             descriptor
@@ -266,7 +266,7 @@ namespace WelraNia.Bridge.Device {
       // lines.
       string changelog =
       UriComposer.Join.Invoke(
-        Codes.Group11.Item01.Invoke(
+        Codes.Group11.Concat.Invoke(
           Module1.rn<string>(-1999708258),
           Registry.SlotTable.Slot091.Invoke(
             descriptor
@@ -315,7 +315,7 @@ namespace WelraNia.Bridge.Device {
       WelraNia.Bridge.Messages.DeviceUpdate.Device info
     ) {
       return
-      Codes.Group45.Item06.Invoke(
+      Codes.Group45.MatchesRecord.Invoke(
         Registry.SlotTable.Slot190.Invoke(this),
         info
       );
@@ -325,7 +325,7 @@ namespace WelraNia.Bridge.Device {
       DeviceEntryList.DeviceEntry entry
     ) {
       return
-      Codes.Group45.Item07.Invoke(
+      Codes.Group45.MatchesEntry.Invoke(
         Registry.SlotTable.Slot190.Invoke(this),
         entry
       );
@@ -354,7 +354,7 @@ namespace WelraNia.Bridge.Device {
         return false;
       }
       return
-      Codes.Group45.Item04.Invoke(
+      Codes.Group45.IdentifiersEqual.Invoke(
         Registry.SlotTable.Slot076.Invoke(
           other
         ),
@@ -380,7 +380,7 @@ namespace WelraNia.Bridge.Device {
       // CallerMemberName fills in the caller's property name when none is given.
       this.PropertyChanged?.Invoke(this,
         (PropertyChangedEventArgs)
-        Codes.Group09.Item11.Invoke(
+        Codes.Group09.NewPropertyChangedArgs.Invoke(
           propertyName
         ));
     }

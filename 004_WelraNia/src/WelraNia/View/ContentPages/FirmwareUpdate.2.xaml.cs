@@ -51,7 +51,7 @@ namespace WelraNia.View.ContentPages
 
             if (currentFirmware != null)
             {
-                if (Codes.Group43.Item37.Invoke(currentFirmware))
+                if (Codes.Group43.IsDownload.Invoke(currentFirmware))
                 {
                     context.ImagePath = await Throttle.Fetch.Invoke(currentFirmware,
                         new Func<float, Task>(context.RunProgressAsync));

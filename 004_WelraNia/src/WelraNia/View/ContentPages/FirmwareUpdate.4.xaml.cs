@@ -11,7 +11,7 @@ public partial class FirmwareUpdate : Page, ITabContent, INotifyPropertyChanged
     {
         Tags.Holder22.Member18.Invoke(this, payload);
         Flags.Group69.Item29.Invoke(this, isEnabled);
-        Codes.Group07.Item11.Invoke(this, level);
+        Codes.Group07.SetProgressPercent.Invoke(this, level);
         // Awaited, so callers of ApplySettingsAsync resume only after the task this invocation
         // returns completes.
         await UiThread.Dispatch.Invoke(new Action(RegisterProgressBindings));

@@ -285,7 +285,7 @@ namespace WelraNia.View.ContentPages
             Tags.Holder22.Member19.Invoke(this, Module1.rn<string>(-1999701684));
             Tags.Holder22.Member19.Invoke(this, Module1.rr<string>(-530583209));
             Flags.Group69.Item29.Invoke(this, false);
-            Codes.Group07.Item11.Invoke(this, 0.0);
+            Codes.Group07.SetProgressPercent.Invoke(this, 0.0);
             Flags.Group69.Item30.Invoke(this, false);
             Tags.Holder22.Member19.Invoke(this, Module1.rr<string>(-530583184));
             Tags.Holder22.Member19.Invoke(this, Module1.sd<string>(1566504820));
@@ -375,7 +375,7 @@ namespace WelraNia.View.ContentPages
             Tags.Holder22.Member19.Invoke(this, Module1.rp<string>(8526288));
             // The formatted text is built only when this check on the descriptor passes. Otherwise
             // a fixed text is shown.
-            if (Codes.Group43.Item37.Invoke(descriptor))
+            if (Codes.Group43.IsDownload.Invoke(descriptor))
             {
                 Tags.Holder22.Member16.Invoke(this, Codes2.Holder54.Member01.Invoke(Module1.sd<string>(1566504806), Registry.SlotTable.Slot091.Invoke(descriptor), Flags.Group77.Item20.Invoke(descriptor), Flags.Group77.Item21.Invoke(descriptor)));
             }

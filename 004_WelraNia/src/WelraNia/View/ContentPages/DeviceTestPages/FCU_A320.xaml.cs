@@ -132,7 +132,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             DisplayIndicatorState = new WelraNia.Common.DictionaryEx<int, bool>(false);
 
             _deviceIdentifier = deviceIdentifier;
-            this._deviceState = (Fcu_OutputToFcu)Codes.Group09.Item19.Invoke(Flags.Group77.Item19.Invoke(deviceIdentifier));
+            this._deviceState = (Fcu_OutputToFcu)Codes.Group09.NewFcuOutput.Invoke(Flags.Group77.Item19.Invoke(deviceIdentifier));
 
             // Only the two A320CL sub-types subscribe to device messages and start the time loop.
             // Any other sub-type takes the default branch and returns without either.
@@ -175,9 +175,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             Flags.Group69.Item48.Invoke(this, true);
             Flags.Group69.Item50.Invoke(this, true);
 
-            Codes.Group07.Item24.Invoke(this, Module1.sd<double>(-1654720049));
-            Codes.Group07.Item25.Invoke(this, Module1.rp<double>(-1065216843));
-            Codes.Group07.Item26.Invoke(this, Module1.sb<double>(-537133211));
+            Codes.Group07.SetIntegralBrightness.Invoke(this, Module1.sd<double>(-1654720049));
+            Codes.Group07.SetIndicatorBrightness.Invoke(this, Module1.rp<double>(-1065216843));
+            Codes.Group07.SetDisplayBrightness.Invoke(this, Module1.sb<double>(-537133211));
 
             // These are the same four slots that receive the time in ApplyTime and the values in
             // RefreshEncoderValue.
@@ -341,7 +341,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
                 _lastImageWidth = currentWidth;
 
-                Codes.Group07.Item23.Invoke(this, imageWidth);
+                Codes.Group07.SetDeviceImageWidth.Invoke(this, imageWidth);
                 Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505511));
 
                 Flags.Holder11.Member61.Invoke(this, Registry.SlotTable.Slot104.Invoke(PanelPageCalls.TooltipToken.NewUri.Invoke(Module1.rv<string>(3501), false)));
@@ -519,7 +519,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         private void OnDisplayToggleButtonMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (Codes.Group43.Item46.Invoke(this))
+            if (Codes.Group43.DisplaysToggled.Invoke(this))
             {
                 Flags.Group69.Item48.Invoke(this, false);
                 return;
@@ -534,7 +534,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         protected internal virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
-            PropertyChanged?.Invoke(this, (System.ComponentModel.PropertyChangedEventArgs)Codes.Group09.Item11.Invoke(propertyName));
+            PropertyChanged?.Invoke(this, (System.ComponentModel.PropertyChangedEventArgs)Codes.Group09.NewPropertyChangedArgs.Invoke(propertyName));
         }
 
         /// <summary>
