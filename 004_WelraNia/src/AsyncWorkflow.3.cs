@@ -61,7 +61,7 @@ internal partial class AsyncWorkflow
 
         Mixer.Blend(Lathe.Chuck(id), nem, lenInd);
         lenInd += 4;
-        if (!Flags.Holder04.Member02(name))
+        if (!Flags.Holder04.FileExists(name))
             Mixer.Blend(Flags.Holder01.Member09().GetBytes(name), nem, lenInd);
         // Skip the whole name field even when no name was written, so the flag always sits at the
         // same offset.

@@ -121,13 +121,13 @@ internal class FirmwareDescriptor {
 	internal bool IsComplete() {
 		if (Codes.Group43.Item12(this)) {
 			return (ushort)Sequencer.Phase(this) != 0
-				&& !Flags.Holder04.Member02(Flags.Group77.Item12(this))
+				&& !Flags.Holder04.FileExists(Flags.Group77.Item12(this))
 				&& Flags.Holder04.Member01(Flags.Group77.Item12(this));
 		}
 		return (ushort)Sequencer.Phase(this) != 0
 			&& Registry.SlotTable.Slot057(this) != null
 			&& Flags.Holder12.Member07(this) != -1
-			&& !Flags.Holder04.Member02(Flags.Group77.Item13(this))
-			&& !Flags.Holder04.Member02(Flags.Group77.Item14(this));
+			&& !Flags.Holder04.FileExists(Flags.Group77.Item13(this))
+			&& !Flags.Holder04.FileExists(Flags.Group77.Item14(this));
 	}
 }

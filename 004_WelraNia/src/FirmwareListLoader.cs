@@ -44,8 +44,8 @@ internal class FirmwareListLoader {
 			return;
 		}
 		// Going on needs only one of the two checks, on the first line or on the last, to hold.
-		if (!Flags.Group64.Item02(lines.First(), Module1.rt<string>(-793393324))
-			&& !Flags.Group64.Item02(lines.Last(), Module1.sb<string>(-543750983))) {
+		if (!Flags.Group64.TextDiffers(lines.First(), Module1.rt<string>(-793393324))
+			&& !Flags.Group64.TextDiffers(lines.Last(), Module1.sb<string>(-543750983))) {
 			return;
 		}
 		// With six lines, index 4, the first details line, lies before the skipped last line.
@@ -77,10 +77,10 @@ internal class FirmwareListLoader {
 					break;
 			}
 		}
-		if (Flags.Holder04.Member02(location)
-			|| Flags.Holder04.Member02(version)
-			|| Flags.Holder04.Member02(caption)
-			|| Flags.Holder04.Member02(details)) {
+		if (Flags.Holder04.FileExists(location)
+			|| Flags.Holder04.FileExists(version)
+			|| Flags.Holder04.FileExists(caption)
+			|| Flags.Holder04.FileExists(details)) {
 			return;
 		}
 		FirmwareVersionInfo latestVersion;

@@ -59,12 +59,12 @@ internal static class FirmwareUpdater
         for (int i = 0; i < lines.Length; i++)
         {
             string line = Flags.Group77.Item01.Invoke(lines[i]);
-            if (Flags.Group64.Item01.Invoke(line, Module1.rx<string>(1201524576)))
+            if (Flags.Group64.SerialsEqual.Invoke(line, Module1.rx<string>(1201524576)))
             {
                 start = i;
                 end = -1;
             }
-            else if (start != -1 && Flags.Group64.Item01.Invoke(line, Module1.rr<string>(-530581863)))
+            else if (start != -1 && Flags.Group64.SerialsEqual.Invoke(line, Module1.rr<string>(-530581863)))
             {
                 end = i;
             }
@@ -92,7 +92,7 @@ internal static class FirmwareUpdater
     {
         bool isValid = false;
         string destinationFile = Flags.Group78.Gõë9ô.Invoke();
-        FileDownloader downloader = (FileDownloader)Gauge.Secondary.Invoke(Flags.Group77.Item11.Invoke(device), destinationFile, Pedal2.Yóüóm.Invoke(Module1.rl<double>(2022723410)));
+        FileDownloader downloader = (FileDownloader)Gauge.Secondary.Invoke(Flags.Group77.FirmwareUrl.Invoke(device), destinationFile, Pedal2.Yóüóm.Invoke(Module1.rl<double>(2022723410)));
         try
         {
             Flags.Holder11.Member17.Invoke(downloader, new FileDownloader.ProgressHandler(async (long received) =>

@@ -251,9 +251,9 @@ internal static class ReportExporter
 			{
 				line = Flags.Group73.Item02(Module1.rn<string>(-1999708405), Flags.Group77.Item41(group));
 			}
-			report.Append(Flags.Holder06.Member01(Module1.rp<string>(8524558), line, Module1.rt<string>(-793397156)));
+			report.Append(Flags.Holder06.Concat(Module1.rp<string>(8524558), line, Module1.rt<string>(-793397156)));
 			// Runs once for each group written to the report, after its line is appended.
-			PanelPageCalls.LayerToken.LayerSeven(Flags.Holder01.Member35(), false, false);
+			PanelPageCalls.LayerToken.LayerSeven(Flags.Holder01.Configuration(), false, false);
 		}
 
 		foreach (SetupCheck.GroupEntry group in Wing.Root(config))
@@ -276,8 +276,8 @@ internal static class ReportExporter
 			{
 				line = Flags.Group73.Item02(Module1.rn<string>(-1999708383), Flags.Group77.Item41(group));
 			}
-			report.Append(Flags.Holder06.Member01(Module1.rx<string>(1201523553), line, Module1.rr<string>(-530585731)));
-			PanelPageCalls.LayerToken.LayerEight(Flags.Holder01.Member35(), false, false);
+			report.Append(Flags.Holder06.Concat(Module1.rx<string>(1201523553), line, Module1.rr<string>(-530585731)));
+			PanelPageCalls.LayerToken.LayerEight(Flags.Holder01.Configuration(), false, false);
 		}
 
 		if (Radio.Transmit(config).Count > 0)
@@ -290,7 +290,7 @@ internal static class ReportExporter
 				// skip.
 				if (StatusProbe.OptionStatus(option) == SetupCheck.OperationStatus.Invalid)
 				{
-					report.Append(Flags.Holder06.Member01(Module1.rt<string>(-793397226), Flags.Group77.Item42(option), Module1.sb<string>(-1954548275)));
+					report.Append(Flags.Holder06.Concat(Module1.rt<string>(-793397226), Flags.Group77.Item42(option), Module1.sb<string>(-1954548275)));
 				}
 				else
 				{
@@ -306,7 +306,7 @@ internal static class ReportExporter
 			{
 				if (StatusProbe.OptionStatus(option) == SetupCheck.OperationStatus.Invalid)
 				{
-					report.Append(Flags.Holder06.Member01(Module1.rz<string>(-480331892), Flags.Group77.Item42(option), Module1.sd<string>(1566506087)));
+					report.Append(Flags.Holder06.Concat(Module1.rz<string>(-480331892), Flags.Group77.Item42(option), Module1.sd<string>(1566506087)));
 				}
 				else
 				{
@@ -326,11 +326,11 @@ internal static class ReportExporter
 			SetupCheck.OperationStatus status = StatusProbe.PluginStatus(plugin);
 			if (status == SetupCheck.OperationStatus.Found)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rv<string>(4792), Flags.Group77.Item43(plugin), Module1.rz<string>(-480335708)));
+				report.Append(Flags.Holder06.Concat(Module1.rv<string>(4792), Flags.Group77.Item43(plugin), Module1.rz<string>(-480335708)));
 			}
 			else if (status == SetupCheck.OperationStatus.Invalid)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rl<string>(-1831318461), Flags.Group77.Item43(plugin), Module1.rr<string>(-530581921)));
+				report.Append(Flags.Holder06.Concat(Module1.rl<string>(-1831318461), Flags.Group77.Item43(plugin), Module1.rr<string>(-530581921)));
 			}
 		}
 
@@ -343,11 +343,11 @@ internal static class ReportExporter
 			SetupCheck.OperationStatus status = StatusProbe.PluginStatus(plugin);
 			if (status == SetupCheck.OperationStatus.Found)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rx<string>(1201528433), Flags.Group77.Item43(plugin), Module1.sb<string>(-1954548275)));
+				report.Append(Flags.Holder06.Concat(Module1.rx<string>(1201528433), Flags.Group77.Item43(plugin), Module1.sb<string>(-1954548275)));
 			}
 			else if (status == SetupCheck.OperationStatus.Invalid)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.sd<string>(1566502165), Flags.Group77.Item43(plugin), Module1.sd<string>(1566506087)));
+				report.Append(Flags.Holder06.Concat(Module1.sd<string>(1566502165), Flags.Group77.Item43(plugin), Module1.sd<string>(1566506087)));
 			}
 		}
 
@@ -356,11 +356,11 @@ internal static class ReportExporter
 			SetupCheck.OperationStatus status = StatusProbe.PluginStatus(Registry.SlotTable.Slot186(config));
 			if (status == SetupCheck.OperationStatus.Found)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rn<string>(-1999708511), Flags.Group77.Item43(Registry.SlotTable.Slot186(config)), Module1.rn<string>(-1999703987)));
+				report.Append(Flags.Holder06.Concat(Module1.rn<string>(-1999708511), Flags.Group77.Item43(Registry.SlotTable.Slot186(config)), Module1.rn<string>(-1999703987)));
 			}
 			else if (status == SetupCheck.OperationStatus.Invalid)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rl<string>(-834278288), Flags.Group77.Item43(Registry.SlotTable.Slot186(config)), Module1.rr<string>(-530581921)));
+				report.Append(Flags.Holder06.Concat(Module1.rl<string>(-834278288), Flags.Group77.Item43(Registry.SlotTable.Slot186(config)), Module1.rr<string>(-530581921)));
 			}
 		}
 		if (StatusProbe.PluginStatus(Registry.SlotTable.Slot187(config)) != default(SetupCheck.OperationStatus))
@@ -368,11 +368,11 @@ internal static class ReportExporter
 			SetupCheck.OperationStatus status = StatusProbe.PluginStatus(Registry.SlotTable.Slot187(config));
 			if (status == SetupCheck.OperationStatus.Found)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rx<string>(1201528459), Flags.Group77.Item43(Registry.SlotTable.Slot187(config)), Module1.sb<string>(-1954548275)));
+				report.Append(Flags.Holder06.Concat(Module1.rx<string>(1201528459), Flags.Group77.Item43(Registry.SlotTable.Slot187(config)), Module1.sb<string>(-1954548275)));
 			}
 			else if (status == SetupCheck.OperationStatus.Invalid)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rr<string>(-530585909), Flags.Group77.Item43(Registry.SlotTable.Slot187(config)), Module1.rp<string>(8527581)));
+				report.Append(Flags.Holder06.Concat(Module1.rr<string>(-530585909), Flags.Group77.Item43(Registry.SlotTable.Slot187(config)), Module1.rp<string>(8527581)));
 			}
 		}
 
@@ -385,11 +385,11 @@ internal static class ReportExporter
 			SetupCheck.OperationStatus status = StatusProbe.PluginStatus(plugin);
 			if (status == SetupCheck.OperationStatus.Found)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rz<string>(-480331507), Flags.Group77.Item43(plugin), Module1.rn<string>(-1999703987)));
+				report.Append(Flags.Holder06.Concat(Module1.rz<string>(-480331507), Flags.Group77.Item43(plugin), Module1.rn<string>(-1999703987)));
 			}
 			else if (status == SetupCheck.OperationStatus.Invalid)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rt<string>(-793397248), Flags.Group77.Item43(plugin), Module1.rv<string>(867)));
+				report.Append(Flags.Holder06.Concat(Module1.rt<string>(-793397248), Flags.Group77.Item43(plugin), Module1.rv<string>(867)));
 			}
 		}
 
@@ -402,11 +402,11 @@ internal static class ReportExporter
 			SetupCheck.OperationStatus status = StatusProbe.PluginStatus(plugin);
 			if (status == SetupCheck.OperationStatus.Found)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rl<string>(-1314718332), Flags.Group77.Item43(plugin), Module1.sb<string>(-1954548275)));
+				report.Append(Flags.Holder06.Concat(Module1.rl<string>(-1314718332), Flags.Group77.Item43(plugin), Module1.sb<string>(-1954548275)));
 			}
 			else if (status == SetupCheck.OperationStatus.Invalid)
 			{
-				report.Append(Flags.Holder06.Member01(Module1.rv<string>(4896), Flags.Group77.Item43(plugin), Module1.rr<string>(-530581921)));
+				report.Append(Flags.Holder06.Concat(Module1.rv<string>(4896), Flags.Group77.Item43(plugin), Module1.rr<string>(-530581921)));
 			}
 		}
 

@@ -235,7 +235,7 @@ namespace WelraNia.Common
             // this call.
             Sensor.Primary(async context =>
             {
-                await Flags.Holder13.Member24(context, this);
+                await Flags.Holder13.SendConfiguration(context, this);
                 if (runConfigurator)
                 {
                     await Timer.Countdown(val ? SimName.Msfs2020 : SimName.Msfs2024);
@@ -272,7 +272,7 @@ namespace WelraNia.Common
             OnPropertyChanged(nameof(MSFS2024_AutoStartBridge));
             Sensor.Primary(async context =>
             {
-                await Flags.Holder13.Member24(context, this);
+                await Flags.Holder13.SendConfiguration(context, this);
                 if (runConfigurator)
                 {
                     await Timer.Countdown(val ? SimName.Msfs2024 : SimName.Msfs2020);
@@ -584,50 +584,50 @@ namespace WelraNia.Common
         #region Special sauce
         private async Task PMDG_SyncBaro(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
             await Timer.Countdown(SimName.Msfs2024);
         }
 
         private async Task PMDG_SyncRotaryMinsBaro(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
             await Timer.Countdown(SimName.Msfs2024);
         }
 
         private async Task IFLY_SyncBaro(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
             await Timer.Countdown(SimName.Msfs2020);
         }
 
         private async Task P3D_AutoRestartBridge_Toggle(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
         }
 
         private async Task P3D_AutoStopBridge_Toggle(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
         }
 
         private async Task FSX_AutoStopBridge_Toggle(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
         }
 
         private async Task XPlane_AutoStopBridge_Toggle(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
         }
 
         private async Task MSFS2020_AutoStopBridge_Toggle(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
         }
 
         private async Task MSFS2024_AutoStopBridge_Toggle(UdpCommunication context)
         {
-            await Flags.Holder13.Member24(context, this);
+            await Flags.Holder13.SendConfiguration(context, this);
         }
         #endregion
 

@@ -33,8 +33,8 @@ namespace WelraNia.View
             // These two calls run before InitializeComponent, so both values are in place before
             // the XAML is loaded. VersionString has only a getter, so the constructor is the only
             // place it can be assigned.
-            Holder11.Member18(this, Holder01.Member30());
-            VersionString = Group78.Item04();
+            Holder11.SetLogoImage(this, Holder01.Logo());
+            VersionString = Group78.ProgramVersion();
 
             this.InitializeComponent();
             // Any binding in the window resolves against LogoImage and VersionString through this.
@@ -52,7 +52,7 @@ namespace WelraNia.View
         {
             // The state is read once, and that one snapshot drives every section check and every
             // flag line below. The report therefore describes a single point in time.
-            InstallState state = Holder01.Member31();
+            InstallState state = Holder01.InstallState();
             StringBuilder about = new StringBuilder();
 
             about.Append("");
@@ -64,62 +64,62 @@ namespace WelraNia.View
                 // Each section starts with AppendLine, so every heading begins on a new line after
                 // the text before it.
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List01(Holder01.Member32()), "", "");
-                AppendItems(about, SectionLists.List02(Holder01.Member128()), "", "");
+                AppendItems(about, SectionLists.List01(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.List02(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.Msfs2024Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List03(Holder01.Member32()), "", "");
-                AppendItems(about, SectionLists.List04(Holder01.Member128()), "", "");
+                AppendItems(about, SectionLists.List03(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.List04(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.FsxInstalled(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List05(Holder01.Member32()), "", "");
+                AppendItems(about, SectionLists.List05(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.FsxSteamInstalled(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List06(Holder01.Member32()), "", "");
+                AppendItems(about, SectionLists.List06(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv1Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List07(Holder01.Member32()), "", "");
+                AppendItems(about, SectionLists.List07(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv2Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List08(Holder01.Member32()), "", "");
+                AppendItems(about, SectionLists.List08(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv3Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List09(Holder01.Member32()), "", "");
-                AppendItems(about, SectionLists.List10(Holder01.Member128()), "", "");
+                AppendItems(about, SectionLists.List09(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.List10(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv4Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List11(Holder01.Member32()), "", "");
-                AppendItems(about, SectionLists.List12(Holder01.Member128()), "", "");
+                AppendItems(about, SectionLists.List11(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.List12(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv5Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List13(Holder01.Member32()), "", "");
-                AppendItems(about, SectionLists.List14(Holder01.Member128()), "", "");
+                AppendItems(about, SectionLists.List13(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.List14(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.XPlane11Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List15(Holder01.Member32()), "", "");
+                AppendItems(about, SectionLists.List15(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.XPlane12Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List16(Holder01.Member32()), "", "");
+                AppendItems(about, SectionLists.List16(Holder01.InstallDirectoryPaths()), "", "");
             }
 
             // The flag part comes after all the component sections, on its own line.

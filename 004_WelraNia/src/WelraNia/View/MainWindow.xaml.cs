@@ -39,19 +39,19 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         {
             {
                 PageKind.Status2,
-                (IMenuPage)Flags.Holder13.Member11(Flags.Holder01.Member38(), Flags.Holder01.Member39())
+                (IMenuPage)Flags.Holder13.PairStatusPages(Flags.Holder01.NewStatusMenu(), Flags.Holder01.NewStatusContent())
             },
             {
                 PageKind.DeviceTest2,
-                (IMenuPage)Flags.Holder13.Member12(Flags.Holder01.Member40(), Flags.Holder01.Member41())
+                (IMenuPage)Flags.Holder13.PairDeviceTestPages(Flags.Holder01.NewDeviceTestMenu(), Flags.Holder01.NewDeviceTestContent())
             },
             {
                 PageKind.FirmwareUpdate2,
-                (IMenuPage)Flags.Holder13.Member13(Flags.Holder01.Member42(), Flags.Holder01.Member43())
+                (IMenuPage)Flags.Holder13.PairFirmwareUpdatePages(Flags.Holder01.NewFirmwareUpdateMenu(), Flags.Holder01.NewFirmwareUpdateContent())
             },
             {
                 PageKind.Config2,
-                (IMenuPage)Flags.Holder13.Member14(Flags.Holder01.Member44(), Flags.Holder01.Member45())
+                (IMenuPage)Flags.Holder13.PairConfigPages(Flags.Holder01.NewConfigMenu(), Flags.Holder01.NewConfigContent())
             }
         };
         InitializeComponent();
@@ -74,7 +74,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         else if (msg == 0x0112 && wParam.ToInt32() == MenuCapacity)
         {
             handled = true;
-            var dialog = (Window)Flags.Holder01.Member46();
+            var dialog = (Window)Flags.Holder01.NewAboutWindow();
             dialog.Owner = this;
             dialog.ShowDialog();
         }
@@ -104,9 +104,9 @@ public partial class MainWindow : Window, INotifyPropertyChanged
             // The 8-byte layout is the window handle as a 32-bit value at offset 0 and the
             // registered message id at offset 4.
             SharedMemoryKeeper.Keep(MemoryMappedFile.CreateOrOpen(Strings.SharedMmf, 8L, MemoryMappedFileAccess.ReadWrite));
-            if (Flags.Holder01.Member05() != null)
+            if (Flags.Holder01.SharedMemory() != null)
             {
-                using (var accessor = Flags.Holder01.Member05().CreateViewAccessor(0L, 8L))
+                using (var accessor = Flags.Holder01.SharedMemory().CreateViewAccessor(0L, 8L))
                 {
                     var handleValue = handle.ToInt32();
                     var messageId = NativeWindowMethods.RegisteredMessageId;
@@ -140,18 +140,18 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         Tiller.Gear2 += async () =>
         {
             var result = await Odometer.Mileage(Strings.NewVersionAvailable,
-                string.Format(Strings.VersionFormat, Flags.Group78.Item02(), Strings.VersionSuffix),
+                string.Format(Strings.VersionFormat, Flags.Group78.LatestVersion(), Strings.VersionSuffix),
                 MessageBoxButton.YesNo);
             if (result == MessageBoxResult.Yes)
                 await Updater.RunAsync(false);
             else
-                Flags.Holder08.Member03(0);
+                Flags.Holder08.TraceDeclinedUpdate(0);
         };
 
         await Updater.RunAsync(false);
 
         taskbarIcon.Visibility = Visibility.Visible;
-        if (Codes.Group43.StartMinimized(Flags.Holder01.Member35()))
+        if (Codes.Group43.StartMinimized(Flags.Holder01.Configuration()))
         {
             // The minimize runs after App.StartupDelay on a background thread and is passed
             // through UiThread.Run rather than run on that thread.
@@ -244,7 +244,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         if (Codes.Group10.IsFirmwareUpdating())
             return;
 
-        Flags.Holder07.Member01(Flags.Group77.Item02(Flags.Holder01.Current()), Strings.ExitCommand);
+        Flags.Holder07.TraceExitCommand(Flags.Group77.MainWindow(Flags.Holder01.Current()), Strings.ExitCommand);
         Close();
     }
 
@@ -309,8 +309,8 @@ public partial class MainWindow : Window, INotifyPropertyChanged
             return;
         }
 
-        Flags.Group70.Item04(true);
-        Flags.Group70.Item05(true);
+        Flags.Group70.SetShuttingDown(true);
+        Flags.Group70.SetProgramEnding(true);
     }
 
     protected virtual void OnPropertyChanged([CallerMemberName] string? propertyName = null)

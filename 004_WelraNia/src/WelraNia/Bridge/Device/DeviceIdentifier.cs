@@ -36,7 +36,7 @@ namespace WelraNia.Bridge.Device {
       this.dfuDevType = dfuDevType;
       // The serial is stored after Item35. DeviceItem converts its serial the same way, so both
       // classes hold it in one form.
-      this.serialNumberString = Flags.Group77.Item35.Invoke(serialNumber);
+      this.serialNumberString = Flags.Group77.TrimSerial.Invoke(serialNumber);
     }
 
     /// <summary>
@@ -50,8 +50,8 @@ namespace WelraNia.Bridge.Device {
         Codes2.Holder53.DeviceTypeOfRecord.Invoke(info) == this.DevType &&
         SubTypeAccess.OfInfo.Invoke(info) == this.DevSubType &&
         Sequencer.Pulse.Invoke(info) == this.DFUDevType &&
-        Flags.Group64.Item01.Invoke(
-          Flags.Group77.Item44.Invoke(info),
+        Flags.Group64.SerialsEqual.Invoke(
+          Flags.Group77.RecordSerialNumber.Invoke(info),
           this.SerialNumberString
         );
     }
@@ -63,8 +63,8 @@ namespace WelraNia.Bridge.Device {
         Codes2.Holder53.DeviceTypeOfEntry.Invoke(entry) == this.DevType &&
         SubTypeAccess.OfEntry.Invoke(entry) == this.DevSubType &&
         Sequencer.Tempo.Invoke(entry) == this.DFUDevType &&
-        Flags.Group64.Item01.Invoke(
-          Flags.Group77.Item46.Invoke(entry),
+        Flags.Group64.SerialsEqual.Invoke(
+          Flags.Group77.EntrySerialNumber.Invoke(entry),
           this.SerialNumberString
         );
     }
@@ -78,7 +78,7 @@ namespace WelraNia.Bridge.Device {
         other.DevType == this.DevType &&
         other.DevSubType == this.DevSubType &&
         other.DFUDevType == this.DFUDevType &&
-        Flags.Group64.Item01.Invoke(other.SerialNumberString,
+        Flags.Group64.SerialsEqual.Invoke(other.SerialNumberString,
         this.SerialNumberString);
     }
 
@@ -91,7 +91,7 @@ namespace WelraNia.Bridge.Device {
       this.DevType.GetHashCode() ^
       this.DevSubType.GetHashCode() ^
       this.DFUDevType.GetHashCode() ^
-      Flags.Holder12.Member34.Invoke(
+      Flags.Holder12.HashOf.Invoke(
         this.SerialNumberString
       );
     }

@@ -75,7 +75,7 @@ namespace WelraNia.Bridge.Device {
       [MethodImpl(MethodImplOptions.NoInlining)]
       internal set {
         if (
-          Flags.Group64.Item02.Invoke(
+          Flags.Group64.TextDiffers.Invoke(
             value,
             this.firmwareChangelog
           )
@@ -128,15 +128,15 @@ namespace WelraNia.Bridge.Device {
         Codes2.Holder53.DeviceTypeOfRecord.Invoke(info),
         SubTypeAccess.OfInfo.Invoke(info),
         Sequencer.Pulse.Invoke(info),
-        Flags.Group77.Item44.Invoke(info)
+        Flags.Group77.RecordSerialNumber.Invoke(info)
       );
       this.skipped =
       Codes.Group43.IsRecordSkipped.Invoke(
         info
       );
       this.serialNumberString =
-      Flags.Group77.Item35.Invoke(
-        Flags.Group77.Item44.Invoke(info)
+      Flags.Group77.TrimSerial.Invoke(
+        Flags.Group77.RecordSerialNumber.Invoke(info)
       );
       // Devices with this one type code are marked unknown and collapsed. Their version comes from
       // the factory rather than from the device. Name, identifier and serial are already set by
@@ -157,7 +157,7 @@ namespace WelraNia.Bridge.Device {
       this.firmwareVersion =
       (FirmwareVersionInfo)
       Codes.Group09.NewFirmwareVersion.Invoke(
-        Flags.Group77.Item47.Invoke(
+        Flags.Group77.RecordFirmwareVersion.Invoke(
           info
         )
       );
@@ -191,15 +191,15 @@ namespace WelraNia.Bridge.Device {
         Codes2.Holder53.DeviceTypeOfEntry.Invoke(entry),
         SubTypeAccess.OfEntry.Invoke(entry),
         Sequencer.Tempo.Invoke(entry),
-        Flags.Group77.Item46.Invoke(entry)
+        Flags.Group77.EntrySerialNumber.Invoke(entry)
       );
       this.skipped =
       Codes.Group43.IsEntrySkipped.Invoke(
         entry
       );
       this.serialNumberString =
-      Flags.Group77.Item35.Invoke(
-        Flags.Group77.Item46.Invoke(
+      Flags.Group77.TrimSerial.Invoke(
+        Flags.Group77.EntrySerialNumber.Invoke(
           entry
         )
       );
@@ -222,7 +222,7 @@ namespace WelraNia.Bridge.Device {
       this.firmwareVersion =
       (FirmwareVersionInfo)
       Codes.Group09.NewFirmwareVersion.Invoke(
-        Flags.Group77.Item48.Invoke(
+        Flags.Group77.EntryFirmwareVersion.Invoke(
           entry
         )
       );
@@ -236,7 +236,7 @@ namespace WelraNia.Bridge.Device {
       if (
         Registry.SlotTable.Slot189.Invoke(this) == null
       ) {
-        Flags.Group69.Item60.Invoke(this, false);
+        Flags.Group69.SetNewFirmwareAvailable.Invoke(this, false);
         return true;
       }
       WelraNia.Network.FirmwareInfo descriptor =
@@ -249,10 +249,10 @@ namespace WelraNia.Bridge.Device {
       if (
         descriptor == null
       ) {
-        Flags.Group69.Item60.Invoke(this, false);
+        Flags.Group69.SetNewFirmwareAvailable.Invoke(this, false);
         return false;
       }
-      Flags.Group69.Item60.Invoke(
+      Flags.Group69.SetNewFirmwareAvailable.Invoke(
         this,
         Codes.Group45.IsNewerOffered.Invoke(
           Registry.SlotTable.Slot189.Invoke(this),
@@ -273,7 +273,7 @@ namespace WelraNia.Bridge.Device {
           )
         ),
         Module1.rr<string>(-530586138),
-        Flags.Group77.Item20.Invoke(
+        Flags.Group77.ReleaseDate.Invoke(
           descriptor
         ),
         Module1.sd<string>(
@@ -282,7 +282,7 @@ namespace WelraNia.Bridge.Device {
       );
       string[] lines =
       Tray.Split(
-        Flags.Group77.Item21.Invoke(
+        Flags.Group77.ReleaseNotes.Invoke(
           descriptor
         ),
         new char[] {
@@ -368,7 +368,7 @@ namespace WelraNia.Bridge.Device {
     /// </summary>
     public override int GetHashCode() {
       return
-      Flags.Holder12.Member34.Invoke(
+      Flags.Holder12.HashOf.Invoke(
         Registry.SlotTable.Slot190.Invoke(this)
       );
     }

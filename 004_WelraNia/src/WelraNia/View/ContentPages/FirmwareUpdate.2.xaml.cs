@@ -15,7 +15,7 @@ namespace WelraNia.View.ContentPages
         /// </summary>
         private async Task ClearSelectionAsync()
         {
-            Flags.Group66.Item57.Invoke(this);
+            Flags.Group66.ResetLabels.Invoke(this);
             deviceIdentifier = null;
             currentFirmware = null;
             currentVersion = string.Empty;
@@ -34,16 +34,16 @@ namespace WelraNia.View.ContentPages
             }
 
             // Any answer other than Yes cancels.
-            if (await Odometer.Mileage.Invoke(Module1.rp<string>(8525739), Flags.Holder06.Member01.Invoke(Module1.rr<string>(-530583770), Flags.Group77.Item27.Invoke(this), Module1.rz<string>(-480333970)), MessageBoxButton.YesNo) != MessageBoxResult.Yes)
+            if (await Odometer.Mileage.Invoke(Module1.rp<string>(8525739), Flags.Holder06.Concat.Invoke(Module1.rr<string>(-530583770), Flags.Group77.FirmwareDisplayName.Invoke(this), Module1.rz<string>(-480333970)), MessageBoxButton.YesNo) != MessageBoxResult.Yes)
             {
                 return;
             }
 
             Bridge.DFUDevice.DFUInterfaceType interfaceType = DfuInterface.TypeOf.Invoke(deviceIdentifier);
 
-            Flags.Group69.Item29.Invoke(this, true);
+            Flags.Group69.SetProgressIndeterminate.Invoke(this, true);
 
-            Flags.Group69.Item30.Invoke(this, false);
+            Flags.Group69.SetStartFlashEnabled.Invoke(this, false);
             Tags.Holder22.Member19.Invoke(this, Module1.sd<string>(1566504808));
             Tags.Holder22.Member19.Invoke(this, Module1.rn<string>(-1999701688));
 
@@ -58,13 +58,13 @@ namespace WelraNia.View.ContentPages
                 }
                 else
                 {
-                    context.ImagePath = Flags.Group77.Item11.Invoke(currentFirmware);
+                    context.ImagePath = Flags.Group77.FirmwareUrl.Invoke(currentFirmware);
                 }
             }
 
             // An invalid or unset image path ends the update here. ImagePath stays unset when no
             // firmware is selected.
-            if (!Flags.Holder04.Member02.Invoke(context.ImagePath))
+            if (!Flags.Holder04.FileExists.Invoke(context.ImagePath))
             {
                 return;
             }

@@ -284,9 +284,9 @@ namespace WelraNia.View.ContentPages
             Tags.Holder22.Member19.Invoke(this, Module1.rx<string>(1201521661));
             Tags.Holder22.Member19.Invoke(this, Module1.rn<string>(-1999701684));
             Tags.Holder22.Member19.Invoke(this, Module1.rr<string>(-530583209));
-            Flags.Group69.Item29.Invoke(this, false);
+            Flags.Group69.SetProgressIndeterminate.Invoke(this, false);
             Codes.Group07.SetProgressPercent.Invoke(this, 0.0);
-            Flags.Group69.Item30.Invoke(this, false);
+            Flags.Group69.SetStartFlashEnabled.Invoke(this, false);
             Tags.Holder22.Member19.Invoke(this, Module1.rr<string>(-530583184));
             Tags.Holder22.Member19.Invoke(this, Module1.sd<string>(1566504820));
             Tags.Holder22.Member19.Invoke(this, Module1.rv<string>(2136));
@@ -369,15 +369,15 @@ namespace WelraNia.View.ContentPages
             // The descriptor is stored before any displayed property changes, so later steps see
             // the same firmware that is shown.
             currentFirmware = descriptor;
-            Tags.Holder22.Member17.Invoke(this, Flags.Group80.Item02.Invoke(Flags.Group77.Item11.Invoke(descriptor)));
+            Tags.Holder22.Member17.Invoke(this, Flags.Group80.Item02.Invoke(Flags.Group77.FirmwareUrl.Invoke(descriptor)));
             Tags.Holder22.Member19.Invoke(this, Module1.sd<string>(1566504828));
-            Flags.Group69.Item30.Invoke(this, true);
+            Flags.Group69.SetStartFlashEnabled.Invoke(this, true);
             Tags.Holder22.Member19.Invoke(this, Module1.rp<string>(8526288));
             // The formatted text is built only when this check on the descriptor passes. Otherwise
             // a fixed text is shown.
             if (Codes.Group43.IsDownload.Invoke(descriptor))
             {
-                Tags.Holder22.Member16.Invoke(this, Codes2.Holder54.Member01.Invoke(Module1.sd<string>(1566504806), Registry.SlotTable.Slot091.Invoke(descriptor), Flags.Group77.Item20.Invoke(descriptor), Flags.Group77.Item21.Invoke(descriptor)));
+                Tags.Holder22.Member16.Invoke(this, Codes2.Holder54.Member01.Invoke(Module1.sd<string>(1566504806), Registry.SlotTable.Slot091.Invoke(descriptor), Flags.Group77.ReleaseDate.Invoke(descriptor), Flags.Group77.ReleaseNotes.Invoke(descriptor)));
             }
             else
             {
@@ -397,7 +397,7 @@ namespace WelraNia.View.ContentPages
         {
             // Item57 runs before the new device is stored. It runs even for a null device, which
             // then returns with the field cleared.
-            Flags.Group66.Item57.Invoke(this);
+            Flags.Group66.ResetLabels.Invoke(this);
             deviceIdentifier = device;
             if (device == null)
             {

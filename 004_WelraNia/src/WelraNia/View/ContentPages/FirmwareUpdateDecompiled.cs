@@ -34,14 +34,14 @@ namespace WelraNia.View.ContentPages
 
 			internal async Task FlashAsync(UdpCommunication file)
 			{
-				await Needle.Hand(file, Flags.Group77.Item24(DeviceId), Flags.Group77.Item26(DeviceId), ImagePath);
+				await Needle.Hand(file, Flags.Group77.SerialNumberRaw(DeviceId), Flags.Group77.UsbPath(DeviceId), ImagePath);
 			}
 
 			internal async Task VerifyAsync(UdpCommunication file)
 			{
 				// Takes the same Group77.Item24 value and ImagePath as FlashAsync, so the check
 				// runs against the device and image that were flashed.
-				await SerialPortFlash.FlashFirmware(file, Flags.Group77.Item24(DeviceId), Flags.Holder12.Member10(DeviceId), Flags.Holder12.Member11(DeviceId), Flags.Holder12.Member12(DeviceId), ImagePath);
+				await SerialPortFlash.FlashFirmware(file, Flags.Group77.SerialNumberRaw(DeviceId), Flags.Holder12.SerialPortVid(DeviceId), Flags.Holder12.SerialPortPid(DeviceId), Flags.Holder12.SerialPortNumber(DeviceId), ImagePath);
 			}
 
 			public FirmwareUpdate Owner;

@@ -62,7 +62,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 // The device state is written first. Then every entry in the page dictionary is
                 // forced to the same value, and only after that are the field and the change
                 // notifications updated.
-                Flags.Group69.Item46.Invoke(_deviceState, value);
+                Flags.Group69.WriteFcuFlags.Invoke(_deviceState, value);
                 foreach (int key in Matrix.Lambda.Invoke(this).Keys)
                 {
                     Matrix.Lambda.Invoke(this)[key] = value;
@@ -88,7 +88,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             get { return _toggleDisplayIndicators; }
             set
             {
-                Flags.Group69.Item47.Invoke(_deviceState, value);
+                Flags.Group69.WriteFcuMask.Invoke(_deviceState, value);
                 foreach (int key in Matrix.Mu.Invoke(this).Keys)
                 {
                     Matrix.Mu.Invoke(this)[key] = value;
@@ -132,14 +132,14 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             DisplayIndicatorState = new WelraNia.Common.DictionaryEx<int, bool>(false);
 
             _deviceIdentifier = deviceIdentifier;
-            this._deviceState = (Fcu_OutputToFcu)Codes.Group09.NewFcuOutput.Invoke(Flags.Group77.Item19.Invoke(deviceIdentifier));
+            this._deviceState = (Fcu_OutputToFcu)Codes.Group09.NewFcuOutput.Invoke(Flags.Group77.SerialNumberString.Invoke(deviceIdentifier));
 
             // Only the two A320CL sub-types subscribe to device messages and start the time loop.
             // Any other sub-type takes the default branch and returns without either.
             switch ((WelraNia.Bridge.Device.FCU_A320_SubType)Valve.Stem.Invoke(deviceIdentifier))
             {
                 default:
-                    Flags.Group66.Item66.Invoke(this);
+                    Flags.Group66.BuildView.Invoke(this);
                     return;
 
                 case WelraNia.Bridge.Device.FCU_A320_SubType.Integrated_A320CL:
@@ -171,9 +171,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         public async System.Threading.Tasks.Task ResetState(bool inConstructor)
         {
-            Flags.Group69.Item49.Invoke(this, true);
-            Flags.Group69.Item48.Invoke(this, true);
-            Flags.Group69.Item50.Invoke(this, true);
+            Flags.Group69.SetToggleIndicators.Invoke(this, true);
+            Flags.Group69.SetToggleDisplays.Invoke(this, true);
+            Flags.Group69.SetToggleDisplayIndicators.Invoke(this, true);
 
             Codes.Group07.SetIntegralBrightness.Invoke(this, Module1.sd<double>(-1654720049));
             Codes.Group07.SetIndicatorBrightness.Invoke(this, Module1.rp<double>(-1065216843));
@@ -181,10 +181,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             // These are the same four slots that receive the time in ApplyTime and the values in
             // RefreshEncoderValue.
-            Flags.Group66.Item64.Invoke(Registry.SlotTable.Slot144.Invoke(this));
-            Flags.Group66.Item64.Invoke(Registry.SlotTable.Slot145.Invoke(this));
-            Flags.Group66.Item64.Invoke(Registry.SlotTable.Slot146.Invoke(this));
-            Flags.Group66.Item64.Invoke(Registry.SlotTable.Slot147.Invoke(this));
+            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.Slot144.Invoke(this));
+            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.Slot145.Invoke(this));
+            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.Slot146.Invoke(this));
+            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.Slot147.Invoke(this));
 
             if (!inConstructor)
             {
@@ -204,7 +204,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         {
             // A message is handled only when it passes the check against this page's device
             // identifier; all other messages are dropped before the type switch.
-            if (!Flags.Group64.Item01.Invoke(Flags.Group77.Item39.Invoke(message), Flags.Group77.Item19.Invoke(_deviceIdentifier)))
+            if (!Flags.Group64.SerialsEqual.Invoke(Flags.Group77.InputName.Invoke(message), Flags.Group77.SerialNumberString.Invoke(_deviceIdentifier)))
                 return;
 
             switch ((byte)InputKind.Tag.Invoke(message))
@@ -240,7 +240,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         private void RefreshEncoderValue(DeviceInput message)
         {
-            switch (Flags.Holder12.Member16.Invoke(message))
+            switch (Flags.Holder12.InputIndex.Invoke(message))
             {
                 case 0:
                     Encoders.Turn.Invoke(Registry.SlotTable.Slot146.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
@@ -262,7 +262,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         private void RefreshRotaryPosition(DeviceInput message)
         {
-            int position = Flags.Holder12.Member16.Invoke(message);
+            int position = Flags.Holder12.InputIndex.Invoke(message);
             if (position == 0)
             {
                 SwitchPositions.SetPosition.Invoke(Registry.SlotTable.Slot148.Invoke(this), 0);
@@ -281,7 +281,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         private void UpdateLamp(DeviceInput message, bool lampOn)
         {
-            int index = Flags.Holder12.Member16.Invoke(message);
+            int index = Flags.Holder12.InputIndex.Invoke(message);
             if (index >= 0 && index <= 8)
             {
                 Matrix.Xi.Invoke(this)[index] = lampOn;
@@ -291,28 +291,28 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             switch (index - Module1.sb<int>(1575295297))
             {
                 case 0:
-                    Flags.Group69.Item37.Invoke(Registry.SlotTable.Slot144.Invoke(this), lampOn);
+                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.Slot144.Invoke(this), lampOn);
                     break;
                 case 1:
-                    Flags.Group69.Item38.Invoke(Registry.SlotTable.Slot144.Invoke(this), lampOn);
+                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.Slot144.Invoke(this), lampOn);
                     break;
                 case 2:
-                    Flags.Group69.Item37.Invoke(Registry.SlotTable.Slot145.Invoke(this), lampOn);
+                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.Slot145.Invoke(this), lampOn);
                     break;
                 case 3:
-                    Flags.Group69.Item38.Invoke(Registry.SlotTable.Slot145.Invoke(this), lampOn);
+                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.Slot145.Invoke(this), lampOn);
                     break;
                 case 4:
-                    Flags.Group69.Item37.Invoke(Registry.SlotTable.Slot146.Invoke(this), lampOn);
+                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.Slot146.Invoke(this), lampOn);
                     break;
                 case 5:
-                    Flags.Group69.Item38.Invoke(Registry.SlotTable.Slot146.Invoke(this), lampOn);
+                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.Slot146.Invoke(this), lampOn);
                     break;
                 case 6:
-                    Flags.Group69.Item37.Invoke(Registry.SlotTable.Slot147.Invoke(this), lampOn);
+                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.Slot147.Invoke(this), lampOn);
                     break;
                 case 7:
-                    Flags.Group69.Item38.Invoke(Registry.SlotTable.Slot147.Invoke(this), lampOn);
+                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.Slot147.Invoke(this), lampOn);
                     break;
             }
         }
@@ -344,7 +344,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 Codes.Group07.SetDeviceImageWidth.Invoke(this, imageWidth);
                 Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505511));
 
-                Flags.Holder11.Member61.Invoke(this, Registry.SlotTable.Slot104.Invoke(PanelPageCalls.TooltipToken.NewUri.Invoke(Module1.rv<string>(3501), false)));
+                Flags.Holder11.SetDeviceImage.Invoke(this, Registry.SlotTable.Slot104.Invoke(PanelPageCalls.TooltipToken.NewUri.Invoke(Module1.rv<string>(3501), false)));
                 Tags.Holder22.Member35.Invoke(this, Module1.rr<string>(-530584427));
             }
         }
@@ -396,7 +396,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (Registry.SlotTable.Slot081.Invoke(element) is int index)
             {
                 await Trim.Down.Invoke(this, index, false);
-                Flags.Group69.Item16.Invoke(e, true);
+                Flags.Group69.SetHandled.Invoke(e, true);
             }
         }
 
@@ -413,7 +413,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rt<int>(280348905))
                 {
                     await Trim.Down.Invoke(this, index, false);
-                    Flags.Group69.Item16.Invoke(e, true);
+                    Flags.Group69.SetHandled.Invoke(e, true);
                 }
             }
         }
@@ -427,7 +427,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (Registry.SlotTable.Slot081.Invoke(element) is int index)
             {
                 await Strap.Buckle.Invoke(this, index, false, false);
-                Flags.Group69.Item16.Invoke(e, true);
+                Flags.Group69.SetHandled.Invoke(e, true);
             }
         }
 
@@ -442,7 +442,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 // A right-click passes true as the last argument, which a left-click or key press
                 // never does.
                 await Strap.Buckle.Invoke(this, index, false, true);
-                Flags.Group69.Item16.Invoke(e, true);
+                Flags.Group69.SetHandled.Invoke(e, true);
             }
         }
 
@@ -458,7 +458,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rl<int>(335449668))
                 {
                     await Strap.Buckle.Invoke(this, index, false, false);
-                    Flags.Group69.Item16.Invoke(e, true);
+                    Flags.Group69.SetHandled.Invoke(e, true);
                 }
             }
         }
@@ -472,7 +472,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (Registry.SlotTable.Slot081.Invoke(element) is int index)
             {
                 await Trim.Up.Invoke(this, index, false);
-                Flags.Group69.Item16.Invoke(e, true);
+                Flags.Group69.SetHandled.Invoke(e, true);
             }
         }
 
@@ -488,7 +488,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                     || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rn<int>(-925961822))
                 {
                     await Trim.Up.Invoke(this, index, false);
-                    Flags.Group69.Item16.Invoke(e, true);
+                    Flags.Group69.SetHandled.Invoke(e, true);
                 }
             }
         }
@@ -521,7 +521,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         {
             if (Codes.Group43.DisplaysToggled.Invoke(this))
             {
-                Flags.Group69.Item48.Invoke(this, false);
+                Flags.Group69.SetToggleDisplays.Invoke(this, false);
                 return;
             }
 
@@ -545,7 +545,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         {
             while (!Codes.Group10.Halted())
             {
-                System.DateTime now = Flags.Holder15.Member02.Invoke();
+                System.DateTime now = Flags.Holder15.Now.Invoke();
                 // The local now is captured, so all components receive the same value even if the
                 // lambda runs later.
                 await UiThread.DispatchFcu(new System.Action(() => ApplyTime(now)));
@@ -567,7 +567,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         private async System.Threading.Tasks.Task RunDeviceTaskAsync(WelraNia.Bridge.UdpCommunication workflow)
         {
-            await Flags.Holder13.Member21.Invoke(workflow, _deviceState);
+            await Flags.Holder13.SendFcuOutput.Invoke(workflow, _deviceState);
         }
     }
 }
