@@ -63,9 +63,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 // forced to the same value, and only after that are the field and the change
                 // notifications updated.
                 Flags.Group69.WriteFcuFlags.Invoke(_deviceState, value);
-                foreach (int key in Matrix.Lambda.Invoke(this).Keys)
+                foreach (int key in FcuA320States.IndicatorState.Invoke(this).Keys)
                 {
-                    Matrix.Lambda.Invoke(this)[key] = value;
+                    FcuA320States.IndicatorState.Invoke(this)[key] = value;
                 }
 
                 _toggleIndicators = value;
@@ -89,9 +89,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             set
             {
                 Flags.Group69.WriteFcuMask.Invoke(_deviceState, value);
-                foreach (int key in Matrix.Mu.Invoke(this).Keys)
+                foreach (int key in FcuA320States.DisplayIndicatorState.Invoke(this).Keys)
                 {
-                    Matrix.Mu.Invoke(this)[key] = value;
+                    FcuA320States.DisplayIndicatorState.Invoke(this)[key] = value;
                 }
 
                 _toggleDisplayIndicators = value;
@@ -284,7 +284,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             int index = Flags.Holder12.InputIndex.Invoke(message);
             if (index >= 0 && index <= 8)
             {
-                Matrix.Xi.Invoke(this)[index] = lampOn;
+                FcuA320States.ButtonPressed.Invoke(this)[index] = lampOn;
                 return;
             }
 
@@ -356,8 +356,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         internal async System.Threading.Tasks.Task ToggleIndicatorAsync(int index, bool forceOn = false)
         {
-            bool value = forceOn || !Matrix.Lambda.Invoke(this)[index];
-            Matrix.Lambda.Invoke(this)[index] = value;
+            bool value = forceOn || !FcuA320States.IndicatorState.Invoke(this)[index];
+            FcuA320States.IndicatorState.Invoke(this)[index] = value;
             IndicatorFlags.FcuFlags.Invoke(_deviceState)[index] = value;
 
             await Registry.SlotTable.Slot143.Invoke(this);
@@ -366,8 +366,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         internal async System.Threading.Tasks.Task ToggleDisplayAsync(int index, bool forceOn = false, bool blink = false)
         {
-            bool value = forceOn || !Matrix.Nu.Invoke(this)[index];
-            Matrix.Nu.Invoke(this)[index] = value;
+            bool value = forceOn || !FcuA320States.DisplayState.Invoke(this)[index];
+            FcuA320States.DisplayState.Invoke(this)[index] = value;
             // The display encoding is 0 = off, 1 = on, 2 = on and blinking. Blink has effect only
             // when the new value is on; for example, turning an on display off with blink true
             // still stores 0.
@@ -379,8 +379,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
         internal async System.Threading.Tasks.Task ToggleDisplayIndicatorAsync(int index, bool forceOn = false)
         {
-            bool value = forceOn || !Matrix.Mu.Invoke(this)[index];
-            Matrix.Mu.Invoke(this)[index] = value;
+            bool value = forceOn || !FcuA320States.DisplayIndicatorState.Invoke(this)[index];
+            FcuA320States.DisplayIndicatorState.Invoke(this)[index] = value;
             IndicatorFlags.FcuMask.Invoke(_deviceState)[index] = value;
 
             await Registry.SlotTable.Slot143.Invoke(this);
@@ -500,9 +500,9 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         internal void SetDisplays(bool on, bool blink = false)
         {
             PanelPageCalls.WriteOutput.FcuDisplaysSwitch(_deviceState, on ? blink ? (byte)2 : (byte)1 : (byte)0);
-            foreach (int key in Matrix.Nu.Invoke(this).Keys)
+            foreach (int key in FcuA320States.DisplayState.Invoke(this).Keys)
             {
-                Matrix.Nu.Invoke(this)[key] = on;
+                FcuA320States.DisplayState.Invoke(this)[key] = on;
             }
 
             _toggleDisplays = on;
