@@ -34,7 +34,7 @@ namespace WelraNia.View.ContentPages
 
 			internal async Task FlashAsync(UdpCommunication file)
 			{
-				await Needle.Hand(file, Flags.Group77.SerialNumberRaw(DeviceId), Flags.Group77.UsbPath(DeviceId), ImagePath);
+				await BridgeFirmwareUpdate.Init(file, Flags.Group77.SerialNumberRaw(DeviceId), Flags.Group77.UsbPath(DeviceId), ImagePath);
 			}
 
 			internal async Task VerifyAsync(UdpCommunication file)

@@ -9,7 +9,7 @@ using WelraNia.View.ContentPages;
 /// <summary>
 /// Proxy holder: asks the bridge to open a device in update mode and the image (FirmwareUpdate_Init).
 /// </summary>
-internal static partial class Needle
+internal static partial class BridgeFirmwareUpdate
 {
-    internal static Task Hand(UdpCommunication udp, byte[] serialNumberRaw, string usbPath, string firmwarePath) => udp.FirmwareUpdateInit(serialNumberRaw, usbPath, firmwarePath);
+    internal static Task Init(UdpCommunication udp, byte[] serialNumberRaw, string usbPath, string firmwarePath) => udp.FirmwareUpdateInit(serialNumberRaw, usbPath, firmwarePath);
 }
