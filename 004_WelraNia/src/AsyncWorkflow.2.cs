@@ -276,7 +276,7 @@ internal partial class AsyncWorkflow
 
 		// Reached only for the three handled kinds, so both strings are always assigned here. The
 		// dialog offers a single OK button.
-		Odometer.Mileage(text, text2, MessageBoxButton.OK);
+		MessageBoxes.ShowTitledMessage(text, text2, MessageBoxButton.OK);
 	}
 
 	[AsyncStateMachine(typeof (ReceiveDatagramStateMachine))]

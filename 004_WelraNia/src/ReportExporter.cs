@@ -415,7 +415,7 @@ internal static class ReportExporter
 		if (report.Length > 0)
 		{
 			report.Append(Module1.rl<string>(-2059746147));
-			await Odometer.Mileage(Module1.rl<string>(-1829885064), report.ToString(), MessageBoxButton.OK);
+			await MessageBoxes.ShowTitledMessage(Module1.rl<string>(-1829885064), report.ToString(), MessageBoxButton.OK);
 		}
 		// Always runs, whether or not a box was shown. It passes this same method to the store, so
 		// later checks are handled here again.

@@ -139,7 +139,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
         Tiller.Gear2 += async () =>
         {
-            var result = await Odometer.Mileage(Strings.NewVersionAvailable,
+            var result = await MessageBoxes.ShowTitledMessage(Strings.NewVersionAvailable,
                 string.Format(Strings.VersionFormat, Flags.Group78.LatestVersion(), Strings.VersionSuffix),
                 MessageBoxButton.YesNo);
             if (result == MessageBoxResult.Yes)
@@ -169,7 +169,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         Thread worker = new(async () =>
         {
             Rail.Track += async (name, _, expires, detail) =>
-                await Odometer.ShowAsync(Strings.Both,
+                await MessageBoxes.ShowAsync(Strings.Both,
                     string.Concat(new[]
                     {
                         Strings.Expires, expires, Strings.ExpiresFor, name, Strings.Details, detail

@@ -28,13 +28,13 @@ namespace WelraNia.View.ContentPages
 
             if (deviceIdentifier == null)
             {
-                await Odometer.Mileage.Invoke(Module1.rp<string>(8525705), Module1.rt<string>(-793391035), MessageBoxButton.OK);
+                await MessageBoxes.ShowTitledMessage.Invoke(Module1.rp<string>(8525705), Module1.rt<string>(-793391035), MessageBoxButton.OK);
 
                 return;
             }
 
             // Any answer other than Yes cancels.
-            if (await Odometer.Mileage.Invoke(Module1.rp<string>(8525739), Flags.Holder06.Concat.Invoke(Module1.rr<string>(-530583770), Flags.Group77.FirmwareDisplayName.Invoke(this), Module1.rz<string>(-480333970)), MessageBoxButton.YesNo) != MessageBoxResult.Yes)
+            if (await MessageBoxes.ShowTitledMessage.Invoke(Module1.rp<string>(8525739), Flags.Holder06.Concat.Invoke(Module1.rr<string>(-530583770), Flags.Group77.FirmwareDisplayName.Invoke(this), Module1.rz<string>(-480333970)), MessageBoxButton.YesNo) != MessageBoxResult.Yes)
             {
                 return;
             }

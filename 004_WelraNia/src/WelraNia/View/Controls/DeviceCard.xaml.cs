@@ -191,7 +191,7 @@ namespace WelraNia.View.Controls
             // Set before the await: routing finishes when the handler first yields, so a later
             // assignment would not stop the click reaching parent elements.
             e.Handled = true;
-            await Odometer.ShowMessage(FirmwareChangelog, DeviceName, MessageBoxButton.OK);
+            await MessageBoxes.ShowMessage(FirmwareChangelog, DeviceName, MessageBoxButton.OK);
         }
     }
 }

@@ -5,7 +5,7 @@ using WelraNia.Common;
 /// <summary>
 /// Proxy holder: message boxes.
 /// </summary>
-internal static partial class Odometer
+internal static partial class MessageBoxes
 {
     /// <summary>
     /// Shows text under a title.
@@ -14,13 +14,13 @@ internal static partial class Odometer
 }
 
 // Firmware Update page.
-internal static partial class Odometer
+internal static partial class MessageBoxes
 {
-    internal static readonly global::System.Func<string, string, MessageBoxButton, Task<MessageBoxResult>> Mileage = Helpers.ShowMessage;
+    internal static readonly global::System.Func<string, string, MessageBoxButton, Task<MessageBoxResult>> ShowTitledMessage = Helpers.ShowMessage;
 }
 
 // Main window (core).
-internal static partial class Odometer
+internal static partial class MessageBoxes
 {
     internal static readonly global::System.Func<string, string, MessageBoxButton, Task<MessageBoxResult>> ShowAsync = Helpers.ShowMessage;
 }
