@@ -317,7 +317,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             }
         }
 
-        private void OnPageSizeChanged(object sender, System.Windows.SizeChangedEventArgs e) => Parts.Bracket.Bolt.Invoke(this);
+        private void OnPageSizeChanged(object sender, System.Windows.SizeChangedEventArgs e) => PageLayout.FcuA320.ActualWidth.Invoke(this);
 
         /// <summary>
         /// 페이지 넓이에 맞춰서 이미지 크기를 조정합니다.
@@ -325,7 +325,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         private void OnViewboxSizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
         {
             // A zero result stops resize handling before any width is computed.
-            if (Parts.Bracket.Bolt.Invoke(this) == 0d)
+            if (PageLayout.FcuA320.ActualWidth.Invoke(this) == 0d)
                 return;
 
             var frameworkElement = sender as System.Windows.FrameworkElement;

@@ -16,10 +16,10 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: the laid-out width of the FCU_A320 page (0 before layout).
 /// </summary>
-internal static partial class Parts
+internal static partial class PageLayout
 {
-    internal static partial class Bracket
+    internal static partial class FcuA320
     {
-        internal static readonly Func<FCU_A320, double> Bolt = page => page.ActualWidth;
+        internal static readonly Func<FCU_A320, double> ActualWidth = page => page.ActualWidth;
     }
 }
