@@ -10,15 +10,15 @@ internal static partial class Registry
 {
     internal static partial class SlotTable
     {
-        internal static readonly Func<DeviceItem, DeviceIdentifier> Slot076 = item => item.Identifier;
+        internal static readonly Func<DeviceItem, DeviceIdentifier> OtherIdentifier = item => item.Identifier;
 
-        internal static readonly Func<FirmwareInfo, FirmwareVersionInfo> Slot091 = info => info.Version;
+        internal static readonly Func<FirmwareInfo, FirmwareVersionInfo> FirmwareInfoVersion = info => info.Version;
 
-        internal static readonly Func<DeviceItem, FirmwareVersionInfo> Slot189 = item => item.FirmwareVersion;
+        internal static readonly Func<DeviceItem, FirmwareVersionInfo> FirmwareVersion = item => item.FirmwareVersion;
 
-        internal static readonly Func<DeviceItem, DeviceIdentifier> Slot190 = item => item.Identifier;
+        internal static readonly Func<DeviceItem, DeviceIdentifier> Identifier = item => item.Identifier;
 
-        internal static readonly Func<DeviceItem, FirmwareVersionInfo> Slot191 = item => item.FirmwareVersion;
+        internal static readonly Func<DeviceItem, FirmwareVersionInfo> CurrentFirmwareVersion = item => item.FirmwareVersion;
     }
 }
 
@@ -30,7 +30,7 @@ internal static partial class Registry
         /// <summary>
         /// The bridge has the image: start flashing.
         /// </summary>
-        internal static global::System.Threading.Tasks.Task Slot096(global::WelraNia.Bridge.UdpCommunication udp) => udp.FirmwareUpdateStart();
+        internal static global::System.Threading.Tasks.Task StartFirmwareUpdate(global::WelraNia.Bridge.UdpCommunication udp) => udp.FirmwareUpdateStart();
     }
 }
 
@@ -43,20 +43,20 @@ internal static partial class Registry
     {
         // Page and WPF types are passed as object here, so that loading this shared holder class does not
         // load the WPF page types.
-        internal static readonly Func<object, object> Slot081 = element => ((global::System.Windows.FrameworkElement)element).Tag;
-        internal static readonly Func<Uri, object> Slot104 = uri => new global::System.Windows.Media.Imaging.BitmapImage(uri);
-        internal static readonly Func<global::DeviceInput, global::DeviceInput.Int16Section> Slot117 = input => input.Short;
-        internal static readonly Func<global::DeviceInput, global::DeviceInput.ByteCodeSection> Slot122 = input => input.ByteCodes;
-        internal static readonly Func<global::DeviceInput, global::DeviceInput.FlagSection> FlagSlot = input => input.Flag;
+        internal static readonly Func<object, object> Tag = element => ((global::System.Windows.FrameworkElement)element).Tag;
+        internal static readonly Func<Uri, object> NewBitmapImage = uri => new global::System.Windows.Media.Imaging.BitmapImage(uri);
+        internal static readonly Func<global::DeviceInput, global::DeviceInput.Int16Section> ShortSection = input => input.Short;
+        internal static readonly Func<global::DeviceInput, global::DeviceInput.ByteCodeSection> ByteCodeSection = input => input.ByteCodes;
+        internal static readonly Func<global::DeviceInput, global::DeviceInput.FlagSection> FlagSection = input => input.Flag;
         // Sends the page's panel output.
-        internal static readonly Func<object, global::System.Threading.Tasks.Task> Slot143 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitialiseDevicesAsync();
-        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Slot144 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).SPEED_PushPullEncoder;
-        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Slot145 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).HEADING_PushPull_Encoder;
-        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Slot146 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ALTITUDE_PushPull_Encoder;
-        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> Slot147 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).VERTICALSPEED_PushPull_Encoder;
-        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.MultiPositionComponent> Slot148 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).A100_1000_Rotary;
-        internal static readonly Func<global::WelraNia.Bridge.Device.DeviceIdentifier, object> Slot149 = id => new global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320(id);
-        internal static readonly Func<object, global::System.Threading.Tasks.Task> Slot150 = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitialiseDevicesAsync();
+        internal static readonly Func<object, global::System.Threading.Tasks.Task> SendPanelOutputAsync = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitialiseDevicesAsync();
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> SpeedEncoder = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).SPEED_PushPullEncoder;
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> HeadingEncoder = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).HEADING_PushPull_Encoder;
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> AltitudeEncoder = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).ALTITUDE_PushPull_Encoder;
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.AirbusPushPullEncoderComponent> VerticalSpeedEncoder = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).VERTICALSPEED_PushPull_Encoder;
+        internal static readonly Func<object, global::WelraNia.View.ContentPages.DeviceTestPages.Components.MultiPositionComponent> AltitudeIncrementRotary = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).A100_1000_Rotary;
+        internal static readonly Func<global::WelraNia.Bridge.Device.DeviceIdentifier, object> NewFcuA320Page = id => new global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320(id);
+        internal static readonly Func<object, global::System.Threading.Tasks.Task> InitialiseDevicesAsync = page => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).InitialiseDevicesAsync();
     }
 }
 
@@ -65,10 +65,10 @@ internal static partial class Registry
 {
     internal static partial class SlotTable
     {
-        internal static global::System.Threading.Tasks.Task Slot068(global::WelraNia.Bridge.UdpCommunication udp) => udp.Init();
+        internal static global::System.Threading.Tasks.Task InitUdp(global::WelraNia.Bridge.UdpCommunication udp) => udp.Init();
 
-        internal static object Slot070(global::System.Windows.RoutedEventArgs args) => args.OriginalSource;
+        internal static object OriginalSource(global::System.Windows.RoutedEventArgs args) => args.OriginalSource;
 
-        internal static object Slot072(global::WelraNia.View.IMenuPage menu) => menu.GetContentPage();
+        internal static object ContentPageOf(global::WelraNia.View.IMenuPage menu) => menu.GetContentPage();
     }
 }

@@ -134,7 +134,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
             if (!Codes.Group10.IsBridgeRestarted())
                 await Timer.Countdown(CountdownMode.Default);
 
-            await Sensor.Watch(async workflow => await Registry.SlotTable.Slot068(workflow));
+            await Sensor.Watch(async workflow => await Registry.SlotTable.InitUdp(workflow));
         };
 
         Tiller.Gear2 += async () =>
@@ -183,7 +183,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
 
     async void MainTab_OnSelectionChanged(object sender, RoutedEventArgs args)
     {
-        if (Registry.SlotTable.Slot070(args) is not PageKind page)
+        if (Registry.SlotTable.OriginalSource(args) is not PageKind page)
             return;
 
         args.Handled = true;
@@ -209,7 +209,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                 continue;
             }
 
-            var page = Registry.SlotTable.Slot072(entry.Value) as Page;
+            var page = Registry.SlotTable.ContentPageOf(entry.Value) as Page;
             if (Codes.Group43.HasNoMenu(entry.Value))
             {
                 CurrentPage = null;

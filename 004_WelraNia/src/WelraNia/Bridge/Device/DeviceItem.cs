@@ -234,7 +234,7 @@ namespace WelraNia.Bridge.Device {
       // descriptor below also passes false but returns false, so callers can tell the two cases
       // apart.
       if (
-        Registry.SlotTable.Slot189.Invoke(this) == null
+        Registry.SlotTable.FirmwareVersion.Invoke(this) == null
       ) {
         Flags.Group69.SetNewFirmwareAvailable.Invoke(this, false);
         return true;
@@ -243,7 +243,7 @@ namespace WelraNia.Bridge.Device {
       (WelraNia.Network.FirmwareInfo)
       Markers.Group47.FirmwareForDfuType.Invoke(
         Sequencer.Hold.Invoke(
-          Registry.SlotTable.Slot190.Invoke(this)
+          Registry.SlotTable.Identifier.Invoke(this)
         )
       );
       if (
@@ -255,8 +255,8 @@ namespace WelraNia.Bridge.Device {
       Flags.Group69.SetNewFirmwareAvailable.Invoke(
         this,
         Codes.Group45.IsNewerOffered.Invoke(
-          Registry.SlotTable.Slot189.Invoke(this),
-          Registry.SlotTable.Slot091.Invoke(
+          Registry.SlotTable.FirmwareVersion.Invoke(this),
+          Registry.SlotTable.FirmwareInfoVersion.Invoke(
             descriptor
           )
         )
@@ -268,7 +268,7 @@ namespace WelraNia.Bridge.Device {
       UriComposer.Join.Invoke(
         Codes.Group11.Concat.Invoke(
           Module1.rn<string>(-1999708258),
-          Registry.SlotTable.Slot091.Invoke(
+          Registry.SlotTable.FirmwareInfoVersion.Invoke(
             descriptor
           )
         ),
@@ -308,7 +308,7 @@ namespace WelraNia.Bridge.Device {
     }
 
     internal bool HasFirmware() {
-      return Registry.SlotTable.Slot191.Invoke(this) != null;
+      return Registry.SlotTable.CurrentFirmwareVersion.Invoke(this) != null;
     }
 
     internal bool MatchesRawDevice(
@@ -316,7 +316,7 @@ namespace WelraNia.Bridge.Device {
     ) {
       return
       Codes.Group45.MatchesRecord.Invoke(
-        Registry.SlotTable.Slot190.Invoke(this),
+        Registry.SlotTable.Identifier.Invoke(this),
         info
       );
     }
@@ -326,7 +326,7 @@ namespace WelraNia.Bridge.Device {
     ) {
       return
       Codes.Group45.MatchesEntry.Invoke(
-        Registry.SlotTable.Slot190.Invoke(this),
+        Registry.SlotTable.Identifier.Invoke(this),
         entry
       );
     }
@@ -355,21 +355,21 @@ namespace WelraNia.Bridge.Device {
       }
       return
       Codes.Group45.IdentifiersEqual.Invoke(
-        Registry.SlotTable.Slot076.Invoke(
+        Registry.SlotTable.OtherIdentifier.Invoke(
           other
         ),
-        Registry.SlotTable.Slot190.Invoke(this)
+        Registry.SlotTable.Identifier.Invoke(this)
       );
     }
 
     /// <summary>
-    /// Hashes the same Slot190 value that Equals compares, so equal items share a hash. Keep both
+    /// Hashes the same Identifier value that Equals compares, so equal items share a hash. Keep both
     /// in step.
     /// </summary>
     public override int GetHashCode() {
       return
       Flags.Holder12.HashOf.Invoke(
-        Registry.SlotTable.Slot190.Invoke(this)
+        Registry.SlotTable.Identifier.Invoke(this)
       );
     }
 

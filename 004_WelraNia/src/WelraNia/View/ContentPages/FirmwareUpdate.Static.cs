@@ -377,7 +377,7 @@ namespace WelraNia.View.ContentPages
             // a fixed text is shown.
             if (Codes.Group43.IsDownload.Invoke(descriptor))
             {
-                Tags.Holder22.Member16.Invoke(this, Codes2.Holder54.Member01.Invoke(Module1.sd<string>(1566504806), Registry.SlotTable.Slot091.Invoke(descriptor), Flags.Group77.ReleaseDate.Invoke(descriptor), Flags.Group77.ReleaseNotes.Invoke(descriptor)));
+                Tags.Holder22.Member16.Invoke(this, Codes2.Holder54.Member01.Invoke(Module1.sd<string>(1566504806), Registry.SlotTable.FirmwareInfoVersion.Invoke(descriptor), Flags.Group77.ReleaseDate.Invoke(descriptor), Flags.Group77.ReleaseNotes.Invoke(descriptor)));
             }
             else
             {

@@ -12,7 +12,7 @@ namespace WelraNia.View.ContentPages
 		{
 			internal async Task HandleImageAsync(UdpCommunication image)
 			{
-				await Registry.SlotTable.Slot096(image);
+				await Registry.SlotTable.StartFirmwareUpdate(image);
 			}
 
 			internal async Task ReadStatusAsync(UdpCommunication image)

@@ -30,7 +30,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 // The result is narrowed to a byte before it is stored, so the device field only
                 // holds 0 to 255.
                 PanelPageCalls.WriteOutput.FcuIntegral.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
-                Registry.SlotTable.Slot143.Invoke(this);
+                Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             }
         }
 
@@ -40,7 +40,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             set
             {
                 PanelPageCalls.WriteOutput.FcuIndicator.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
-                Registry.SlotTable.Slot143.Invoke(this);
+                Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             }
         }
 
@@ -50,7 +50,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             set
             {
                 PanelPageCalls.WriteOutput.FcuDisplay.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
-                Registry.SlotTable.Slot143.Invoke(this);
+                Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             }
         }
 
@@ -69,7 +69,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 }
 
                 _toggleIndicators = value;
-                Registry.SlotTable.Slot143.Invoke(this);
+                Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
                 Tags.Holder22.Member35.Invoke(this, Module1.sb<string>(-411507314));
                 Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505619));
             }
@@ -95,7 +95,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 }
 
                 _toggleDisplayIndicators = value;
-                Registry.SlotTable.Slot143.Invoke(this);
+                Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
                 Tags.Holder22.Member35.Invoke(this, Module1.rn<string>(-1999700459));
                 Tags.Holder22.Member35.Invoke(this, Module1.rz<string>(-480335179));
             }
@@ -160,8 +160,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         internal static async System.Threading.Tasks.Task<FCU_A320> CreateAsync(WelraNia.Bridge.Device.DeviceIdentifier deviceIdentifier)
         {
-            var page = (FCU_A320)Registry.SlotTable.Slot149.Invoke(deviceIdentifier);
-            await Registry.SlotTable.Slot150.Invoke(page);
+            var page = (FCU_A320)Registry.SlotTable.NewFcuA320Page.Invoke(deviceIdentifier);
+            await Registry.SlotTable.InitialiseDevicesAsync.Invoke(page);
             return page;
         }
 
@@ -181,14 +181,14 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             // These are the same four slots that receive the time in ApplyTime and the values in
             // RefreshEncoderValue.
-            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.Slot144.Invoke(this));
-            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.Slot145.Invoke(this));
-            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.Slot146.Invoke(this));
-            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.Slot147.Invoke(this));
+            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.SpeedEncoder.Invoke(this));
+            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.HeadingEncoder.Invoke(this));
+            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.AltitudeEncoder.Invoke(this));
+            Flags.Group66.ResetEncoder.Invoke(Registry.SlotTable.VerticalSpeedEncoder.Invoke(this));
 
             if (!inConstructor)
             {
-                await Registry.SlotTable.Slot143.Invoke(this);
+                await Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             }
         }
 
@@ -212,13 +212,13 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 case 1:
                     // lampOn is computed before the switch to the UI call, so the lambda captures
                     // a plain bool rather than reading the message later.
-                    bool lampOn = PressedFlag.Presence(Registry.SlotTable.FlagSlot(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
+                    bool lampOn = PressedFlag.Presence(Registry.SlotTable.FlagSection(message)) == DeviceInput.FlagSection.FlagValue.Enabled;
                     await UiThread.DispatchFcu(new System.Action(() => UpdateLamp(message, lampOn)));
                     break;
 
                 case 2:
                     // A zero reading is never forwarded to an encoder.
-                    if (Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)) != 0)
+                    if (Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)) != 0)
                     {
                         await UiThread.Dispatch.Invoke(new System.Action(() => RefreshEncoderValue(message)));
                     }
@@ -226,7 +226,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
                 case 3:
                     // Position updates are applied only when the status is Active.
-                    if (Spool.Core.Invoke(Registry.SlotTable.Slot122.Invoke(message)) == DeviceInput.ByteCodeSection.ByteCode.Active)
+                    if (Spool.Core.Invoke(Registry.SlotTable.ByteCodeSection.Invoke(message)) == DeviceInput.ByteCodeSection.ByteCode.Active)
                     {
                         await UiThread.Dispatch.Invoke(new System.Action(() => RefreshRotaryPosition(message)));
                     }
@@ -243,16 +243,16 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             switch (Flags.Holder12.InputIndex.Invoke(message))
             {
                 case 0:
-                    Encoders.Turn.Invoke(Registry.SlotTable.Slot146.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.AltitudeEncoder.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
                     break;
                 case 1:
-                    Encoders.Turn.Invoke(Registry.SlotTable.Slot145.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.HeadingEncoder.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
                     break;
                 case 2:
-                    Encoders.Turn.Invoke(Registry.SlotTable.Slot144.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.SpeedEncoder.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
                     break;
                 case 3:
-                    Encoders.Turn.Invoke(Registry.SlotTable.Slot147.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.Slot117.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.VerticalSpeedEncoder.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
                     break;
             }
         }
@@ -265,11 +265,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             int position = Flags.Holder12.InputIndex.Invoke(message);
             if (position == 0)
             {
-                SwitchPositions.SetPosition.Invoke(Registry.SlotTable.Slot148.Invoke(this), 0);
+                SwitchPositions.SetPosition.Invoke(Registry.SlotTable.AltitudeIncrementRotary.Invoke(this), 0);
             }
             else if (position == 1)
             {
-                SwitchPositions.SetPosition.Invoke(Registry.SlotTable.Slot148.Invoke(this), 1);
+                SwitchPositions.SetPosition.Invoke(Registry.SlotTable.AltitudeIncrementRotary.Invoke(this), 1);
             }
         }
 
@@ -291,28 +291,28 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             switch (index - Module1.sb<int>(1575295297))
             {
                 case 0:
-                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.Slot144.Invoke(this), lampOn);
+                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.SpeedEncoder.Invoke(this), lampOn);
                     break;
                 case 1:
-                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.Slot144.Invoke(this), lampOn);
+                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.SpeedEncoder.Invoke(this), lampOn);
                     break;
                 case 2:
-                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.Slot145.Invoke(this), lampOn);
+                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.HeadingEncoder.Invoke(this), lampOn);
                     break;
                 case 3:
-                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.Slot145.Invoke(this), lampOn);
+                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.HeadingEncoder.Invoke(this), lampOn);
                     break;
                 case 4:
-                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.Slot146.Invoke(this), lampOn);
+                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.AltitudeEncoder.Invoke(this), lampOn);
                     break;
                 case 5:
-                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.Slot146.Invoke(this), lampOn);
+                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.AltitudeEncoder.Invoke(this), lampOn);
                     break;
                 case 6:
-                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.Slot147.Invoke(this), lampOn);
+                    Flags.Group69.SetCwArrowVisible.Invoke(Registry.SlotTable.VerticalSpeedEncoder.Invoke(this), lampOn);
                     break;
                 case 7:
-                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.Slot147.Invoke(this), lampOn);
+                    Flags.Group69.SetCcwArrowVisible.Invoke(Registry.SlotTable.VerticalSpeedEncoder.Invoke(this), lampOn);
                     break;
             }
         }
@@ -344,7 +344,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 Codes.Group07.SetDeviceImageWidth.Invoke(this, imageWidth);
                 Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505511));
 
-                Flags.Holder11.SetDeviceImage.Invoke(this, Registry.SlotTable.Slot104.Invoke(PanelPageCalls.TooltipToken.NewUri.Invoke(Module1.rv<string>(3501), false)));
+                Flags.Holder11.SetDeviceImage.Invoke(this, Registry.SlotTable.NewBitmapImage.Invoke(PanelPageCalls.TooltipToken.NewUri.Invoke(Module1.rv<string>(3501), false)));
                 Tags.Holder22.Member35.Invoke(this, Module1.rr<string>(-530584427));
             }
         }
@@ -360,7 +360,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             FcuA320States.IndicatorState.Invoke(this)[index] = value;
             IndicatorFlags.FcuFlags.Invoke(_deviceState)[index] = value;
 
-            await Registry.SlotTable.Slot143.Invoke(this);
+            await Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391787));
         }
 
@@ -373,7 +373,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // still stores 0.
             OutputBytes.FcuPayload.Invoke(_deviceState)[index] = value ? blink ? (byte)2 : (byte)1 : (byte)0;
 
-            await Registry.SlotTable.Slot143.Invoke(this);
+            await Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391752));
         }
 
@@ -383,7 +383,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             FcuA320States.DisplayIndicatorState.Invoke(this)[index] = value;
             IndicatorFlags.FcuMask.Invoke(_deviceState)[index] = value;
 
-            await Registry.SlotTable.Slot143.Invoke(this);
+            await Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             Tags.Holder22.Member35.Invoke(this, Module1.rz<string>(-480335179));
         }
 
@@ -393,7 +393,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (element == null)
                 return;
 
-            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
                 await Trim.Down.Invoke(this, index, false);
                 Flags.Group69.SetHandled.Invoke(e, true);
@@ -406,7 +406,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (element == null)
                 return;
 
-            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
                 // Return or one other key code triggers the same action as a click.
                 if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
@@ -424,7 +424,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (element == null)
                 return;
 
-            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
                 await Strap.Buckle.Invoke(this, index, false, false);
                 Flags.Group69.SetHandled.Invoke(e, true);
@@ -437,7 +437,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (element == null)
                 return;
 
-            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
                 // A right-click passes true as the last argument, which a left-click or key press
                 // never does.
@@ -452,7 +452,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (element == null)
                 return;
 
-            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
                 if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
                     || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rl<int>(335449668))
@@ -469,7 +469,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (element == null)
                 return;
 
-            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
                 await Trim.Up.Invoke(this, index, false);
                 Flags.Group69.SetHandled.Invoke(e, true);
@@ -482,7 +482,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             if (element == null)
                 return;
 
-            if (Registry.SlotTable.Slot081.Invoke(element) is int index)
+            if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
                 if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
                     || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rn<int>(-925961822))
@@ -508,7 +508,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             _toggleDisplays = on;
             // The returned task is not awaited here, so the notifications below may be raised
             // before it finishes.
-            Registry.SlotTable.Slot143.Invoke(this);
+            Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             Tags.Holder22.Member35.Invoke(this, Module1.rp<string>(8525015));
             Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505589));
         }
@@ -558,11 +558,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         /// </summary>
         private void ApplyTime(System.DateTime time)
         {
-            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.Slot144.Invoke(this), time);
-            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.Slot145.Invoke(this), time);
-            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.Slot146.Invoke(this), time);
-            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.Slot147.Invoke(this), time);
-            InputMarks.UpdateSwitch.Invoke(Registry.SlotTable.Slot148.Invoke(this), time);
+            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.SpeedEncoder.Invoke(this), time);
+            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.HeadingEncoder.Invoke(this), time);
+            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.AltitudeEncoder.Invoke(this), time);
+            InputMarks.UpdateEncoder.Invoke(Registry.SlotTable.VerticalSpeedEncoder.Invoke(this), time);
+            InputMarks.UpdateSwitch.Invoke(Registry.SlotTable.AltitudeIncrementRotary.Invoke(this), time);
         }
 
         private async System.Threading.Tasks.Task RunDeviceTaskAsync(WelraNia.Bridge.UdpCommunication workflow)
