@@ -64,62 +64,62 @@ namespace WelraNia.View
                 // Each section starts with AppendLine, so every heading begins on a new line after
                 // the text before it.
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List01(Holder01.InstallDirectoryPaths()), "", "");
-                AppendItems(about, SectionLists.List02(Holder01.LocalStateDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.Msfs2020Community(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.Msfs2020LocalState(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.Msfs2024Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List03(Holder01.InstallDirectoryPaths()), "", "");
-                AppendItems(about, SectionLists.List04(Holder01.LocalStateDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.Msfs2024Community(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.Msfs2024LocalState(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.FsxInstalled(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List05(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.FsxInstall(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.FsxSteamInstalled(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List06(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.FsxSteamInstall(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv1Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List07(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.P3Dv1Install(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv2Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List08(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.P3Dv2Install(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv3Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List09(Holder01.InstallDirectoryPaths()), "", "");
-                AppendItems(about, SectionLists.List10(Holder01.LocalStateDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.P3Dv3Install(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.P3Dv3Addon(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv4Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List11(Holder01.InstallDirectoryPaths()), "", "");
-                AppendItems(about, SectionLists.List12(Holder01.LocalStateDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.P3Dv4Install(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.P3Dv4Addon(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.P3Dv5Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List13(Holder01.InstallDirectoryPaths()), "", "");
-                AppendItems(about, SectionLists.List14(Holder01.LocalStateDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.P3Dv5Install(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.P3Dv5Addon(Holder01.LocalStateDirectoryPaths()), "", "");
             }
             if (Group43.XPlane11Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List15(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.XPlane11Install(Holder01.InstallDirectoryPaths()), "", "");
             }
             if (Group43.XPlane12Installed(state))
             {
                 about.AppendLine().Append("");
-                AppendItems(about, SectionLists.List16(Holder01.InstallDirectoryPaths()), "", "");
+                AppendItems(about, SectionLists.XPlane12Install(Holder01.InstallDirectoryPaths()), "", "");
             }
 
             // The flag part comes after all the component sections, on its own line.
@@ -127,30 +127,30 @@ namespace WelraNia.View
 
             // Each category is written in the order of these calls. A category whose value is zero
             // adds no line.
-            AppendFlags(about, "", FlagValues.Value01(state));
-            AppendFlags(about, "", FlagValues.Value02(state));
-            AppendFlags(about, "", FlagValues.Value03(state));
-            AppendFlags(about, "", FlagValues.Value04(state));
-            AppendFlags(about, "", FlagValues.Value05(state));
-            AppendFlags(about, "", FlagValues.Value06(state));
-            AppendFlags(about, "", FlagValues.Value07(state));
-            AppendFlags(about, "", FlagValues.Value08(state));
-            AppendFlags(about, "", FlagValues.Value09(state));
-            AppendFlags(about, "", FlagValues.Value10(state));
-            AppendFlags(about, "", FlagValues.Value11(state));
-            AppendFlags(about, "", FlagValues.Value12(state));
-            AppendFlags(about, "", FlagValues.Value13(state));
-            AppendFlags(about, "", FlagValues.Value14(state));
-            AppendFlags(about, "", FlagValues.Value15(state));
-            AppendFlags(about, "", FlagValues.Value16(state));
-            AppendFlags(about, "", FlagValues.Value17(state));
-            AppendFlags(about, "", FlagValues.Value18(state));
-            AppendFlags(about, "", FlagValues.Value19(state));
-            AppendFlags(about, "", FlagValues.Value20(state));
-            AppendFlags(about, "", FlagValues.Value21(state));
-            AppendFlags(about, "", FlagValues.Value22(state));
-            AppendFlags(about, "", FlagValues.Value23(state));
-            AppendFlags(about, "", FlagValues.Value24(state));
+            AppendFlags(about, "", FlagValues.Pmdg737Ngx(state));
+            AppendFlags(about, "", FlagValues.Pmdg737NgxU(state));
+            AppendFlags(about, "", FlagValues.Pmdg747(state));
+            AppendFlags(about, "", FlagValues.Pmdg777(state));
+            AppendFlags(about, "", FlagValues.IFly737Ng(state));
+            AppendFlags(about, "", FlagValues.IFly737Max(state));
+            AppendFlags(about, "", FlagValues.Zibo737Ng(state));
+            AppendFlags(about, "", FlagValues.Ixeg737Cl(state));
+            AppendFlags(about, "", FlagValues.LevelUp737Ng(state));
+            AppendFlags(about, "", FlagValues.MsfsPmdg737Ng(state));
+            AppendFlags(about, "", FlagValues.MsfsPmdg777(state));
+            AppendFlags(about, "", FlagValues.FbwA32nx(state));
+            AppendFlags(about, "", FlagValues.HdwA339x(state));
+            AppendFlags(about, "", FlagValues.FenixA320(state));
+            AppendFlags(about, "", FlagValues.FenixA319A321(state));
+            AppendFlags(about, "", FlagValues.ToLissA319(state));
+            AppendFlags(about, "", FlagValues.ToLissA320(state));
+            AppendFlags(about, "", FlagValues.ToLissA321(state));
+            AppendFlags(about, "", FlagValues.ToLissA346(state));
+            AppendFlags(about, "", FlagValues.FlightFactorA320U(state));
+            AppendFlags(about, "", FlagValues.AerosoftA318(state));
+            AppendFlags(about, "", FlagValues.AerosoftA319(state));
+            AppendFlags(about, "", FlagValues.AerosoftA320(state));
+            AppendFlags(about, "", FlagValues.AerosoftA321(state));
 
             // The text is built fully first and then assigned in one step, so the box is updated
             // only once.
