@@ -18,5 +18,5 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// </summary>
 internal static partial class Rudder
 {
-    internal static readonly Func<DeviceInput.Int16Section, short> Angle = section => section.Value;
+    internal static readonly Func<DeviceInput.Int16Section, short> EncoderSteps = section => section.Value;
 }

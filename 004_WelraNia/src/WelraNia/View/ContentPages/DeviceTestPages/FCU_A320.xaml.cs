@@ -218,7 +218,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
                 case 2:
                     // A zero reading is never forwarded to an encoder.
-                    if (Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)) != 0)
+                    if (Rudder.EncoderSteps.Invoke(Registry.SlotTable.ShortSection.Invoke(message)) != 0)
                     {
                         await UiThread.Dispatch.Invoke(new System.Action(() => RefreshEncoderValue(message)));
                     }
@@ -243,16 +243,16 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             switch (Flags.Holder12.InputIndex.Invoke(message))
             {
                 case 0:
-                    Encoders.Turn.Invoke(Registry.SlotTable.AltitudeEncoder.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.AltitudeEncoder.Invoke(this), Rudder.EncoderSteps.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
                     break;
                 case 1:
-                    Encoders.Turn.Invoke(Registry.SlotTable.HeadingEncoder.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.HeadingEncoder.Invoke(this), Rudder.EncoderSteps.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
                     break;
                 case 2:
-                    Encoders.Turn.Invoke(Registry.SlotTable.SpeedEncoder.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.SpeedEncoder.Invoke(this), Rudder.EncoderSteps.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
                     break;
                 case 3:
-                    Encoders.Turn.Invoke(Registry.SlotTable.VerticalSpeedEncoder.Invoke(this), Rudder.Angle.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
+                    Encoders.Turn.Invoke(Registry.SlotTable.VerticalSpeedEncoder.Invoke(this), Rudder.EncoderSteps.Invoke(Registry.SlotTable.ShortSection.Invoke(message)));
                     break;
             }
         }
