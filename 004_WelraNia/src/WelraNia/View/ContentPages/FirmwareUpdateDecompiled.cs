@@ -29,7 +29,7 @@ namespace WelraNia.View.ContentPages
 		{
 			internal async Task RunProgressAsync(float progress)
 			{
-				await FlashProgress.ShowStep(Owner, Codes.Group11.Concat("", Scoop.Lip(progress)), true, 0f);
+				await FlashProgress.ShowStep(Owner, Codes.Group11.Concat("", Rounding.Round(progress)), true, 0f);
 			}
 
 			internal async Task FlashAsync(UdpCommunication file)

@@ -427,7 +427,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             }
 
             set {
-                WriteOutput.EfisIntegral(this.packetWriter, (byte)Scoop.Lip(value));
+                WriteOutput.EfisIntegral(this.packetWriter, (byte)Rounding.Round(value));
                 DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }
@@ -438,7 +438,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             }
 
             set {
-                WriteOutput.EfisIndicator(this.packetWriter, (byte)Scoop.Lip(value));
+                WriteOutput.EfisIndicator(this.packetWriter, (byte)Rounding.Round(value));
                 DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }
@@ -449,7 +449,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
             }
 
             set {
-                WriteOutput.EfisDisplay(this.packetWriter, (byte)Scoop.Lip(value));
+                WriteOutput.EfisDisplay(this.packetWriter, (byte)Rounding.Round(value));
                 DependencyBridge.SlotTable.InitializeDevices(this);
             }
         }

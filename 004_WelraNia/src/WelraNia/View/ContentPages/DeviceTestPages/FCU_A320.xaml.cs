@@ -29,7 +29,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             {
                 // The result is narrowed to a byte before it is stored, so the device field only
                 // holds 0 to 255.
-                PanelPageCalls.WriteOutput.FcuIntegral.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                PanelPageCalls.WriteOutput.FcuIntegral.Invoke(_deviceState, (byte)Rounding.Round.Invoke(value));
                 Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             }
         }
@@ -39,7 +39,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             get { return PanelPageCalls.ReadBrightness.FcuIndicator.Invoke(_deviceState); }
             set
             {
-                PanelPageCalls.WriteOutput.FcuIndicator.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                PanelPageCalls.WriteOutput.FcuIndicator.Invoke(_deviceState, (byte)Rounding.Round.Invoke(value));
                 Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             }
         }
@@ -49,7 +49,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             get { return PanelPageCalls.ReadBrightness.FcuDisplay.Invoke(_deviceState); }
             set
             {
-                PanelPageCalls.WriteOutput.FcuDisplay.Invoke(_deviceState, (byte)Scoop.Lip.Invoke(value));
+                PanelPageCalls.WriteOutput.FcuDisplay.Invoke(_deviceState, (byte)Rounding.Round.Invoke(value));
                 Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
             }
         }
