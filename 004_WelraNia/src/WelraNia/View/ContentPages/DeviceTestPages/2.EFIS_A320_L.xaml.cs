@@ -110,7 +110,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                 // The timestamp is read once per pass, outside the UI action, so all seven
                 // components receive the same value.
                 await UiThread.DispatchEfis(new Action(() => this.UpdateTimestamps(timestamp)));
-                await global::Selector.Position(100);
+                await PageLoop.Pause(100);
             }
         }
 

@@ -549,7 +549,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 // The local now is captured, so all components receive the same value even if the
                 // lambda runs later.
                 await UiThread.DispatchFcu(new System.Action(() => ApplyTime(now)));
-                await Selector.Position.Invoke(Module1.rl<int>(-1279503904));
+                await PageLoop.Pause.Invoke(Module1.rl<int>(-1279503904));
             }
         }
 

@@ -14,9 +14,9 @@ using WelraNia.View.ContentPages.DeviceTestPages;
 using WelraNia.View.ContentPages.DeviceTestPages.Components;
 
 /// <summary>
-/// Proxy holder: the pause of a page loop. Hides System.Windows.Controls.Primitives.Selector in the global namespace.
+/// Proxy holder: the pause of a page loop.
 /// </summary>
-internal static partial class Selector
+internal static partial class PageLoop
 {
-    internal static readonly Func<int, Task> Position = milliseconds => Task.Delay(milliseconds);
+    internal static readonly Func<int, Task> Pause = milliseconds => Task.Delay(milliseconds);
 }
