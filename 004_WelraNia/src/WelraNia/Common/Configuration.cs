@@ -19,7 +19,7 @@ namespace WelraNia.Common
     /// <summary>
     /// Single shared settings store reached through Config. Each typed setter writes the text
     /// entry, saves the file, raises PropertyChanged and, for most settings, hands a follow-up step
-    /// to Sensor.Primary.
+    /// to Sensor.RunOnUdpCommunication.
     /// </summary>
     public class Configuration : INotifyPropertyChanged
     {
@@ -90,7 +90,7 @@ namespace WelraNia.Common
                 _PMDG_DoNotSyncBaroMins = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(PMDG_SyncBaro);
+                Sensor.RunOnUdpCommunication(PMDG_SyncBaro);
             }
         }
 
@@ -104,7 +104,7 @@ namespace WelraNia.Common
                 _PMDG_RotaryMinsBaro = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(PMDG_SyncRotaryMinsBaro);
+                Sensor.RunOnUdpCommunication(PMDG_SyncRotaryMinsBaro);
             }
         }
 
@@ -118,7 +118,7 @@ namespace WelraNia.Common
                 _IFLY_DoNotSyncBaroMins = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(IFLY_SyncBaro);
+                Sensor.RunOnUdpCommunication(IFLY_SyncBaro);
             }
         }
 
@@ -132,12 +132,12 @@ namespace WelraNia.Common
                 _P3D_AutoRestartBridge = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(P3D_AutoRestartBridge_Toggle);
+                Sensor.RunOnUdpCommunication(P3D_AutoRestartBridge_Toggle);
             }
         }
 
         /// <summary>
-        /// Unlike AutoRestart and AutoStop, this setter hands nothing to Sensor.Primary.
+        /// Unlike AutoRestart and AutoStop, this setter hands nothing to Sensor.RunOnUdpCommunication.
         /// </summary>
         public bool P3D_AutoStartBridge
         {
@@ -162,7 +162,7 @@ namespace WelraNia.Common
                 _P3D_AutoStopBridge = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(P3D_AutoStopBridge_Toggle);
+                Sensor.RunOnUdpCommunication(P3D_AutoStopBridge_Toggle);
             }
         }
 
@@ -189,7 +189,7 @@ namespace WelraNia.Common
                 _FSX_AutoStopBridge = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(FSX_AutoStopBridge_Toggle);
+                Sensor.RunOnUdpCommunication(FSX_AutoStopBridge_Toggle);
             }
         }
 
@@ -216,7 +216,7 @@ namespace WelraNia.Common
                 _XPlane_AutoStopBridge = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(XPlane_AutoStopBridge_Toggle);
+                Sensor.RunOnUdpCommunication(XPlane_AutoStopBridge_Toggle);
             }
         }
 
@@ -233,7 +233,7 @@ namespace WelraNia.Common
             OnPropertyChanged(nameof(MSFS2020_AutoStartBridge));
             // val and runConfigurator are captured by the lambda, so the work uses the values from
             // this call.
-            Sensor.Primary(async context =>
+            Sensor.RunOnUdpCommunication(async context =>
             {
                 await Flags.Holder13.SendConfiguration(context, this);
                 if (runConfigurator)
@@ -259,7 +259,7 @@ namespace WelraNia.Common
                 _MSFS2020_AutoStopBridge = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(MSFS2020_AutoStopBridge_Toggle);
+                Sensor.RunOnUdpCommunication(MSFS2020_AutoStopBridge_Toggle);
             }
         }
 
@@ -270,7 +270,7 @@ namespace WelraNia.Common
             _MSFS2024_AutoStartBridge = val;
             SaveConfig();
             OnPropertyChanged(nameof(MSFS2024_AutoStartBridge));
-            Sensor.Primary(async context =>
+            Sensor.RunOnUdpCommunication(async context =>
             {
                 await Flags.Holder13.SendConfiguration(context, this);
                 if (runConfigurator)
@@ -296,7 +296,7 @@ namespace WelraNia.Common
                 _MSFS2024_AutoStopBridge = value;
                 SaveConfig();
                 OnPropertyChanged();
-                Sensor.Primary(MSFS2024_AutoStopBridge_Toggle);
+                Sensor.RunOnUdpCommunication(MSFS2024_AutoStopBridge_Toggle);
             }
         }
         #endregion

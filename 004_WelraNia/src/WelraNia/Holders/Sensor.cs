@@ -10,11 +10,11 @@ internal static partial class Sensor
     /// <summary>
     /// Runs the work on the current UDP link; without a link nothing runs.
     /// </summary>
-    internal static readonly Func<Func<UdpCommunication, Task>, Task> Primary = BridgeProcess.RunOnUdpCommunication;
+    internal static readonly Func<Func<UdpCommunication, Task>, Task> RunOnUdpCommunication = BridgeProcess.RunOnUdpCommunication;
 }
 
 // Main window (core).
 internal static partial class Sensor
 {
-    internal static readonly Func<Func<UdpCommunication, Task>, Task> Watch = BridgeProcess.RunOnUdpCommunication;
+    internal static readonly Func<Func<UdpCommunication, Task>, Task> RunOnUdp = BridgeProcess.RunOnUdpCommunication;
 }

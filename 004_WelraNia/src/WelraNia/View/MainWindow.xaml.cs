@@ -134,7 +134,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
             if (!Codes.Group10.IsBridgeRestarted())
                 await Timer.Countdown(CountdownMode.Default);
 
-            await Sensor.Watch(async workflow => await Registry.SlotTable.InitUdp(workflow));
+            await Sensor.RunOnUdp(async workflow => await Registry.SlotTable.InitUdp(workflow));
         };
 
         Tiller.Gear2 += async () =>

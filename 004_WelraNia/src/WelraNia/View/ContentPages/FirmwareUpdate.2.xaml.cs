@@ -79,13 +79,13 @@ namespace WelraNia.View.ContentPages
                 // Each step is awaited in turn, so the middle step starts only after the first
                 // finishes and the last runs only after it.
                 await TaskRunner.Run.Invoke(PageSteps.PrepareFlash.Invoke(this, true));
-                await TaskRunner.Run.Invoke(Sensor.Primary.Invoke(new Func<UdpCommunication, Task>(context.FlashAsync)));
+                await TaskRunner.Run.Invoke(Sensor.RunOnUdpCommunication.Invoke(new Func<UdpCommunication, Task>(context.FlashAsync)));
                 await TaskRunner.Run.Invoke(PageSteps.FinishFlash.Invoke(this, true));
             }
             else if (interfaceType == Bridge.DFUDevice.DFUInterfaceType.Serial)
             {
                 await TaskRunner.Run.Invoke(PageSteps.PrepareFlash.Invoke(this, true));
-                await TaskRunner.Run.Invoke(Sensor.Primary.Invoke(new Func<UdpCommunication, Task>(context.VerifyAsync)));
+                await TaskRunner.Run.Invoke(Sensor.RunOnUdpCommunication.Invoke(new Func<UdpCommunication, Task>(context.VerifyAsync)));
                 await TaskRunner.Run.Invoke(PageSteps.FinishFlash.Invoke(this, true));
             }
         }

@@ -97,7 +97,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
         #region  Device communication
 
         internal async Task InitializeDevicesAsync() {
-            await Sensor.Primary(new Func<UdpCommunication, Task>(this.SendPageUpdateAsync));
+            await Sensor.RunOnUdpCommunication(new Func<UdpCommunication, Task>(this.SendPageUpdateAsync));
         }
 
         private async Task SendPageUpdateAsync(UdpCommunication args) {

@@ -193,11 +193,11 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         }
 
         /// <summary>
-        /// Hands RunDeviceTaskAsync to Sensor.Primary, which supplies the workflow argument.
+        /// Hands RunDeviceTaskAsync to Sensor.RunOnUdpCommunication, which supplies the workflow argument.
         /// </summary>
         internal async System.Threading.Tasks.Task InitialiseDevicesAsync()
         {
-            await Sensor.Primary.Invoke(new System.Func<WelraNia.Bridge.UdpCommunication, System.Threading.Tasks.Task>(RunDeviceTaskAsync));
+            await Sensor.RunOnUdpCommunication.Invoke(new System.Func<WelraNia.Bridge.UdpCommunication, System.Threading.Tasks.Task>(RunDeviceTaskAsync));
         }
 
         private async System.Threading.Tasks.Task OnDeviceMessageAsync(DeviceInput message)
