@@ -8,9 +8,9 @@ using WelraNia.Bridge.Messages;
 /// </summary>
 internal static partial class Sequencer
 {
-    internal static readonly Func<DeviceUpdate.Device, DfuDeviceType> Pulse = info => info.DfuType;
+    internal static readonly Func<DeviceUpdate.Device, DfuDeviceType> DfuTypeOfInfo = info => info.DfuType;
 
-    internal static readonly Func<DeviceEntryList.DeviceEntry, DfuDeviceType> Tempo = entry => entry.DfuType;
+    internal static readonly Func<DeviceEntryList.DeviceEntry, DfuDeviceType> DfuTypeOfEntry = entry => entry.DfuType;
 
-    internal static readonly Func<DeviceIdentifier, DfuDeviceType> Hold = identifier => identifier.DFUDevType;
+    internal static readonly Func<DeviceIdentifier, DfuDeviceType> DfuTypeOfIdentifier = identifier => identifier.DFUDevType;
 }

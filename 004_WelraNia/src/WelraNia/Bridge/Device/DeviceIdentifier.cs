@@ -49,7 +49,7 @@ namespace WelraNia.Bridge.Device {
       return
         Codes2.Holder53.DeviceTypeOfRecord.Invoke(info) == this.DevType &&
         SubTypeAccess.OfInfo.Invoke(info) == this.DevSubType &&
-        Sequencer.Pulse.Invoke(info) == this.DFUDevType &&
+        Sequencer.DfuTypeOfInfo.Invoke(info) == this.DFUDevType &&
         Flags.Group64.SerialsEqual.Invoke(
           Flags.Group77.RecordSerialNumber.Invoke(info),
           this.SerialNumberString
@@ -62,7 +62,7 @@ namespace WelraNia.Bridge.Device {
       return
         Codes2.Holder53.DeviceTypeOfEntry.Invoke(entry) == this.DevType &&
         SubTypeAccess.OfEntry.Invoke(entry) == this.DevSubType &&
-        Sequencer.Tempo.Invoke(entry) == this.DFUDevType &&
+        Sequencer.DfuTypeOfEntry.Invoke(entry) == this.DFUDevType &&
         Flags.Group64.SerialsEqual.Invoke(
           Flags.Group77.EntrySerialNumber.Invoke(entry),
           this.SerialNumberString

@@ -127,7 +127,7 @@ namespace WelraNia.Bridge.Device {
       IdentifierFactory.Device.Create.Invoke(
         Codes2.Holder53.DeviceTypeOfRecord.Invoke(info),
         SubTypeAccess.OfInfo.Invoke(info),
-        Sequencer.Pulse.Invoke(info),
+        Sequencer.DfuTypeOfInfo.Invoke(info),
         Flags.Group77.RecordSerialNumber.Invoke(info)
       );
       this.skipped =
@@ -190,7 +190,7 @@ namespace WelraNia.Bridge.Device {
       IdentifierFactory.Device.Create.Invoke(
         Codes2.Holder53.DeviceTypeOfEntry.Invoke(entry),
         SubTypeAccess.OfEntry.Invoke(entry),
-        Sequencer.Tempo.Invoke(entry),
+        Sequencer.DfuTypeOfEntry.Invoke(entry),
         Flags.Group77.EntrySerialNumber.Invoke(entry)
       );
       this.skipped =
@@ -242,7 +242,7 @@ namespace WelraNia.Bridge.Device {
       WelraNia.Network.FirmwareInfo descriptor =
       (WelraNia.Network.FirmwareInfo)
       Markers.Group47.FirmwareForDfuType.Invoke(
-        Sequencer.Hold.Invoke(
+        Sequencer.DfuTypeOfIdentifier.Invoke(
           Registry.SlotTable.Identifier.Invoke(this)
         )
       );
