@@ -146,7 +146,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages {
                     }
                     break;
                 case 3:
-                    if (Spool.Status(DependencyBridge.SlotTable.ByteCodeSection(message)) == DeviceInput.ByteCodeSection.ByteCode.Active) {
+                    if (SwitchInput.Status(DependencyBridge.SlotTable.ByteCodeSection(message)) == DeviceInput.ByteCodeSection.ByteCode.Active) {
                         await UiThread.Dispatch(new Action(() => this.ApplyRotaries(message)));
                     }
                     break;

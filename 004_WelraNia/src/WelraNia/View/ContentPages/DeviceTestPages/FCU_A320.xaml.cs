@@ -226,7 +226,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
                 case 3:
                     // Position updates are applied only when the status is Active.
-                    if (Spool.Core.Invoke(Registry.SlotTable.ByteCodeSection.Invoke(message)) == DeviceInput.ByteCodeSection.ByteCode.Active)
+                    if (SwitchInput.Code.Invoke(Registry.SlotTable.ByteCodeSection.Invoke(message)) == DeviceInput.ByteCodeSection.ByteCode.Active)
                     {
                         await UiThread.Dispatch.Invoke(new System.Action(() => RefreshRotaryPosition(message)));
                     }

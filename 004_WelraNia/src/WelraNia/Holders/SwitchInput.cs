@@ -16,8 +16,8 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: the switch status of a test-mode input.
 /// </summary>
-internal static partial class Spool
+internal static partial class SwitchInput
 {
-    internal static readonly Func<DeviceInput.ByteCodeSection, DeviceInput.ByteCodeSection.ByteCode> Core = section => section.Code;
+    internal static readonly Func<DeviceInput.ByteCodeSection, DeviceInput.ByteCodeSection.ByteCode> Code = section => section.Code;
     internal static readonly Func<DeviceInput.ByteCodeSection, DeviceInput.ByteCodeSection.ByteCode> Status = section => section.Code;
 }
