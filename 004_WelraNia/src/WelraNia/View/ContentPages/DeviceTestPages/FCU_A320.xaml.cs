@@ -426,7 +426,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
-                await Strap.Buckle.Invoke(this, index, false, false);
+                await FcuDisplays.ToggleDisplayAsync.Invoke(this, index, false, false);
                 Flags.Group69.SetHandled.Invoke(e, true);
             }
         }
@@ -441,7 +441,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             {
                 // A right-click passes true as the last argument, which a left-click or key press
                 // never does.
-                await Strap.Buckle.Invoke(this, index, false, true);
+                await FcuDisplays.ToggleDisplayAsync.Invoke(this, index, false, true);
                 Flags.Group69.SetHandled.Invoke(e, true);
             }
         }
@@ -457,7 +457,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
                     || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rl<int>(335449668))
                 {
-                    await Strap.Buckle.Invoke(this, index, false, false);
+                    await FcuDisplays.ToggleDisplayAsync.Invoke(this, index, false, false);
                     Flags.Group69.SetHandled.Invoke(e, true);
                 }
             }

@@ -16,7 +16,7 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: the display toggle of the FCU_A320 page.
 /// </summary>
-internal static partial class Strap
+internal static partial class FcuDisplays
 {
-    internal static readonly Func<FCU_A320, int, bool, bool, Task> Buckle = (page, index, forceOn, blink) => page.ToggleDisplayAsync(index, forceOn, blink);
+    internal static readonly Func<FCU_A320, int, bool, bool, Task> ToggleDisplayAsync = (page, index, forceOn, blink) => page.ToggleDisplayAsync(index, forceOn, blink);
 }
