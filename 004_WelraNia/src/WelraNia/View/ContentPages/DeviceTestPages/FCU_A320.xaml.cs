@@ -395,7 +395,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
-                await Trim.Down.Invoke(this, index, false);
+                await FcuIndicators.ToggleDisplayIndicatorAsync.Invoke(this, index, false);
                 Flags.Group69.SetHandled.Invoke(e, true);
             }
         }
@@ -412,7 +412,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
                     || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rt<int>(280348905))
                 {
-                    await Trim.Down.Invoke(this, index, false);
+                    await FcuIndicators.ToggleDisplayIndicatorAsync.Invoke(this, index, false);
                     Flags.Group69.SetHandled.Invoke(e, true);
                 }
             }
@@ -471,7 +471,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             if (Registry.SlotTable.Tag.Invoke(element) is int index)
             {
-                await Trim.Up.Invoke(this, index, false);
+                await FcuIndicators.ToggleIndicatorAsync.Invoke(this, index, false);
                 Flags.Group69.SetHandled.Invoke(e, true);
             }
         }
@@ -487,7 +487,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 if (Codes2.Holder58.KeyOf.Invoke(e) == System.Windows.Input.Key.Return
                     || (int)Codes2.Holder58.KeyOf.Invoke(e) == Module1.rn<int>(-925961822))
                 {
-                    await Trim.Up.Invoke(this, index, false);
+                    await FcuIndicators.ToggleIndicatorAsync.Invoke(this, index, false);
                     Flags.Group69.SetHandled.Invoke(e, true);
                 }
             }

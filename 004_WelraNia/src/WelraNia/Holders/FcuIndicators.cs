@@ -16,8 +16,8 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: the indicator toggles of the FCU_A320 page.
 /// </summary>
-internal static partial class Trim
+internal static partial class FcuIndicators
 {
-    internal static readonly Func<FCU_A320, int, bool, Task> Up = (page, index, forceOn) => page.ToggleIndicatorAsync(index, forceOn);
-    internal static readonly Func<FCU_A320, int, bool, Task> Down = (page, index, forceOn) => page.ToggleDisplayIndicatorAsync(index, forceOn);
+    internal static readonly Func<FCU_A320, int, bool, Task> ToggleIndicatorAsync = (page, index, forceOn) => page.ToggleIndicatorAsync(index, forceOn);
+    internal static readonly Func<FCU_A320, int, bool, Task> ToggleDisplayIndicatorAsync = (page, index, forceOn) => page.ToggleDisplayIndicatorAsync(index, forceOn);
 }
