@@ -95,7 +95,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
     async void OnLoaded(object sender, RoutedEventArgs e)
     {
         var handle = new WindowInteropHelper(this).Handle;
-        Stud.Attach(handle);
+        MainWindowHandle.Attach(handle);
 
         // Failures here are swallowed so loading goes on, but then no other copy can find this
         // window.

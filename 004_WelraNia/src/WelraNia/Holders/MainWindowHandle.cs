@@ -6,7 +6,7 @@ using WelraNia;
 /// <summary>
 /// Proxy holder: takes the main window's handle once it exists.
 /// </summary>
-internal static partial class Stud
+internal static partial class MainWindowHandle
 {
     /// <summary>
     /// The window behind the handle becomes the owner of the program's message boxes.
