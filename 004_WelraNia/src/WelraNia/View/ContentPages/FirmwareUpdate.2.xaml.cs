@@ -53,7 +53,7 @@ namespace WelraNia.View.ContentPages
             {
                 if (Codes.Group43.IsDownload.Invoke(currentFirmware))
                 {
-                    context.ImagePath = await Throttle.Fetch.Invoke(currentFirmware,
+                    context.ImagePath = await FirmwareImage.Download.Invoke(currentFirmware,
                         new Func<float, Task>(context.RunProgressAsync));
                 }
                 else

@@ -9,7 +9,7 @@ using WelraNia.View.ContentPages;
 /// <summary>
 /// Proxy holder: downloads a firmware image (size checked) to a temporary file.
 /// </summary>
-internal static partial class Throttle
+internal static partial class FirmwareImage
 {
-    internal static readonly Func<FirmwareInfo, Func<float, Task>, Task<string>> Fetch = FirmwareFetcher.Download;
+    internal static readonly Func<FirmwareInfo, Func<float, Task>, Task<string>> Download = FirmwareFetcher.Download;
 }
