@@ -11,7 +11,7 @@ internal static partial class Tiller
     /// <summary>
     /// The bridge's first ping (again after each restart).
     /// </summary>
-    internal static Func<Task> Chain
+    internal static Func<Task> OnFirstPing
     {
         get => UdpCommunication.OnFirstPing;
         set => UdpCommunication.OnFirstPing = value;
@@ -20,7 +20,7 @@ internal static partial class Tiller
     /// <summary>
     /// A newer program version was found.
     /// </summary>
-    internal static Func<Task> Gear2
+    internal static Func<Task> OnUpdateAvailable
     {
         get => Updater.OnUpdateAvailable;
         set => Updater.OnUpdateAvailable = value;

@@ -129,7 +129,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         NativeWindowMethods.InsertMenu(systemMenu, -1, NativeWindowMethods.MF_SEPARATOR, 0, string.Empty);
         NativeWindowMethods.InsertMenu(systemMenu, -1, NativeWindowMethods.MF_STRING, MenuCapacity, Strings.AboutMenu);
 
-        Tiller.Chain += async () =>
+        Tiller.OnFirstPing += async () =>
         {
             if (!Codes.Group10.IsBridgeRestarted())
                 await Timer.Countdown(CountdownMode.Default);
@@ -137,7 +137,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
             await Sensor.RunOnUdp(async workflow => await Registry.SlotTable.InitUdp(workflow));
         };
 
-        Tiller.Gear2 += async () =>
+        Tiller.OnUpdateAvailable += async () =>
         {
             var result = await MessageBoxes.ShowTitledMessage(Strings.NewVersionAvailable,
                 string.Format(Strings.VersionFormat, Flags.Group78.LatestVersion(), Strings.VersionSuffix),
