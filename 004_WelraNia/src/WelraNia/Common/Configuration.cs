@@ -222,7 +222,7 @@ namespace WelraNia.Common
 
         /// <summary>
         /// Passing runConfigurator as false saves and runs the Holder13 step but skips
-        /// Timer.Countdown. The property setter always passes true.
+        /// AutoConfigurator.Run. The property setter always passes true.
         /// </summary>
         public void Set_MSFS2020_AutoStartBridge(bool val, bool runConfigurator = true)
         {
@@ -238,7 +238,7 @@ namespace WelraNia.Common
                 await Flags.Holder13.SendConfiguration(context, this);
                 if (runConfigurator)
                 {
-                    await Timer.Countdown(val ? SimName.Msfs2020 : SimName.Msfs2024);
+                    await AutoConfigurator.Run(val ? SimName.Msfs2020 : SimName.Msfs2024);
                 }
             });
         }
@@ -275,7 +275,7 @@ namespace WelraNia.Common
                 await Flags.Holder13.SendConfiguration(context, this);
                 if (runConfigurator)
                 {
-                    await Timer.Countdown(val ? SimName.Msfs2024 : SimName.Msfs2020);
+                    await AutoConfigurator.Run(val ? SimName.Msfs2024 : SimName.Msfs2020);
                 }
             });
         }
@@ -585,19 +585,19 @@ namespace WelraNia.Common
         private async Task PMDG_SyncBaro(UdpCommunication context)
         {
             await Flags.Holder13.SendConfiguration(context, this);
-            await Timer.Countdown(SimName.Msfs2024);
+            await AutoConfigurator.Run(SimName.Msfs2024);
         }
 
         private async Task PMDG_SyncRotaryMinsBaro(UdpCommunication context)
         {
             await Flags.Holder13.SendConfiguration(context, this);
-            await Timer.Countdown(SimName.Msfs2024);
+            await AutoConfigurator.Run(SimName.Msfs2024);
         }
 
         private async Task IFLY_SyncBaro(UdpCommunication context)
         {
             await Flags.Holder13.SendConfiguration(context, this);
-            await Timer.Countdown(SimName.Msfs2020);
+            await AutoConfigurator.Run(SimName.Msfs2020);
         }
 
         private async Task P3D_AutoRestartBridge_Toggle(UdpCommunication context)

@@ -132,7 +132,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
         Tiller.OnFirstPing += async () =>
         {
             if (!Codes.Group10.IsBridgeRestarted())
-                await Timer.Countdown(CountdownMode.Default);
+                await AutoConfigurator.Run(ConfiguratorMode.Default);
 
             await Sensor.RunOnUdp(async workflow => await Registry.SlotTable.InitUdp(workflow));
         };

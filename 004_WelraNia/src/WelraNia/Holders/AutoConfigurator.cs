@@ -4,18 +4,18 @@ using WelraNia.Bridge;
 /// <summary>
 /// Proxy holder: asks the bridge to run the auto-configurator.
 /// </summary>
-internal static partial class Timer
+internal static partial class AutoConfigurator
 {
     /// <summary>
     /// Msfs2024 runs the PMDG part only, Msfs2020 the whole configurator.
     /// </summary>
-    internal static Task Countdown(SimName pmdgOnly) => new Configurator().Run(pmdgOnly == SimName.Msfs2024);
+    internal static Task Run(SimName pmdgOnly) => new Configurator().Run(pmdgOnly == SimName.Msfs2024);
 
-    internal static Task Countdown(CountdownMode mode) => new Configurator().Run(false);
+    internal static Task Run(ConfiguratorMode mode) => new Configurator().Run(false);
 }
 
 /// <summary>
-/// The configurator flag that Timer.Countdown takes: Msfs2024 = PMDG only.
+/// The configurator flag that AutoConfigurator.Run takes: Msfs2024 = PMDG only.
 /// </summary>
 internal enum SimName
 {
@@ -26,7 +26,7 @@ internal enum SimName
 /// <summary>
 /// Default = the whole configurator, as run once at start.
 /// </summary>
-internal enum CountdownMode
+internal enum ConfiguratorMode
 {
     Default = 0,
 }
