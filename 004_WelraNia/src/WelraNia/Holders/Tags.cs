@@ -8,9 +8,9 @@ internal static partial class Tags
 {
     internal static partial class Holder22
     {
-        internal static readonly Action<DeviceItem, string> Member50 = (item, propertyName) => item.OnPropertyChanged(propertyName);
+        internal static readonly Action<DeviceItem, string> RaiseDeviceItemPropertyChanged = (item, propertyName) => item.OnPropertyChanged(propertyName);
 
-        internal static readonly Action<DeviceItem, string> Member51 = (item, changelog) => item.FirmwareChangelog = changelog;
+        internal static readonly Action<DeviceItem, string> SetFirmwareChangelog = (item, changelog) => item.FirmwareChangelog = changelog;
     }
 }
 
@@ -19,7 +19,7 @@ internal static partial class Tags
 {
     internal static partial class Holder22
     {
-        internal static readonly global::System.Action<object, string> Member19 = (page, propertyName) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).OnPropertyChanged(propertyName);
+        internal static readonly global::System.Action<object, string> RaiseFirmwareUpdatePropertyChanged = (page, propertyName) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).OnPropertyChanged(propertyName);
     }
 }
 
@@ -28,7 +28,7 @@ internal static partial class Tags
 {
     internal static partial class Holder22
     {
-        internal static readonly global::System.Action<object, string> Member18 = (page, text) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).StepText = text;
+        internal static readonly global::System.Action<object, string> SetStepText = (page, text) => ((global::WelraNia.View.ContentPages.FirmwareUpdate)page).StepText = text;
     }
 }
 
@@ -39,12 +39,12 @@ internal static partial class Tags
 {
     internal static partial class Holder22
     {
-        internal static readonly Action<object, string> Member35 = (page, propertyName) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).OnPropertyChanged(propertyName);
+        internal static readonly Action<object, string> RaiseFcuA320PropertyChanged = (page, propertyName) => ((global::WelraNia.View.ContentPages.DeviceTestPages.FCU_A320)page).OnPropertyChanged(propertyName);
     }
 
-    internal static partial class Holder33
+    internal static partial class Display
     {
         // The display scale of the main window.
-        internal static readonly Func<double> Member03 = () => global::System.Windows.Media.VisualTreeHelper.GetDpi(global::System.Windows.Application.Current.MainWindow).DpiScaleX;
+        internal static readonly Func<double> DpiScaleX = () => global::System.Windows.Media.VisualTreeHelper.GetDpi(global::System.Windows.Application.Current.MainWindow).DpiScaleX;
     }
 }

@@ -51,7 +51,7 @@ namespace WelraNia.Bridge.Device {
         // event.
         if (value != this.newFirmwareAvailable) {
           this.newFirmwareAvailable = value;
-          Tags.Holder22.Member50.Invoke(this, Module1.rx<string>(1201525353));
+          Tags.Holder22.RaiseDeviceItemPropertyChanged.Invoke(this, Module1.rx<string>(1201525353));
         }
       }
     }
@@ -81,7 +81,7 @@ namespace WelraNia.Bridge.Device {
           )
         ) {
           this.firmwareChangelog = value;
-          Tags.Holder22.Member50.Invoke(
+          Tags.Holder22.RaiseDeviceItemPropertyChanged.Invoke(
             this,
             Module1.sb<string>(-530957470)
           );
@@ -303,7 +303,7 @@ namespace WelraNia.Bridge.Device {
       }
       // The changelog is published once, after every line is appended, so bindings never see a
       // partial changelog.
-      Tags.Holder22.Member51.Invoke(this, changelog);
+      Tags.Holder22.SetFirmwareChangelog.Invoke(this, changelog);
       return true;
     }
 

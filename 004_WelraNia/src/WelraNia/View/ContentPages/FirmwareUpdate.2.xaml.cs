@@ -44,8 +44,8 @@ namespace WelraNia.View.ContentPages
             Flags.Group69.SetProgressIndeterminate.Invoke(this, true);
 
             Flags.Group69.SetStartFlashEnabled.Invoke(this, false);
-            Tags.Holder22.Member19.Invoke(this, Module1.sd<string>(1566504808));
-            Tags.Holder22.Member19.Invoke(this, Module1.rn<string>(-1999701688));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.sd<string>(1566504808));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rn<string>(-1999701688));
 
             context.DeviceId = deviceIdentifier;
 

@@ -9,7 +9,7 @@ public partial class FirmwareUpdate : Page, ITabContent, INotifyPropertyChanged
 {
     internal async Task ApplySettingsAsync(string payload, bool isEnabled, float level)
     {
-        Tags.Holder22.Member18.Invoke(this, payload);
+        Tags.Holder22.SetStepText.Invoke(this, payload);
         Flags.Group69.SetProgressIndeterminate.Invoke(this, isEnabled);
         Codes.Group07.SetProgressPercent.Invoke(this, level);
         // Awaited, so callers of ApplySettingsAsync resume only after the task this invocation

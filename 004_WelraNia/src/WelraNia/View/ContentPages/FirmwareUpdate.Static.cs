@@ -280,16 +280,16 @@ namespace WelraNia.View.ContentPages
         {
             Tags.Holder22.Member16.Invoke(this, Module1.rx<string>(1201521649));
             Tags.Holder22.Member17.Invoke(this, Module1.rz<string>(-480334390));
-            Tags.Holder22.Member18.Invoke(this, Module1.rv<string>(2125));
-            Tags.Holder22.Member19.Invoke(this, Module1.rx<string>(1201521661));
-            Tags.Holder22.Member19.Invoke(this, Module1.rn<string>(-1999701684));
-            Tags.Holder22.Member19.Invoke(this, Module1.rr<string>(-530583209));
+            Tags.Holder22.SetStepText.Invoke(this, Module1.rv<string>(2125));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rx<string>(1201521661));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rn<string>(-1999701684));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rr<string>(-530583209));
             Flags.Group69.SetProgressIndeterminate.Invoke(this, false);
             Codes.Group07.SetProgressPercent.Invoke(this, 0.0);
             Flags.Group69.SetStartFlashEnabled.Invoke(this, false);
-            Tags.Holder22.Member19.Invoke(this, Module1.rr<string>(-530583184));
-            Tags.Holder22.Member19.Invoke(this, Module1.sd<string>(1566504820));
-            Tags.Holder22.Member19.Invoke(this, Module1.rv<string>(2136));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rr<string>(-530583184));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.sd<string>(1566504820));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rv<string>(2136));
         }
 
         [AsyncStateMachine(typeof(RefreshDeviceListStateMachine))]
@@ -370,9 +370,9 @@ namespace WelraNia.View.ContentPages
             // the same firmware that is shown.
             currentFirmware = descriptor;
             Tags.Holder22.Member17.Invoke(this, Flags.Group80.Item02.Invoke(Flags.Group77.FirmwareUrl.Invoke(descriptor)));
-            Tags.Holder22.Member19.Invoke(this, Module1.sd<string>(1566504828));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.sd<string>(1566504828));
             Flags.Group69.SetStartFlashEnabled.Invoke(this, true);
-            Tags.Holder22.Member19.Invoke(this, Module1.rp<string>(8526288));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rp<string>(8526288));
             // The formatted text is built only when this check on the descriptor passes. Otherwise
             // a fixed text is shown.
             if (Codes.Group43.IsDownload.Invoke(descriptor))
@@ -383,13 +383,13 @@ namespace WelraNia.View.ContentPages
             {
                 Tags.Holder22.Member16.Invoke(this, Module1.rn<string>(-1999701694));
             }
-            Tags.Holder22.Member19.Invoke(this, Module1.rl<string>(-486686248));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rl<string>(-486686248));
             // These two visibility calls use the opposite values from the failing-check branch in
             // SetSelectedDevice.
             VisibilitySetter.cma.Invoke(this, Visibility.Collapsed);
             VisibilitySetter.cmb.Invoke(this, Visibility.Visible);
-            Tags.Holder22.Member19.Invoke(this, Module1.rr<string>(-530583233));
-            Tags.Holder22.Member19.Invoke(this, Module1.rz<string>(-480334413));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rr<string>(-530583233));
+            Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rz<string>(-480334413));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -412,8 +412,8 @@ namespace WelraNia.View.ContentPages
                 // visible and the second collapsed instead.
                 VisibilitySetter.cma.Invoke(this, Visibility.Visible);
                 VisibilitySetter.cmb.Invoke(this, Visibility.Collapsed);
-                Tags.Holder22.Member19.Invoke(this, Module1.rv<string>(2186));
-                Tags.Holder22.Member19.Invoke(this, Module1.rn<string>(-1999701907));
+                Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rv<string>(2186));
+                Tags.Holder22.RaiseFirmwareUpdatePropertyChanged.Invoke(this, Module1.rn<string>(-1999701907));
                 return;
             }
             // If there is no descriptor, nothing further is shown, and the earlier visibility

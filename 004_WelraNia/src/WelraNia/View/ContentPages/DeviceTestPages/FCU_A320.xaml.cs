@@ -70,8 +70,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
                 _toggleIndicators = value;
                 Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
-                Tags.Holder22.Member35.Invoke(this, Module1.sb<string>(-411507314));
-                Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505619));
+                Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.sb<string>(-411507314));
+                Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.sd<string>(1566505619));
             }
         }
 
@@ -96,8 +96,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
                 _toggleDisplayIndicators = value;
                 Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
-                Tags.Holder22.Member35.Invoke(this, Module1.rn<string>(-1999700459));
-                Tags.Holder22.Member35.Invoke(this, Module1.rz<string>(-480335179));
+                Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.rn<string>(-1999700459));
+                Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.rz<string>(-480335179));
             }
         }
 
@@ -333,7 +333,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             {
                 var size = PanelPageCalls.OpacityToken.DesiredSize.Invoke(frameworkElement);
                 // The image width is the measured element width scaled by a factor.
-                var imageWidth = size.Width * Tags.Holder33.Member03.Invoke();
+                var imageWidth = size.Width * Tags.Display.DpiScaleX.Invoke();
 
                 var currentWidth = Module1.rz<int>(1667148397);
                 if (currentWidth == _lastImageWidth)
@@ -342,10 +342,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 _lastImageWidth = currentWidth;
 
                 Codes.Group07.SetDeviceImageWidth.Invoke(this, imageWidth);
-                Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505511));
+                Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.sd<string>(1566505511));
 
                 Flags.Holder11.SetDeviceImage.Invoke(this, Registry.SlotTable.NewBitmapImage.Invoke(PanelPageCalls.TooltipToken.NewUri.Invoke(Module1.rv<string>(3501), false)));
-                Tags.Holder22.Member35.Invoke(this, Module1.rr<string>(-530584427));
+                Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.rr<string>(-530584427));
             }
         }
 
@@ -361,7 +361,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             IndicatorFlags.FcuFlags.Invoke(_deviceState)[index] = value;
 
             await Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
-            Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391787));
+            Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.rt<string>(-793391787));
         }
 
         internal async System.Threading.Tasks.Task ToggleDisplayAsync(int index, bool forceOn = false, bool blink = false)
@@ -374,7 +374,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             OutputBytes.FcuPayload.Invoke(_deviceState)[index] = value ? blink ? (byte)2 : (byte)1 : (byte)0;
 
             await Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
-            Tags.Holder22.Member35.Invoke(this, Module1.rt<string>(-793391752));
+            Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.rt<string>(-793391752));
         }
 
         internal async System.Threading.Tasks.Task ToggleDisplayIndicatorAsync(int index, bool forceOn = false)
@@ -384,7 +384,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             IndicatorFlags.FcuMask.Invoke(_deviceState)[index] = value;
 
             await Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
-            Tags.Holder22.Member35.Invoke(this, Module1.rz<string>(-480335179));
+            Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.rz<string>(-480335179));
         }
 
         private async void OnDisplayIndicatorLabelMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -509,8 +509,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
             // The returned task is not awaited here, so the notifications below may be raised
             // before it finishes.
             Registry.SlotTable.SendPanelOutputAsync.Invoke(this);
-            Tags.Holder22.Member35.Invoke(this, Module1.rp<string>(8525015));
-            Tags.Holder22.Member35.Invoke(this, Module1.sd<string>(1566505589));
+            Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.rp<string>(8525015));
+            Tags.Holder22.RaiseFcuA320PropertyChanged.Invoke(this, Module1.sd<string>(1566505589));
         }
 
         /// <summary>
