@@ -136,7 +136,7 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
 
             // Only the two A320CL sub-types subscribe to device messages and start the time loop.
             // Any other sub-type takes the default branch and returns without either.
-            switch ((WelraNia.Bridge.Device.FCU_A320_SubType)Valve.Stem.Invoke(deviceIdentifier))
+            switch ((WelraNia.Bridge.Device.FCU_A320_SubType)IdentifierSubType.Of.Invoke(deviceIdentifier))
             {
                 default:
                     Flags.Group66.BuildView.Invoke(this);

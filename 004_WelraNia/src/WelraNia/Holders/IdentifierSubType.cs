@@ -16,7 +16,7 @@ using WelraNia.View.ContentPages.DeviceTestPages.Components;
 /// <summary>
 /// Proxy holder: the sub-type of a device.
 /// </summary>
-internal static partial class Valve
+internal static partial class IdentifierSubType
 {
-    internal static readonly Func<DeviceIdentifier, uint> Stem = id => id.DevSubType;
+    internal static readonly Func<DeviceIdentifier, uint> Of = id => id.DevSubType;
 }
