@@ -41,7 +41,7 @@ internal class RecordReader
         // Header starts at byte 4. Title is bytes 4..15, tag 16, length 17..20, and the section
         // starts at 21. b must hold the section's ByteCount bytes past that point.
         var d = 4;
-        Title = h.bb.avb(mm.cdf(h.ax.ann().GetString(b, d, TitleLength), new char[1]));
+        Title = h.bb.avb(mm.cdf(h.WireText.Ascii().GetString(b, d, TitleLength), new char[1]));
         d += TitleLength;
         // Any byte is accepted here. A value outside SectionTag matches no case, so no section is
         // read.

@@ -30,7 +30,7 @@ internal class TextRecord
         d = lr.cbp(RecordCode, TotalLength, ref b);
         // Encoded text should fit in 12 bytes. A 13th byte lands in the marker slot and is
         // overwritten below.
-        h.ax.ann().GetBytes(Text).CopyTo(d, b);
+        h.WireText.Ascii().GetBytes(Text).CopyTo(d, b);
 
         b += TextLength;
 

@@ -47,7 +47,7 @@ internal class Mcp_OutputToMcp
         var b = 0;
 
         d = lr.cbp(RecordCode, TotalLength, ref b);
-        h.ax.ann().GetBytes(Name).CopyTo(d, b);
+        h.WireText.Ascii().GetBytes(Name).CopyTo(d, b);
 
         b += NameLength;
 

@@ -5,8 +5,8 @@ using System.Text;
 /// </summary>
 internal static partial class h
 {
-    internal static partial class ax
+    internal static partial class WireText
     {
-        internal static Encoding ann() => Encoding.ASCII;
+        internal static Encoding Ascii() => Encoding.ASCII;
     }
 }
