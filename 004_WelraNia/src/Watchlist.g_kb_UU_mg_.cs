@@ -27,7 +27,7 @@ internal class TextRecord
         var b = 0;
 
         // Writes begin at whatever offset b holds after this call.
-        d = lr.cbp(RecordCode, TotalLength, ref b);
+        d = OutgoingPacket.Create(RecordCode, TotalLength, ref b);
         // Encoded text should fit in 12 bytes. A 13th byte lands in the marker slot and is
         // overwritten below.
         h.WireText.Ascii().GetBytes(Text).CopyTo(d, b);

@@ -46,7 +46,7 @@ internal class Mcp_OutputToMcp
         int e = default, u = default;
         var b = 0;
 
-        d = lr.cbp(RecordCode, TotalLength, ref b);
+        d = OutgoingPacket.Create(RecordCode, TotalLength, ref b);
         h.WireText.Ascii().GetBytes(Name).CopyTo(d, b);
 
         b += NameLength;
