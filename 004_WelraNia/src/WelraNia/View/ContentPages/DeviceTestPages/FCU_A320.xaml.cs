@@ -235,8 +235,8 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         }
 
         /// <summary>
-        /// The mapping is not in slot order: 0 goes to Slot146, 1 to Slot145, 2 to Slot144 and 3 to
-        /// Slot147. Any other index is ignored.
+        /// The mapping is not in encoder order: 0 goes to AltitudeEncoder, 1 to HeadingEncoder, 2 to
+        /// SpeedEncoder and 3 to VerticalSpeedEncoder. Any other index is ignored.
         /// </summary>
         private void RefreshEncoderValue(DeviceInput message)
         {
@@ -274,10 +274,10 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
         }
 
         /// <summary>
-        /// Indices 0 to 8 address the Xi lamp dictionary directly. Higher indices are rebased by an
-        /// offset and give two lamp actions per encoder slot, Item37 then Item38, for slots 144 to
-        /// 147 in order. For example, offset + 5 sets Item38 on Slot146. Indices that match neither
-        /// range are ignored.
+        /// Indices 0 to 8 address the ButtonPressed lamp dictionary directly. Higher indices are rebased
+        /// by an offset and give two lamp actions per encoder, Item37 then Item38, for SpeedEncoder,
+        /// HeadingEncoder, AltitudeEncoder and VerticalSpeedEncoder in order. For example, offset + 5
+        /// sets Item38 on AltitudeEncoder. Indices that match neither range are ignored.
         /// </summary>
         private void UpdateLamp(DeviceInput message, bool lampOn)
         {
