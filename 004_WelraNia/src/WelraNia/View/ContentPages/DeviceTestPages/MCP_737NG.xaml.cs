@@ -391,7 +391,6 @@ namespace WelraNia.View.ContentPages.DeviceTestPages
                 if (_lcdFontSize != imageSize)
                 {
                     _lcdFontSize = imageSize;
-                    OnPropertyChanged(nameof(DeviceImageWidth));
                     DeviceImage = new BitmapImage(new Uri(string.Format("pack://application:,,,/Resources/Devices/Mcp_737NG_{0}.png", (object)_lcdFontSize), UriKind.RelativeOrAbsolute));
                     OnPropertyChanged(nameof(DeviceImage));
                 }
