@@ -290,9 +290,9 @@ namespace WelraNia.View.ContentPages
 				{
 					continue;
 				}
-				// Only the first cockpit device passing this test is used, and the three parts are
-				// checked independently: 5.0.4 and 4.1.0 pass, 5.0.3 does not.
-				if (item.FirmwareVersion.Major > 5 || item.FirmwareVersion.Minor > 0 || item.FirmwareVersion.Build > 3)
+				// Only the first cockpit device with firmware newer than 5.0.3 is used: 5.0.4 and
+				// 5.1.0 pass, 5.0.3 and 4.1.0 do not.
+				if (new FirmwareVersionInfo("5.0.3").IsNewVersion(item.FirmwareVersion))
 				{
 					deviceName = item.Name.SingleLine;
 					addonAircraft = AddonAircraft;
