@@ -13,7 +13,7 @@ namespace WelraNia.Common
     /// </summary>
     public partial class MessageWindow
     {
-        private const string MarkupMarker = "[";
+        private const string MarkupMarker = "<text>";
         private const string LinkTag = "link";
         private const string BoldTag = "bold";
         private const string TextTag = "text";
@@ -55,9 +55,9 @@ namespace WelraNia.Common
                 MessageScroller.MaxHeight = LayoutGrid.MaxHeight - 96;
             }
 
-            if (_Message.Contains(MarkupMarker) || _Message.Contains(LinkTag))
+            if (_Message.Contains(MarkupMarker) || _Message.Contains("<" + LinkTag + ">"))
             {
-                var regex = new Regex(@"(http|https|ftp|ftps|file)://[^(\s|\)|）|】|‘|’|“|”)]+");
+                var regex = new Regex(@"<(\w+)>(.*?)</\1>");
                 MatchCollection mc = regex.Matches(_Message);
 
                 // Inlines are rebuilt from the matches, so any earlier content is dropped first.
