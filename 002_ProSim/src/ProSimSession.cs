@@ -19,10 +19,9 @@ internal class ProSimSession : StreamSinkBase
         : base(sourceName, writeBlock, onFlush)
     {
         connection = new ProSimConnect();
-        connection.connectionChangedEvent += OnConnected;
-        connection.connectionChangedEvent += OnDisconnected;
-        // All three handlers run on every connection change, so each one checks state itself.
-        connection.connectionChangedEvent += OnUpdate;
+        connection.onConnect += OnConnected;
+        connection.onDisconnect += OnDisconnected;
+        connection.onTick += OnUpdate;
     }
 
     internal override void Reset()
